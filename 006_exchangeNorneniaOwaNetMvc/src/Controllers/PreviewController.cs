@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Web;
+using System.Web.Mvc;
+
+using exchangeNorneniaOwaNetMvc.Models;
+
+namespace exchangeNorneniaOwaNetMvc.Controllers
+{
+    /// <summary>
+    /// Preview controller.
+    /// </summary>
+    [OutputCache(Duration = 0, NoStore = true, VaryByParam = "*")]
+    public class PreviewController : Controller
+    {
+        /// <summary>
+        /// Mail renderer.
+        /// </summary>
+        public IRenderer X { get; set; }
+        
+        /// <summary>
+        /// Renders main page.
+        /// </summary>
+        /// <returns>Action result.</returns>
+        public ActionResult Index()
+        {
+            ViewBag.id0 = Request.QueryString["id0"];
+            ViewBag.ea = Request.QueryString["ea"];
+            ViewBag.l = Request.QueryString["l"];
+
+            return View();
+        }
+
+        /// <summary>
+        /// Collects the mail on the server side to fill in the window.
+        /// </summary>
+        /// <returns>Ensued Mail</returns>
+        public JsonResult Preview()
+        {
+            try
+            {
+                MailProps m = new MailProps();
+                
+                X= RenderFactory.Instance;
+                X.RendererContext.Action = "Open";
+                X.RenderMessage();
+                m=X.RendererContext.Mail;
+
+                X.DeleteUploadedAttachments(X.RendererContext.Mailbox, X.RendererContext.Mail.DOCGUID);
+
+                m.ErrorMessage = string.IsNullOrEmpty(X.RendererContext.InfoMessage)? Resources.OWAResource.messageError : X.RendererContext.InfoMessage;
+                string attachs = X.RenderAttachmentList();
+
+                return
+                        new JsonResult
+                        {
+                            Data = new PreviewType
+                            {
+                                Subject = m.Subject,
+                                Sender = m.Sender.Name,
+                                SentDate = m.SentDate,
+                                Body = m.HTMLBody,
+                                Attachments = attachs,
+                                DisplayTo = m.DisplayTo,
+                                DisplayCC = m.DisplayCc
+                            },
+                            MaxJsonLength = Int32.MaxValue
+                        };
+            }
+            catch (Exception ex)
+            {
+                TraceWriter.Error(this, "Preview", ex);
+                return
+                        Json(new k<string, string>(ex.Message, string.Empty));
+            }
+
+        }
+
+        /// <summary>
+        /// Opens the current attachment file.
+        /// </summary>
+        /// <returns>Action result.</returns>
+        public ActionResult Open()
+        {
+            string p = System.Web.HttpContext.Current.Request.QueryString["Additional"];
+            string p1 = System.Web.HttpContext.Current.Request.QueryString["DN"];
+            string val = EncodeUtil.UnHideString(p, System.Web.HttpContext.Current.Server);
+            string val1 = EncodeUtil.UnHideString(p1, System.Web.HttpContext.Current.Server);
+
+            Config c = Config.GetInstance;
+            string path = c.OWACacheLocal + val;
+
+            if (!IsUnderFolder(c.OWACacheLocal, path))
+                return HttpNotFound();
+
+            string cntype = "inline=true;" + c.FindContentType(Path.GetExtension(path));
+            return File(path, cntype, val1);
+        }
+
+        private static bool IsUnderFolder(string folder, string path)
+        {
+            try
+            {
+                string root = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
+                if (string.IsNullOrEmpty(folder) || folder.EndsWith("\\") || folder.EndsWith("/"))
+                    root = root.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Renders the message edit view.
+        /// </summary>
+        /// <returns>Action result.</returns>
+        public ActionResult Edit()
+        {
+            try
+            {
+                MailProps m = new MailProps();
+               
+                X = RenderFactory.Instance;
+                X.RendererContext.Action = "Open";
+                X.RenderMessage();
+                m = X.RendererContext.Mail;
+
+                m.ErrorMessage = string.IsNullOrEmpty(X.RendererContext.InfoMessage) ? Resources.OWAResource.messageError : X.RendererContext.InfoMessage;
+
+                m.HTMLBody = m.HTMLBody;
+                string attachs = X.RenderAttachmentList();
+
+                return View(X.RendererContext.Mail);
+            }
+            catch (Exception ex)
+            {
+                TraceWriter.Error(this, "Reply", ex);
+                return HttpNotFound();
+            }
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+
+namespace SharedClasses.EWS
+{
+    public class EwsHelper
+    {
+        /// <summary>
+        /// Returns the EWS URL stored for the server. Returns null if no value exists, and an empty
+        /// string if the registry key cannot be opened.
+        /// </summary>
+        public static string GetEwsRegitryEwsUrl(string serverName)
+        {
+            string val = string.Empty;
+            try
+            {
+                string keyString = exchangeNORNENIA.Common.Constants.RegistryBase + "\\EwsUrl";
+                // CreateSubKey creates the EwsUrl key if it is absent and needs write access to
+                // HKLM.
+                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyString))
+                {
+                    if (key == null)
+                        throw new Exception("Call to open Ews registry key failed.");
+                    val = (string)key.GetValue(serverName);
+                }
+            }
+            catch (Exception ex)
+            {
+                System.Diagnostics.Trace.WriteLine("Call to get EWS registry key failed. " + ex.Message);
+                return "";
+            }
+            return val;
+        }
+    }
+}
