@@ -20,12 +20,12 @@ namespace DalsaVex
     {
         // NPOI objects.
         private HSSFWorkbook _workbook;
-        private Sheet _currentSheet;
+        private ISheet _currentSheet;
         private DocumentSummaryInformation _dsi;
         private SummaryInformation _si;
 
         // Used to store the objects we create on the fly as we parse the datatable.
-        private Dictionary<Sheet, List<Row>> _sheets = new Dictionary<Sheet, List<Row>>();
+        private Dictionary<ISheet, List<IRow>> _sheets = new Dictionary<ISheet, List<IRow>>();
         private Dictionary<int, List<int>> _sizes = new Dictionary<int, List<int>>();
         private Dictionary<string, TableStyle> _tableStyles = new Dictionary<string, TableStyle>();
 
@@ -52,13 +52,13 @@ namespace DalsaVex
         private Dictionary<string, string> _columnNames;
         private Dictionary<string, HyperlinkStyle> _hyperlinks;
         private List<string> _exportFields;
-        private CellStyle _dateStyle;
-        private CellStyle _headerStyle;
-        private CellStyle _dataStyle;
-        private CellStyle _hyperlinkDataStyle;
-        private Font _tableHyperlinkDataFont;
-        private Font _tableHeaderFont;
-        private Font _tableDataFont;
+        private ICellStyle _dateStyle;
+        private ICellStyle _headerStyle;
+        private ICellStyle _dataStyle;
+        private ICellStyle _hyperlinkDataStyle;
+        private IFont _tableHyperlinkDataFont;
+        private IFont _tableHeaderFont;
+        private IFont _tableDataFont;
 
         // Members that hold internal state.
         private string _currentTableName = string.Empty;
@@ -241,8 +241,8 @@ namespace DalsaVex
         }
 
         /// <summary>
-        /// The summary objects are filled from the property fields as they stand at this point.
-        /// That happens before any setter can run.
+        /// The summary objects are filled from the property fields here, and again in
+        /// CloseDocument, so values set after construction reach the file.
         /// </summary>
         public Excel()
         {
@@ -343,6 +343,8 @@ namespace DalsaVex
             
             if (_workbook != null)
             {
+                CreateDocumentSummaryInformation();
+                CreateSummaryInformation();
                 _workbook.Write(fs);
             }
 
@@ -371,7 +373,7 @@ namespace DalsaVex
             }
 
             // Create a new row in excel for our data to be inserted.
-            Row newRow = CreateRow(_currentSheet, _currentRowIndex);
+            IRow newRow = CreateRow(_currentSheet, _currentRowIndex);
 
             // Handle the export fields first in case the dev just wants to display a 
             // hyperlink in one of the columns.
@@ -381,15 +383,15 @@ namespace DalsaVex
                 {
                     hyperlink = false;
                     setDate = false;
-                    Cell curCell = CreateCell(newRow, i);
+                    ICell curCell = CreateCell(newRow, i);
                     // Each export field must name a column of the row. A name the table lacks
                     // makes the DataRow indexer throw.
                     object value = row[_exportFields[i]];
                     Type curType = value.GetType();
 
                     // DBNull leaves the cell empty, unstyled and out of the width calculation.
-                    // Types other than DateTime, string, int, long and decimal get a styled cell
-                    // with no value.
+                    // Types other than DateTime, string, the numbers, bool and Guid get a styled
+                    // cell with no value.
                     if (curType != typeof(DBNull))
                     {
                         if (curType == typeof(System.DateTime))
@@ -404,7 +406,7 @@ namespace DalsaVex
                             {
                                 // The link address always comes from this column's value, even
                                 // when the visible text is taken from DisplayColumn.
-                                curCell.Hyperlink = (Hyperlink)CreateHyperlink(i, curCell, value);
+                                curCell.Hyperlink = (IHyperlink)CreateHyperlink(i, curCell, value);
                                 string displayColumnName = _hyperlinks[_exportFields[i]].DisplayColumn;
                                 if (!string.IsNullOrEmpty(displayColumnName))
                                 {
@@ -428,9 +430,17 @@ namespace DalsaVex
                         {
                             curCell.SetCellValue((double)System.Convert.ToInt64(value));
                         }
-                        if (curType == typeof(decimal))
+                        if (curType == typeof(decimal) || curType == typeof(double) || curType == typeof(float) || curType == typeof(short))
                         {
                             curCell.SetCellValue(System.Convert.ToDouble(value));
+                        }
+                        if (curType == typeof(bool))
+                        {
+                            curCell.SetCellValue((bool)value);
+                        }
+                        if (curType == typeof(Guid))
+                        {
+                            curCell.SetCellValue(value.ToString());
                         }
 
                         if (hyperlink)
@@ -487,7 +497,7 @@ namespace DalsaVex
                 {
                     // Create the column to be inserted into our row.
                     DataColumn dc = dt.Columns[i];
-                    Cell curCell = CreateCell(newRow, i);
+                    ICell curCell = CreateCell(newRow, i);
                     // Without export fields, every value is written as trimmed text. Dates and
                     // numbers become strings, and no column widths are updated.
                     curCell.SetCellValue(row[dc].ToString().Trim());
@@ -508,7 +518,7 @@ namespace DalsaVex
         /// The cell style set here is replaced by the caller afterwards, using either the table's
         /// hyperlink style or the default one.
         /// </summary>
-        internal HSSFHyperlink CreateHyperlink(int i, Cell c, object value)
+        internal HSSFHyperlink CreateHyperlink(int i, ICell c, object value)
         {
             HSSFHyperlink hyperLink = null;
 
@@ -527,6 +537,10 @@ namespace DalsaVex
                 // becomes ".\a.pdf".
                 hyperLink.Address = string.Format(".\\{0}", Path.GetFileName(value.ToString()));
             }
+            else
+            {
+                hyperLink.Address = value.ToString();
+            }
 
             hyperLink.record.Label = "aaa";
 
@@ -540,7 +554,7 @@ namespace DalsaVex
         internal void CreateTableHeaderRow(DataTable dt)
         {
             TableStyle ts = (_tableStyles.ContainsKey(_currentTableName)) ? _tableStyles[_currentTableName] : null;
-            Row headerRow = CreateRow(_currentSheet, _currentRowIndex);
+            IRow headerRow = CreateRow(_currentSheet, _currentRowIndex);
 
             // Loop over the table column names.
             int newColIndex = 0;
@@ -566,7 +580,7 @@ namespace DalsaVex
                                 headerName = dt.Columns[headerName].Caption;
                             }
 
-                            Cell curCell = CreateCell(headerRow, newColIndex);
+                            ICell curCell = CreateCell(headerRow, newColIndex);
                             curCell.SetCellValue(headerName.Trim());
                             if (ts != null)
                             {
@@ -596,7 +610,7 @@ namespace DalsaVex
                             {
                                 headerName = curCol.Caption;
                             }
-                            Cell curCell = CreateCell(headerRow, newColIndex);
+                            ICell curCell = CreateCell(headerRow, newColIndex);
                             curCell.SetCellValue(headerName.Trim());
                             if (ts != null)
                             {
@@ -627,7 +641,7 @@ namespace DalsaVex
                         {
                             headerName = curCol.Caption;
                         }
-                        Cell curCell = CreateCell(headerRow, newColIndex);
+                        ICell curCell = CreateCell(headerRow, newColIndex);
                         curCell.SetCellValue(headerName.Trim());
                         curCell.CellStyle = _headerStyle;
                         ResizeColumn(_currentSheetIndex, newColIndex, curCell, false);
@@ -663,20 +677,20 @@ namespace DalsaVex
             _workbook.SummaryInformation = _si;
         }
 
-        internal Sheet CreateSheet(string name)
+        internal ISheet CreateSheet(string name)
         {
             // Create a worksheet within the workbook.
-            Sheet newSheet = _workbook.CreateSheet(name);
+            ISheet newSheet = _workbook.CreateSheet(name);
             // Each sheet is registered here so that CreateRow can record its rows. Creating a
             // duplicate sheet name fails in NPOI before this add runs.
-            _sheets.Add(newSheet, new List<Row>());
+            _sheets.Add(newSheet, new List<IRow>());
             return newSheet;
         }
 
-        internal Row CreateRow(Sheet sheet, int rownum)
+        internal IRow CreateRow(ISheet sheet, int rownum)
         {
             // Create a row within the worksheet.
-            Row newRow = sheet.CreateRow(rownum);
+            IRow newRow = sheet.CreateRow(rownum);
             _sheets[sheet].Add(newRow);
             // The row counter moves on with every header and data row, which drives the rollover
             // check.
@@ -684,7 +698,7 @@ namespace DalsaVex
             return newRow;
         }
 
-        internal Cell CreateCell(Row row, int index)
+        internal ICell CreateCell(IRow row, int index)
         {
             // Create a cell in the newly created row.
             return row.CreateCell(index);
@@ -712,11 +726,11 @@ namespace DalsaVex
             // Style the header cells.
             if (_useBoldFontInTableHeader)
             {
-                _tableHeaderFont.Boldweight = (short)FontBoldWeight.BOLD;
+                _tableHeaderFont.Boldweight = (short)FontBoldWeight.Bold;
             }
             else
             {
-                _tableHeaderFont.Boldweight = (short)FontBoldWeight.NORMAL;
+                _tableHeaderFont.Boldweight = (short)FontBoldWeight.Normal;
             }
 
             _tableHeaderFont.FontName = _tableHeaderFontName;
@@ -724,8 +738,8 @@ namespace DalsaVex
 
             _headerStyle.SetFont(_tableHeaderFont);
 
-            _tableHyperlinkDataFont.Underline = (byte)NPOI.SS.UserModel.FontUnderlineType.SINGLE;
-            _tableHyperlinkDataFont.Color = HSSFColor.BLUE.index;
+            _tableHyperlinkDataFont.Underline = NPOI.SS.UserModel.FontUnderlineType.Single;
+            _tableHyperlinkDataFont.Color = HSSFColor.Blue.Index;
         }
 
         /// <summary>
@@ -774,7 +788,7 @@ namespace DalsaVex
         /// Widens column i to fit the cell's displayed text. Columns never shrink, so each width is
         /// the widest value seen so far.
         /// </summary>
-        internal void ResizeColumn(int sheetIndex, int i, Cell c, bool isDateTime)
+        internal void ResizeColumn(int sheetIndex, int i, ICell c, bool isDateTime)
         {
             if (_autoSizeColumns)
             {
@@ -797,7 +811,7 @@ namespace DalsaVex
                 // leaving size empty, which gives a width of 0 that never replaces a stored width.
                 try
                 {
-                    if (c.CellType == CellType.NUMERIC)
+                    if (c.CellType == CellType.Numeric)
                     {
                         if (isDateTime)
                         {
@@ -808,7 +822,7 @@ namespace DalsaVex
                             size = c.NumericCellValue.ToString();
                         }
                     }
-                    if (c.CellType == CellType.STRING)
+                    if (c.CellType == CellType.String)
                     {
                         size = c.StringCellValue;
                     }
@@ -854,8 +868,8 @@ namespace DalsaVex
             private string _columnName = string.Empty;
             private string _displayColumn = string.Empty;
             private HyperlinkFormat _format;
-            private CellStyle _hyperlinkStyle;
-            private Font _hyperlinkFont;
+            private ICellStyle _hyperlinkStyle;
+            private IFont _hyperlinkFont;
             private HyperlinkType _type;
 
             public string ColumnName
@@ -882,7 +896,7 @@ namespace DalsaVex
                         case HyperlinkFormat.URL:
                         case HyperlinkFormat.AbsolutPath:
                         case HyperlinkFormat.RelativePath:
-                            _type = HyperlinkType.URL;
+                            _type = HyperlinkType.Url;
                             break;
                     }
                 }
@@ -920,7 +934,7 @@ namespace DalsaVex
             /// The style and font are created once per HyperlinkStyle, in the first workbook passed
             /// in, and reused afterwards.
             /// </summary>
-            public CellStyle GetStyle(Workbook workbook)
+            public ICellStyle GetStyle(IWorkbook workbook)
             {
                 if (_hyperlinkStyle == null)
                 {
@@ -929,8 +943,8 @@ namespace DalsaVex
                 if (_hyperlinkFont == null)
                 {
                     _hyperlinkFont = workbook.CreateFont();
-                    _hyperlinkFont.Underline = (byte)NPOI.SS.UserModel.FontUnderlineType.SINGLE;
-                    _hyperlinkFont.Color = HSSFColor.BLUE.index;
+                    _hyperlinkFont.Underline = NPOI.SS.UserModel.FontUnderlineType.Single;
+                    _hyperlinkFont.Color = HSSFColor.Blue.Index;
                     _hyperlinkStyle.SetFont(_hyperlinkFont);
                 }
                 return _hyperlinkStyle;
@@ -1015,13 +1029,13 @@ namespace DalsaVex
         {
             // Members to hold NPOI objects.
             private HSSFWorkbook _workbook;
-            private Font _headerFont;
-            private Font _dataFont;
-            private Font _hyperlinkFont;
-            private CellStyle _dateStyle;
-            private CellStyle _headerStyle;
-            private CellStyle _dataStyle;
-            private CellStyle _hyperlinkStyle;
+            private IFont _headerFont;
+            private IFont _dataFont;
+            private IFont _hyperlinkFont;
+            private ICellStyle _dateStyle;
+            private ICellStyle _headerStyle;
+            private ICellStyle _dataStyle;
+            private ICellStyle _hyperlinkStyle;
 
             // Members that control whether we will include a simple header.
             private bool _createHeader = false;
@@ -1199,7 +1213,7 @@ namespace DalsaVex
             /// Every style sets the row height to the data font size plus 2 points, headers
             /// included. A 10-point data font gives 12-point rows.
             /// </summary>
-            public void SetCellStyle(Cell cellToSet, CellStyles styleToUse)
+            public void SetCellStyle(ICell cellToSet, CellStyles styleToUse)
             {
                 switch (styleToUse)
                 {
@@ -1233,11 +1247,11 @@ namespace DalsaVex
                     // Style the header cells.
                     if (_useBoldFontInTableHeader)
                     {
-                        _headerFont.Boldweight = (short)FontBoldWeight.BOLD;
+                        _headerFont.Boldweight = (short)FontBoldWeight.Bold;
                     }
                     else
                     {
-                        _headerFont.Boldweight = (short)FontBoldWeight.NORMAL;
+                        _headerFont.Boldweight = (short)FontBoldWeight.Normal;
                     }
 
                     _headerFont.FontName = _headerFontName;
@@ -1251,8 +1265,8 @@ namespace DalsaVex
 
                     _hyperlinkFont.FontName = _dataFontName;
                     _hyperlinkFont.FontHeightInPoints = _dataFontSize;
-                    _hyperlinkFont.Underline = (byte)NPOI.SS.UserModel.FontUnderlineType.SINGLE;
-                    _hyperlinkFont.Color = HSSFColor.BLUE.index;
+                    _hyperlinkFont.Underline = NPOI.SS.UserModel.FontUnderlineType.Single;
+                    _hyperlinkFont.Color = HSSFColor.Blue.Index;
                     _hyperlinkStyle.SetFont(_hyperlinkFont);
                 }
             }

@@ -135,6 +135,16 @@ namespace PermissionProvider
             return _runspaceInvoke.Invoke(EMSCommand, input);
         }
 
+        public ICollection<PSObject> RunspaceInvoke(string EMSCommand, IEnumerable input, out IList errors)
+        {
+            if (_runspaceInvoke == null)
+            {
+                InitializeRunspaceInvoke();
+            }
+
+            return _runspaceInvoke.Invoke(EMSCommand, input, out errors);
+        }
+
         /// <summary>
         /// Forwards to an overload taking input and an error list.
         /// </summary>

@@ -965,6 +965,7 @@ namespace PermissionProvider
                     if (reader.Count > 0)
                     {
                         StringBuilder sb = new StringBuilder();
+                        int errorCount = reader.Count;
                         foreach (object o in reader.ReadToEnd())
                         {
                             sb.AppendLine(o.ToString());
@@ -972,7 +973,7 @@ namespace PermissionProvider
 
                         exchangeNORNENIA.Common.MailboxACE ace = new exchangeNORNENIA.Common.MailboxACE();
                         ace.Trustee = sb.ToString();
-                        ace.Flags = reader.Count; //to contain the number of errors in the pipeline
+                        ace.Flags = errorCount; //to contain the number of errors in the pipeline
                         ace.AceFlags = 0;
                         ace.AceType = 0;
                         ace.AccessMask = 0;

@@ -578,6 +578,7 @@ namespace PermissionProvider
                 if (errors.Count > 0)
                 {
                     StringBuilder errorString = new StringBuilder();
+                    int errorCount = errors.Count;
                     foreach (Object o in errors.ReadToEnd())
                     {
                         errorString.AppendLine(o.ToString());
@@ -585,7 +586,7 @@ namespace PermissionProvider
 
                     Common.MailboxACE ace1 = new Common.MailboxACE();
                     ace1.Trustee = errorString.ToString();
-                    ace1.Flags = errors.Count;
+                    ace1.Flags = errorCount;
                     ace1.AceFlags = 0;
                     ace1.AceType = 0;
                     ace1.AccessMask = 0;

@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.DirectoryServices;					//to access active directory
 
 using System.Security.Principal;
+using exchangeNORNENIA.Managers;
 
 namespace SetupSupport
 {
@@ -103,6 +104,12 @@ namespace SetupSupport
 			if( this.IISVersion != -1)
 			{
 				return this.IISVersion;
+			}
+
+			using (Microsoft.Win32.RegistryKey inetStp = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\InetStp"))
+			{
+				if (inetStp != null && inetStp.GetValue("MajorVersion") != null)
+					return (int)inetStp.GetValue("MajorVersion");
 			}
 
 			DirectoryEntry objVDir = getDirectoryEntry("IIS://" + Server + "/W3SVC" );
@@ -780,10 +787,7 @@ namespace SetupSupport
 			bool result = false;
 			try
 			{
-				FileNornenia.Customization.CustomSettings settings = new FileNornenia.Customization.CustomSettings();
-				settings.LoadValues();
-
-				Brabefen.Licensing.Archive.SetupLicenseManager lManager = new Brabefen.Licensing.Archive.SetupLicenseManager(System.Convert.ToInt32(465) , settings.LicenseUserName , settings.LicenseUserPass , settings.LicenseURL , true , setupVersion , settings.LicenseOfflineActivationURL , Brabefen.Licensing.Archive.GUI.DialogStyle.Legacy , Brabefen.Licensing.Archive.StorageSettings.Exchange , "mailboxes");
+				Brabefen.Licensing.Archive.SetupLicenseManager lManager = new Brabefen.Licensing.Archive.SetupLicenseManager(System.Convert.ToInt32(465) , ResourceHandling.LicenseUser , ResourceHandling.LicenseUserPass , ResourceHandling.LicenseURL , true , setupVersion , ResourceHandling.LicenseOfflineActivationURL , Brabefen.Licensing.Archive.GUI.DialogStyle.Legacy , Brabefen.Licensing.Archive.StorageSettings.Exchange , "mailboxes");
 				IntPtr hWnd;
 				DateTime expirationDate = default(DateTime);
 				if( iHandle >= 1 )
@@ -811,10 +815,7 @@ namespace SetupSupport
 			bool result = false;
 			try
 			{
-				FileNornenia.Customization.CustomSettings settings = new FileNornenia.Customization.CustomSettings();
-				settings.LoadValues();
-
-				Brabefen.Licensing.Archive.SetupLicenseManager lManager = new Brabefen.Licensing.Archive.SetupLicenseManager(System.Convert.ToInt32(466) , settings.LicenseUserName , settings.LicenseUserPass , settings.LicenseURL , true , setupVersion , settings.LicenseOfflineActivationURL , Brabefen.Licensing.Archive.GUI.DialogStyle.Standard , Brabefen.Licensing.Archive.StorageSettings.File64Bit , "GB");
+				Brabefen.Licensing.Archive.SetupLicenseManager lManager = new Brabefen.Licensing.Archive.SetupLicenseManager(System.Convert.ToInt32(466) , ResourceHandling.LicenseUser , ResourceHandling.LicenseUserPass , ResourceHandling.LicenseURL , true , setupVersion , ResourceHandling.LicenseOfflineActivationURL , Brabefen.Licensing.Archive.GUI.DialogStyle.Standard , Brabefen.Licensing.Archive.StorageSettings.File64Bit , "GB");
 				IntPtr hWnd;
 				DateTime expirationDate = default(DateTime);
 				if( iHandle >= 1 )

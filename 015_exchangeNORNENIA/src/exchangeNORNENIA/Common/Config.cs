@@ -1,6 +1,7 @@
 using System;
 
 using exchangeNORNENIA.Common;
+using EvleTo;
 
 namespace exchangeNORNENIA.Common
 {
