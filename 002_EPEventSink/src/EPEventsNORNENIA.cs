@@ -11,6 +11,7 @@ namespace EPEventSink
     using Microsoft.Win32;
     using System.Runtime.Remoting.Messaging;
     using System.Net.Security;
+    using exchangeNORNENIADirectArchiveWS;
 
     internal class GlobalSettings
     {
@@ -249,8 +250,16 @@ namespace EPEventSink
             AsyncResult ar = (AsyncResult)asyncResult;
             DelegateProcessMessage del = (DelegateProcessMessage)ar.AsyncDelegate;
             // EndInvoke has to be called once for every BeginInvoke so the asynchronous call's
-            // resources are released.
-            del.EndInvoke(asyncResult);
+            // resources are released. Mono's EndInvoke throws for a ServicedComponent's delegate;
+            // uncaught on this pool thread it would end the process.
+            try
+            {
+                del.EndInvoke(asyncResult);
+            }
+            catch (Exception err)
+            {
+                Trace.WriteLine("ManagedEventSink::ProcessingCompleted >> Exception >> " + err.ToString());
+            }
         }
 
         private void ProcessingInThread(MyEventInfo info)

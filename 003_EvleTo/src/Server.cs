@@ -29,11 +29,11 @@ namespace EvleTo
             		if (sn.StartsWith("version ")) {
             			sn = sn.Substring(8);
             			if (sn.StartsWith("8.")) {
-            				return PermissionProvider.ExchangeVersion.Ex2k7;
+            				return PermissionProvider.ExchangeVersion.Exchange2007;
             			} else if (sn.StartsWith("14.")) {
-            				return PermissionProvider.ExchangeVersion.Ex2k10;
+            				return PermissionProvider.ExchangeVersion.Exchange2010;
             			} else if (sn.StartsWith("15.")) {
-            				return PermissionProvider.ExchangeVersion.Ex2k13;
+            				return PermissionProvider.ExchangeVersion.Exchange2013;
             			}
             		} else if (!string.IsNullOrEmpty(VersionNumber)) {
             			// Two scales are tested on the same number: below 6200 it is Ex2k;
@@ -42,22 +42,22 @@ namespace EvleTo
             			int vn = Convert.ToInt32(VersionNumber);
             			vn = vn / 100;
             			if (vn < 62) {
-            				return PermissionProvider.ExchangeVersion.Ex2k;
+            				return PermissionProvider.ExchangeVersion.Undefined;
             			} else {
             				vn = Convert.ToInt32(VersionNumber);
             				vn = vn / 10000000;
             				if (vn < 192) {
-            					return PermissionProvider.ExchangeVersion.Ex2k7;
+            					return PermissionProvider.ExchangeVersion.Exchange2007;
             				} else {
-            					return PermissionProvider.ExchangeVersion.Ex2k10;
+            					return PermissionProvider.ExchangeVersion.Exchange2010;
             				}
             			}
             		}
 					// Unrecognised serial numbers, an empty VersionNumber and parse failures all
 					// fall back to Ex2k.
-					return PermissionProvider.ExchangeVersion.Ex2k;            		
+					return PermissionProvider.ExchangeVersion.Undefined;            		
             	} catch (Exception) {
-            		return PermissionProvider.ExchangeVersion.Ex2k;
+            		return PermissionProvider.ExchangeVersion.Undefined;
             	}
             }
          }
