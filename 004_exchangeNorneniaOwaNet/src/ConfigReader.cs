@@ -3,6 +3,7 @@ using System.Configuration;
 using System.IO;
 using System.Reflection;
 using System.Web;
+using exchangeNorneniaOwaNetMvc.Models;
 
 namespace exchangeNorneniaOwaNet
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.DirectoryServices;
 using System.DirectoryServices.ActiveDirectory;
+using exchangeNorneniaOwaNetMvc.Models;
 
 namespace exchangeNorneniaOwaNet
 {

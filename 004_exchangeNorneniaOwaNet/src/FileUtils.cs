@@ -5,7 +5,7 @@ namespace exchangeNorneniaOwaNet
     /// <summary>
     /// provide methods used for validating and converting files
     /// </summary>
-    public class FileUtils
+    public static class FileUtils
     {
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace exchangeNorneniaOwaNet
         ///  </summary>
         /// <param name="comDate">Variant</param>
         /// <returns>DateTime</returns>
-        public static DateTime GetDateTimeFromVariant(Object comDate)
+        public static DateTime GetDateTimeFromVariant(this Object comDate)
         {
             try
             {

@@ -52,7 +52,7 @@ namespace exchangeNorneniaOwaNet
                     }
                     _locations = result;
 
-                    if (_locations == null && _locations.Count == 0)
+                    if (_locations == null || _locations.Count == 0)
                     {
                         Trace.WriteLine("LoadLocations >> location not exists");
                     }
@@ -75,8 +75,8 @@ namespace exchangeNorneniaOwaNet
         }
 
         /// <summary>
-        /// Returns the fully parsed list. Any error is traced and rethrown, so the caller gets
-        /// either a complete list or an exception, never a partial one.
+        /// Returns the fully parsed list. Any error is traced and gives null, so the caller gets
+        /// either a complete list or null, never a partial one.
         /// </summary>
         private static List<LocationServerInfo> LoadLocationsFromServer(string url)
         {
@@ -127,13 +127,13 @@ namespace exchangeNorneniaOwaNet
             {
                 Trace.WriteLine("LoadLocationsFromServer >> " + webExp.ToString());
                 locationServerInfoList = null;//reset the list on exception
-                throw;
+                return locationServerInfoList;
             }
             catch (Exception exp)
             {
                 Trace.WriteLine("LoadLocationsFromServer >> " + exp.ToString());
                 locationServerInfoList = null;//reset the list on exception
-                throw;
+                return locationServerInfoList;
             }
         }
     }

@@ -67,4 +67,14 @@ namespace exchangeNorneniaOwaNet
 
         #endregion
     }
+
+    /// <summary>
+    /// Types of the servers in a location (LocationServerInfo.ServerType) that hold the archived
+    /// documents: the primary (0) and the mirror (1), as MessageRetrieval tries them
+    /// </summary>
+    internal enum LocationServerType
+    {
+        Document = 0,
+        DocumentIndex = 1
+    }
 }

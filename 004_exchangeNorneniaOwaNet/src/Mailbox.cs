@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
+using exchangeNorneniaOwaNetMvc.Models;
 
 namespace exchangeNorneniaOwaNet
 {
@@ -109,7 +110,29 @@ namespace exchangeNorneniaOwaNet
 
     public enum Layouts
     {
-        Exchange2K10
+        Exchange2K10,
+        Exchange2007
+    };
+
+    /// <summary>
+    /// Follow-up flag status of an item (MAPI PR_FLAG_STATUS)
+    /// </summary>
+    public enum FlagStatus
+    {
+        NotFlagged = 0,
+        Completed = 1,
+        Flagged = 2
+    };
+
+    /// <summary>
+    /// Sensitivity of an item (MAPI PR_SENSITIVITY)
+    /// </summary>
+    public enum MailSensitivity
+    {
+        Normal = 0,
+        Personal = 1,
+        Private = 2,
+        Confidential = 3
     };
 
 }

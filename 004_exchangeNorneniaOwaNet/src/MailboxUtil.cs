@@ -3,6 +3,7 @@ using System.Security.Principal;
 using System.Threading;
 using System.Web;
 using System.Web.SessionState;
+using exchangeNorneniaOwaNetMvc.Models;
 
 namespace exchangeNorneniaOwaNet
 {

@@ -4,7 +4,6 @@ using System.Web;
 using System.IO;
 using System.Net;
 using System.Security.Principal;
-using Microsoft.Exchange.Clients.Owa.Core;
 using Cryptography;
 using System.Collections.Generic;
 
@@ -392,7 +391,7 @@ namespace exchangeNorneniaOwaNet
 				Directory.CreateDirectory(downloadFolder);
 				char[] charArray = new char[]{'\\', '/'};
 
-				downloadFolder = downloadFolder.Trim(charArray) + "\\";
+				downloadFolder = downloadFolder.TrimEnd(charArray) + "\\";
 				TraceWriter.Info(this, "PrepareDirectoryStructure", "Temp folder: " + downloadFolder);
 				return downloadFolder; // return the new directory string to the caller
 			}

@@ -15,6 +15,7 @@ namespace exchangeNorneniaOwaNet {
     using System.Web.SessionState;
     using exchangeNorneniaOwaNet.ExchangeWebServices;
     using exchangeNorneniaOwaNet.exchangePAMWS;
+    using CleanUpCache = exchangeNorneniaOwaNetMvc;
 
     public class Render2k7 {
 
@@ -69,6 +70,13 @@ namespace exchangeNorneniaOwaNet {
 
         public Layouts Layout {
             get { return Config.GetInstance.Layout; }
+        }
+
+        /// <summary>
+        /// The layouts the pages render: a message is shown in OWA 2010's layout, the one Config holds.
+        /// </summary>
+        public static class EnLayouts {
+            public const Layouts Message = Layouts.Exchange2K10;
         }
 
         #endregion
@@ -623,12 +631,12 @@ namespace exchangeNorneniaOwaNet {
                 TraceWriter.Info(this, "RenderMessage", msg.Size.ToString());
 
                 // Perform cleanup of cache directories
-                CleanUpCache.CleanOwaCache.PerformCleanup(_mailbox);
+                exchangeNorneniaOwaNetMvc.CleanOwaCache.PerformCleanup(_mailbox);
             } catch (Exception ex) {
                 TraceWriter.Error(this, "RenderMessage", ex);
                 _errorInRedering = true;
             } finally {
-                if (owa != null) {
+                if (owa != null && Marshal.IsComObject(owa)) {
                     Marshal.ReleaseComObject(owa);
                     owa = null;
                 }
@@ -809,7 +817,7 @@ namespace exchangeNorneniaOwaNet {
                     List<LocationServerInfo> locatorServers = new List<LocationServerInfo>();
                     foreach (LocationServerInfo lsi in locations) {
                         if (lsi.LocationID == location) {
-                            if (lsi.ServerType == LocationServerType.Document || lsi.ServerType == LocationServerType.DocumentIndex) {
+                            if (lsi.ServerType == (int)LocationServerType.Document || lsi.ServerType == (int)LocationServerType.DocumentIndex) {
                                 locatorServers.Add(lsi);
                             }
                         }
@@ -1107,7 +1115,7 @@ namespace exchangeNorneniaOwaNet {
                 }
 
                 switch (_mail.FlagStatus) {
-                    case FlagStatus.Completed:
+                    case (int)FlagStatus.Completed:
                         sb.Append(ResourcesUtil.GetResourceString("FlagFollowUp"));
                         sb.Append(". ");
 
@@ -1131,7 +1139,7 @@ namespace exchangeNorneniaOwaNet {
                         sb.Append("<br/>");
                         break;
 
-                    case FlagStatus.Flagged:
+                    case (int)FlagStatus.Flagged:
                         sb.Append(ResourcesUtil.GetResourceString("FlagFollowUp"));
                         sb.Append(". ");
 
@@ -1169,13 +1177,13 @@ namespace exchangeNorneniaOwaNet {
                         break;
                 }
                 switch (_mail.Sensitivity) {
-                    case MailSensitivity.Personal:
+                    case (int)MailSensitivity.Personal:
                         sb.Append(ResourcesUtil.GetResourceString("MessageIsPersonal") + "<br/>");
                         break;
-                    case MailSensitivity.Private:
+                    case (int)MailSensitivity.Private:
                         sb.Append(ResourcesUtil.GetResourceString("MessageIsPrivate") + "<br/>");
                         break;
-                    case MailSensitivity.Confidential:
+                    case (int)MailSensitivity.Confidential:
                         sb.Append(ResourcesUtil.GetResourceString("MessageIsConfidential") + "<br/>");
                         break;
                 }

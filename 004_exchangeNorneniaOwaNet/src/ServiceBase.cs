@@ -16,6 +16,7 @@ using System.Net.Security;
 using System.Web;
 using System.Xml;
 using Cryptography;
+using exchangeNorneniaOwaNetMvc.Models;
 
 namespace exchangeNorneniaOwaNet
 {

@@ -30,7 +30,7 @@ namespace exchangeNorneniaOwaNetInstallation {
 
         public static string WebInstallLocation {
             get {
-                return @"\Web";
+                return @"\Web\" + ApplicationName;
             }
         }
 
@@ -45,7 +45,7 @@ namespace exchangeNorneniaOwaNetInstallation {
 
         public static string exchangeNorneniaOwaNetXml
         {
-            get { return Settings.Instance.InstallFolder + @"\Web\exchangeNorneniaOwaNetWeb\exchangeNorneniaOwaNet.xml"; }
+            get { return Settings.Instance.InstallFolder + WebInstallLocation + @"\exchangeNorneniaOwaNetWeb\exchangeNorneniaOwaNet.xml"; }
         }
 
         public static string AppPoolName {

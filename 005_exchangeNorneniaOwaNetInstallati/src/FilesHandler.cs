@@ -23,7 +23,7 @@ namespace exchangeNorneniaOwaNetInstallation
             this.RelativePhysicalpathInIIS = RelativePath;
             // Puts RelativePath on the root of the system drive, e.g. "C:\" + "inetpub\x\" gives
             // "C:\inetpub\x\". RelativePath must end with a separator for DeleteFiles to work.
-            this.FullPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)) + RelativePath;
+            this.FullPath = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar) + RelativePath;
         }
 
 
@@ -46,12 +46,10 @@ namespace exchangeNorneniaOwaNetInstallation
             {
                 Copy(elementFile);
             }
-
-            CopyWebConfig();
         }
 
 
-        private void CopyWebConfig()
+        public void CopyWebConfig()
         {
             // Copies the top-level Web.config into the MVC subfolder, replacing any existing file.
             File.Copy(Settings.Instance.InstallFolder + "\\Web\\exchangeNorneniaOwaNet\\Web.config", Settings.Instance.InstallFolder + "\\Web\\exchangeNorneniaOwaNet\\exchangeNorneniaOwaNetMvc\\Web.config", true);

@@ -116,12 +116,12 @@ namespace exchangeNorneniaOwaNetInstallation {
                 throw new FileNotFoundException();
             }
             else if (!DoesDefaultSiteExists()) {
-                CreateSite(appName, port);
+                CreateSite(siteName, port);
             }
         }
 
         private void CreateSite(string name, int portToUse) {
-            string rootDriveLetter = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System));
+            string rootDriveLetter = Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System) + Path.DirectorySeparatorChar);
             string rooPath = rootDriveLetter + @"inetpub\wwwroot";
 
             if (!Directory.Exists(rooPath)) {

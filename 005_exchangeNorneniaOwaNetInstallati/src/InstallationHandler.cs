@@ -19,6 +19,7 @@ namespace exchangeNorneniaOwaNetInstallation {
             this.UserName = username;
             this.Password = password;
             this.AppName = ApplicationName;
+            this.siteName = SiteName;
             this.port = Port;
             this.RelativePhysicalPathInIIS = RelativePhysicalPathInIIS;
 
@@ -29,6 +30,7 @@ namespace exchangeNorneniaOwaNetInstallation {
 
         public void HandeFiles() {
             files.CopyAllFiles("src");
+            files.CopyWebConfig();
         }
 
         public void HandleWebApp() {

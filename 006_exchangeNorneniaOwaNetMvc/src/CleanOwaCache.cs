@@ -19,22 +19,27 @@ namespace exchangeNorneniaOwaNetMvc
         /// </summary>
         public static void PerformCleanup()
         {
+            PerformCleanup(MailboxUtil.CurrentUserMailbox);
+        }
+
+        public static void PerformCleanup(string mailbox)
+        {
             needCacheCleanup = ((lastCacheCleanup.AddHours(1) < DateTime.Now) ? true : false);
 
             if (needCacheCleanup)
             {
-                PerformOwaCacheClearing(true);
+                PerformOwaCacheClearing(true, mailbox);
             }
             else
             {
                 if (lastMailboxCleanup.AddMinutes(15) < DateTime.Now)
                 {
-                    PerformOwaCacheClearing(false);
+                    PerformOwaCacheClearing(false, mailbox);
                 }
             }
         }
 
-        private static void PerformOwaCacheClearing(bool clearEverything)
+        private static void PerformOwaCacheClearing(bool clearEverything, string mailbox)
         {
             TraceWriter.Info("exchangePAMOWANet", "Clearing owaCahce", "Entered");
             Config config = Config.GetInstance;
@@ -52,8 +57,8 @@ namespace exchangeNorneniaOwaNetMvc
             }
             else
             {
-                TraceWriter.Info("exchangePAMOWANet", "Checking mailbox: " + MailboxUtil.CurrentUserMailbox + " for cleaning", "Entered");
-                folderToClear = config.OWACacheLocal + "\\" + MailboxUtil.CurrentUserMailbox;
+                TraceWriter.Info("exchangePAMOWANet", "Checking mailbox: " + mailbox + " for cleaning", "Entered");
+                folderToClear = config.OWACacheLocal + "\\" + mailbox;
                 lastMailboxCleanup = DateTime.Now;
             }
 

@@ -118,6 +118,8 @@ namespace Nornenia.UI
             rect.bottom -= rect.top;
             rect.top = rect.left = 0;
             IntPtr hdc = User32.GetWindowDC(Handle);
+            if (hdc == IntPtr.Zero)
+                return;
             User32.RECT rectClip = rect;
             rectClip.left += _borderWidth;
             rectClip.top += _borderWidth;

@@ -333,6 +333,11 @@ namespace exchangeNorneniaOwaNet.exchangePAMWS {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.lormezo.com/exchangePAMWS/")]
     [System.SerializableAttribute()]
+    public class ExtraParam {
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace = "http://www.lormezo.com/exchangePAMWS/")]
+    [System.SerializableAttribute()]
     public class MailboxToSearch {
 
         private int mbxIdField;

@@ -224,7 +224,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
         public JsonResult ClearCache()
         {
             SessionHelper.ClearPreviousCache();
-            return Json(new j());
+            return Json(new { });
         }
 
         /// <summary>
@@ -314,14 +314,13 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                                 Sender = m.Sender.Address,
                                 Subject = m.Subject
                             },
-                            MaxJsonLength = Int32.MaxValue
                         };
             }
             catch (Exception ex)
             {
                 TraceWriter.Error(this, "Preview", ex);
                 return
-                        Json(new k<string, string>(ex.Message, string.Empty));
+                        Json(new { ErrorMessage = ex.Message, OriginalMessage = string.Empty });
             }
 
         }

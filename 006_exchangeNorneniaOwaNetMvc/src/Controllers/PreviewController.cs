@@ -64,14 +64,13 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                                 DisplayTo = m.DisplayTo,
                                 DisplayCC = m.DisplayCc
                             },
-                            MaxJsonLength = Int32.MaxValue
                         };
             }
             catch (Exception ex)
             {
                 TraceWriter.Error(this, "Preview", ex);
                 return
-                        Json(new k<string, string>(ex.Message, string.Empty));
+                        Json(new { ErrorMessage = ex.Message, OriginalMessage = string.Empty });
             }
 
         }

@@ -281,7 +281,6 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                         DisplayCC = cc,
                         Subject = mail.Subject
                     },
-                    MaxJsonLength = int.MaxValue
                 };
             }
             catch (Exception exp)

@@ -262,7 +262,6 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                         DisplayTo = mail.Sender.Address,
                         Subject = mail.Subject
                     },
-                    MaxJsonLength = (Int32?)Int32.MaxValue
                 };
             }
             catch (Exception ex)

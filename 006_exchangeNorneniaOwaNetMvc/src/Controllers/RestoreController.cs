@@ -28,7 +28,8 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                          this.X.RendererContext.Id,
                          this.X.RendererContext.IsPost,
                          this.X.RendererContext.TargetProtocol,
-                         this.X.RendererContext.TargetServer);
+                         this.X.RendererContext.TargetServer,
+                         false);
             MailboxUtil.SetEmailToArchive(mail);
 
             return this.Json(new

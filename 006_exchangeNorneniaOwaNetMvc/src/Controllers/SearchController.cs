@@ -1,3 +1,4 @@
+using Cryptography;
 using exchangeNorneniaOwaNetMvc.ExchangeNORNENIA;
 using exchangeNorneniaOwaNetMvc.Helpers;
 using exchangeNorneniaOwaNetMvc.Models;
@@ -428,9 +429,9 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                         }
 
                         string downloadLink = Url.Action("Download", "Search", new { }, Request.Url.Scheme);
-                        string actionReplyLink = Url.Action("Index", "Reply", new { ea = ea, id = ewsId, l = l, localToken = 1 }, Request.Url.Scheme);
-                        string actionReplyAllLink = Url.Action("Index", "ReplyAll", new { ea = ea, id = ewsId, l = l, localToken = 1 }, Request.Url.Scheme);
-                        string actionForwardLink = Url.Action("Index", "Forward", new { ea = ea, id = ewsId, l = l, localToken = 1 }, Request.Url.Scheme);
+                        string actionReplyLink = Url.Action("Index", "Reply", new { ea = ea, id0 = ewsId, l = l, localToken = 1 }, Request.Url.Scheme);
+                        string actionReplyAllLink = Url.Action("Index", "ReplyAll", new { ea = ea, id0 = ewsId, l = l, localToken = 1 }, Request.Url.Scheme);
+                        string actionForwardLink = Url.Action("Index", "Forward", new { ea = ea, id0 = ewsId, l = l, localToken = 1 }, Request.Url.Scheme);
 
                         string cls = mail.Class.ToLowerInvariant();
                         if (cls.StartsWith("ipm.appointment"))
@@ -738,7 +739,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 string docString = string.Empty;
                 try
                 {
-                    docString = Crypter.Decrypt(HttpUtility.UrlDecode(o.ToString()), Crypter.CryptoVectors);
+                    docString = Crypter.Decrypt(HttpUtility.UrlDecode(Request.Url.Query.TrimStart('?')), Crypter.CryptoVectors);
                 }
                 catch (Exception ex)
                 {
@@ -786,7 +787,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 string decodedString = string.Empty;
                 try
                 {
-                    decodedString = Crypter.Decrypt(HttpUtility.UrlDecode(o.ToString()), Crypter.CryptoVectors);
+                    decodedString = Crypter.Decrypt(HttpUtility.UrlDecode(Request.Url.Query.TrimStart('?')), Crypter.CryptoVectors);
                 }
                 catch (Exception ex)
                 {

@@ -7,7 +7,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpMBXFolder {
 		
 		private int idField;
@@ -169,7 +169,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ArchiveExtraInfo {
 		
 		private int templateIDField;
@@ -221,7 +221,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpRestoreStruct {
 		
 		private int restoreWithoutNORNENIAPropsField;
@@ -383,7 +383,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpMBXMinimumItemInfo {
 		
 		private string dOCSEQIDField;
@@ -501,7 +501,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpMBXItemGUID {
 		
 		private int locationIDField;
@@ -531,7 +531,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	[System.Xml.Serialization.XmlIncludeAttribute(typeof(ExpMBXFolderInfo))]
 	public partial class ExpMBXFolderInfoWithPath : ExpMBXFolderInfo2 {
 		
@@ -562,7 +562,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpMBXFolderInfo : ExpMBXFolderInfoWithPath {
 		
 		private int folderIDField;
@@ -669,7 +669,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpMailboxInfo {
 		
 		private int mBXIDField;
@@ -994,7 +994,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpStatMailboxSize {
 		
 		private int mBXIDField;
@@ -1134,7 +1134,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ItemLocks {
 		
 		private string itemGUIDField;
@@ -1163,7 +1163,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpArchivedItemInfo {
 		
 		private int mbxIdField;
@@ -1490,7 +1490,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class BaseItemInfo {
 		
 		private string docGuidField;
@@ -1520,7 +1520,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class SearchResultInfo {
 		
 		private int idField;
@@ -1572,7 +1572,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class SharedUser {
 		
 		private int idField;
@@ -1613,7 +1613,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class SearchTemplateInfo {
 		
 		private int idField;
@@ -1840,7 +1840,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.SerializableAttribute()]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExportDocumentInfo {
 		
 		private string dOCGUIDField;

@@ -12,7 +12,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
 	[System.Xml.Serialization.XmlIncludeAttribute(typeof(ExpMBXFolderInfo))]
 	[System.Diagnostics.DebuggerStepThroughAttribute()]
 	[System.ComponentModel.DesignerCategoryAttribute("code")]
-	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.pamvendor.example/exchangePAMWS/")]
+	[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.lormezo.com/exchangePAMWS/")]
 	public partial class ExpMBXFolderInfo2 {
 		
 		private int idField;

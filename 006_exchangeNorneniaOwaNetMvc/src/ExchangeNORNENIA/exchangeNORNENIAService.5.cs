@@ -27,7 +27,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// element. Renaming a parameter here, such as sid or xmlEncode, therefore changes what is
         /// sent even though the C# still compiles.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/FindMailboxInfoBySID", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/FindMailboxInfoBySID", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ExpMailboxInfo FindMailboxInfoBySID(string sid, bool xmlEncode) {
             // This blocks the calling thread until the reply arrives or Timeout elapses. The array
             // is matched to this method's parameters by position, so its order must follow the
@@ -79,7 +79,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetLockedSearchResult", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetLockedSearchResult", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SearchResultInfo GetLockedSearchResult(int mbxid) {
             object[] results = this.Invoke("GetLockedSearchResult", new object[] {
                         mbxid});
@@ -115,7 +115,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// their format is not checked on this side. Their capitalised parameter names are also the
         /// element names on the wire.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetSearchResult", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetSearchResult", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SearchResultInfo GetSearchResult(int mbxid, string SearchTemplateGUID, string SearchResultGUID) {
             object[] results = this.Invoke("GetSearchResult", new object[] {
                         mbxid,
@@ -151,7 +151,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetSearchTemplates", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetSearchTemplates", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SearchTemplateInfo[] GetSearchTemplates(int mbxid) {
             object[] results = this.Invoke("GetSearchTemplates", new object[] {
                         mbxid});
@@ -181,7 +181,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetAccessibleMailboxes", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetAccessibleMailboxes", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AccessibleMailbox[] GetAccessibleMailboxes(int mbxid) {
             object[] results = this.Invoke("GetAccessibleMailboxes", new object[] {
                         mbxid});
@@ -216,7 +216,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// as a long. The same document id has to be converted between the two forms depending on
         /// which operation is called.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetContentListForMessage", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetContentListForMessage", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ContentItem[] GetContentListForMessage(string docseqid) {
             object[] results = this.Invoke("GetContentListForMessage", new object[] {
                         docseqid});
@@ -248,7 +248,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// The password is forwarded exactly as received; this class does no encoding of its own.
         /// Callers must pass it already in the form the service expects.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/AuthenticateUserByEmail", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/AuthenticateUserByEmail", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public UserAuthenticationWithDomain AuthenticateUserByEmail(string emailName, string encodedPassword) {
             object[] results = this.Invoke("AuthenticateUserByEmail", new object[] {
                         emailName,
@@ -282,7 +282,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// filter is sent as a bare integer; its meaning is set by the service and nothing here
         /// checks it.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetAccessPermissions", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetAccessPermissions", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ExpAccessPermission[] GetAccessPermissions(int filter) {
             object[] results = this.Invoke("GetAccessPermissions", new object[] {
                         filter});
@@ -313,7 +313,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// <summary>
         /// Each SID in objectSIDs becomes one repeated element in the request, in array order.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetRawAccessibleMailboxes", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetRawAccessibleMailboxes", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public AccessibleMailbox[] GetRawAccessibleMailboxes(string[] objectSIDs) {
             object[] results = this.Invoke("GetRawAccessibleMailboxes", new object[] {
                         objectSIDs});
@@ -346,7 +346,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// isArchived, fullPath. isArchived is an int, not a bool. folder_level keeps its
         /// underscore because that name is the element name on the wire.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/InsertNewFolder", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/InsertNewFolder", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertNewFolder(int mbxId, string folderName, int parent, int folder_level, int isArchived, string fullPath) {
             object[] results = this.Invoke("InsertNewFolder", new object[] {
                         mbxId,
@@ -390,7 +390,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// status is sent as a bare int whose values are defined by the service. A false reply
         /// raises no exception, so the result must be checked.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/UpdateMigrationStatusInMailbox", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/UpdateMigrationStatusInMailbox", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool UpdateMigrationStatusInMailbox(int mbxId, int status) {
             object[] results = this.Invoke("UpdateMigrationStatusInMailbox", new object[] {
                         mbxId,
@@ -425,7 +425,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// passed through with no check on this side. A false result raises no exception, so the
         /// caller has to test it.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/MigrateDocumentToO365", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/MigrateDocumentToO365", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool MigrateDocumentToO365(long docseqid, int mbxid, int parentFolderId, string parentFolder, string entryId, string newGuid) {
             object[] results = this.Invoke("MigrateDocumentToO365", new object[] {
                         docseqid,
@@ -470,7 +470,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// InsertNewFolder uses. Swapping mbxid and parentFolderId still compiles because both are
         /// int, yet it targets the wrong mailbox or folder.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/InsertExtFolder", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/InsertExtFolder", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public int InsertExtFolder(int mbxid, int parentFolderId, string folderName, string folderPath) {
             object[] results = this.Invoke("InsertExtFolder", new object[] {
                         mbxid,
@@ -511,7 +511,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// applies the paging and the sort. The reply is read into a DataSet that carries its own
         /// schema, so table and column names come from the service.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetExtFolderItems", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetExtFolderItems", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetExtFolderItems(int folderId, int startRecord, int maxRecords, string sortExpression) {
             object[] results = this.Invoke("GetExtFolderItems", new object[] {
                         folderId,
@@ -547,7 +547,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetMsgTags", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetMsgTags", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public MsgTagCount[] GetMsgTags(int mbxId, bool countItems) {
             // countItems is sent as is; the service decides how the reply differs when it is
             // false.
@@ -579,7 +579,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/GetLocationTags", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/GetLocationTags", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public MsgTagCount[] GetLocationTags() {
             // An empty argument array is still required, because Invoke matches it against a
             // method that takes no parameters.
@@ -613,7 +613,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// All ids in docSeqIds go in one request, and the single bool answers for the whole batch,
         /// not for each document.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/AddDocTag", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/AddDocTag", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool AddDocTag(int tagId, int mbxId, long[] docSeqIds) {
             object[] results = this.Invoke("AddDocTag", new object[] {
                         tagId,
@@ -650,7 +650,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         /// <summary>
         /// Unlike AddDocTag, this sends no tag id and no mailbox id, only the document ids.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.archiveservice.example/exchangePAMWS/CopyDocTags", RequestNamespace="http://www.archiveservice.example/exchangePAMWS/", ResponseNamespace="http://www.archiveservice.example/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://www.lormezo.com/exchangePAMWS/CopyDocTags", RequestNamespace="http://www.lormezo.com/exchangePAMWS/", ResponseNamespace="http://www.lormezo.com/exchangePAMWS/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool CopyDocTags(long[] docSeqIds) {
             object[] results = this.Invoke("CopyDocTags", new object[] {
                         docSeqIds});

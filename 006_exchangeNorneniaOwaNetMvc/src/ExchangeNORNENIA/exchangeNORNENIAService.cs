@@ -6,7 +6,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Web.Services.WebServiceBindingAttribute(Name="exchangeNORNENIAServiceSoap", Namespace="http://www.vendor-soft.example/exchangePAMWS/")]
+    [System.Web.Services.WebServiceBindingAttribute(Name="exchangeNORNENIAServiceSoap", Namespace="http://www.lormezo.com/exchangePAMWS/")]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Recipient))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(MailboxToSearch[]))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(object[]))]

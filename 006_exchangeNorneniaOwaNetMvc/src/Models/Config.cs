@@ -811,7 +811,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
 				// An unknown extension returns null from the Hashtable, not "text/plain"; the
 				// fallback applies only when an exception is thrown, such as a null extension or a
 				// null table.
-				return (string)_hshConType[ext.ToUpper()];
+				return (string)_hshConType[ext.TrimStart('.').ToUpper()];
 			}
 			catch (Exception)
 			{

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using exchangeNorneniaOwaNetMvc.Util.Logging;
 using OWAResource = exchangeNorneniaOwaNetMvc.Resources.OWAResource;
 
 namespace exchangeNorneniaOwaNetMvc.Models

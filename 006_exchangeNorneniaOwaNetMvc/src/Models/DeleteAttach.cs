@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 
-using exchangeNorneniaOwaNetMvc.Util.Logging;
 
 namespace exchangeNorneniaOwaNetMvc.Models
 {

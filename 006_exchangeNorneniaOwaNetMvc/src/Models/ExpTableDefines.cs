@@ -311,6 +311,15 @@ namespace exchangeNorneniaOwaNetMvc.Models
         protected int _locationID = 1;
         protected string _serverName = string.Empty;
 
+        /// <summary>
+        /// SERVERTYPE of a location server: 0 primary, 1 mirror.
+        /// </summary>
+        public enum enumServerType
+        {
+            Priemary = 0,
+            QA = 1
+        }
+
         public LocationServerInfo(int locID, string name, int type, int id)
         {
             _locationID = locID;

@@ -1,4 +1,3 @@
-using exchangeNorneniaOwaNetMvc.Util.Logging;
 
 namespace exchangeNorneniaOwaNetMvc.Models
 {

@@ -105,9 +105,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                 // call web service, which returns server location info
                 string resultStr = string.Empty;
-                // The url is only logged; the request goes through this fixed web service client,
-                // with -1 passed as the argument.
-                resultStr = exchangeNorneniaOwaNetMvc.Models.WebServices.exchangePAMWS.GetLocationServers(-1);
+                // The request goes to the given url, with -1 (all locations) passed as the argument.
+                resultStr = exchangeNorneniaOwaNetMvc.Models.WebServices.exchangePAMWS.GetLocationServers(-1, url);
 
                 Trace.WriteLine("LoadLocationsFromServer >> Result from server: " + resultStr);
 

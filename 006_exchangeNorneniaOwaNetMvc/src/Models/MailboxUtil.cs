@@ -12,6 +12,7 @@ using System.IO;
 using System.Security.Principal;
 
 using exchangeNorneniaOwaNetMvc.Models.Util;
+using Cryptography;
 using EXCHANGEPAMATTACHMENTLib;
 
 #endregion
@@ -516,7 +517,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 if (renderer != null)
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject(renderer);
+                    if (System.Runtime.InteropServices.Marshal.IsComObject(renderer))
+                        System.Runtime.InteropServices.Marshal.ReleaseComObject(renderer);
                     renderer = null;
                 }
             }

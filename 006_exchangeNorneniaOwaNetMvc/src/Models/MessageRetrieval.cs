@@ -12,6 +12,7 @@ using System.Linq;
 
 
 using exchangeNorneniaOwaNetMvc.Models.Util;
+using Cryptography;
 namespace exchangeNorneniaOwaNetMvc.Models
 {
     /// <summary>
@@ -396,8 +397,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 Uri oWSUri = new Uri(Config.GetInstance.PrimaryWebService.ToUpperInvariant().Replace("EXCHANGEPAMWS.ASMX", "GetFile.aspx"));
                 // The address is built from the upper-cased configured URL with only the host
                 // changed. A default port of 80 or 443 is dropped from it, and any other port is
-                // kept.
-                string baseUri = string.Format("{0}://{1}{2}", oWSUri.Scheme, downloadServer + (oWSUri.Port != 80 && oWSUri.Port != 443 ? ":" + oWSUri.Port : ""), oWSUri.LocalPath);
+                // kept, unless the server name carries its own port.
+                string baseUri = string.Format("{0}://{1}{2}", oWSUri.Scheme, downloadServer + (oWSUri.Port != 80 && oWSUri.Port != 443 && !downloadServer.Contains(":") ? ":" + oWSUri.Port : ""), oWSUri.LocalPath);
                 CookieContainer container = new CookieContainer();
 
                 HttpWebRequest job = (HttpWebRequest)WebRequest.Create(baseUri);
@@ -638,9 +639,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 }
 
                 char[] trimChar = new char[] { '\\', '/' };
-                // Trimming also removes a leading backslash, so a UNC path such as \\server\share
-                // would lose its prefix.
-                tempPath = tempPath.Trim(trimChar) + "\\";
+                tempPath = tempPath.TrimEnd(trimChar) + "\\";
 
                 TraceWriter.Info(this, "PrepareUploadedAttachmentStructure", "Upload attachment temp folder: " + tempPath);
             }

@@ -1,7 +1,6 @@
 using System;
 
 using exchangeNorneniaOwaNetMvc.ExchangeNORNENIA;
-using exchangeNorneniaOwaNetMvc.Util.Logging;
 
 namespace exchangeNorneniaOwaNetMvc.Models
 {

@@ -1517,7 +1517,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 if (locSrvInfo.LocationID == 1)
                 {
-                    if (locSrvInfo.ServerType == SrvType.AW || locSrvInfo.ServerType == SrvType.BOTH)
+                    if ((SrvType)locSrvInfo.ServerType == SrvType.AW || (SrvType)locSrvInfo.ServerType == SrvType.BOTH)
                     {
                         serversTmp.Add(locSrvInfo);
                     }
@@ -1571,7 +1571,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                     {
                         if (locSrvInfo.LocationID == locationId)
                         {
-                            if (locSrvInfo.ServerType == SrvType.AW || locSrvInfo.ServerType == SrvType.BOTH)
+                            if ((SrvType)locSrvInfo.ServerType == SrvType.AW || (SrvType)locSrvInfo.ServerType == SrvType.BOTH)
                             {
                                 servers.Add(locSrvInfo);
                             }
@@ -1701,7 +1701,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 {
                     if (locSrvInfo.LocationID == locationId)
                     {
-                        if (locSrvInfo.ServerType == SrvType.AW || locSrvInfo.ServerType == SrvType.BOTH)
+                        if ((SrvType)locSrvInfo.ServerType == SrvType.AW || (SrvType)locSrvInfo.ServerType == SrvType.BOTH)
                         {
                             servers.Add(locSrvInfo);
                         }
@@ -2403,7 +2403,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 {
                     // The COM renderer is released on every path, including early returns, so the
                     // native object does not live until finalization.
-                    Marshal.ReleaseComObject(OWAR);
+                    if (Marshal.IsComObject(OWAR))
+                        Marshal.ReleaseComObject(OWAR);
                     OWAR = null;
                 }
             }
@@ -2679,7 +2680,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 if (locSrvInfo.LocationID == 1)
                 {
-                    if (locSrvInfo.ServerType == SrvType.AW || locSrvInfo.ServerType == SrvType.BOTH)
+                    if ((SrvType)locSrvInfo.ServerType == SrvType.AW || (SrvType)locSrvInfo.ServerType == SrvType.BOTH)
                     {
                         serversTmp.Add(locSrvInfo);
                     }

@@ -124,8 +124,21 @@ namespace exchangeNorneniaOwaNetMvc.Models
     {
         Archive = 0,
         Retrieve = 1,
-		PstImport = 2
+		PstImport = 2,
+		// the SERVERTYPE of the location servers (LocationHandling: 1 passive, 2 active) that serve the web service
+		NONE = -1,
+		AW = 1,
+		BOTH = 2
 		}
+
+	/// <summary>
+	/// The last verb executed on a message (PR_ICON_INDEX values the renderer reports as Action).
+	/// </summary>
+	public enum MAPIACTION
+	{
+		REPLIED = 0x105,
+		FORWARDED = 0x106
+	}
 
     /// <summary>
     /// ExchangeFolder is a mailbox folder, Folder an archive-side folder.

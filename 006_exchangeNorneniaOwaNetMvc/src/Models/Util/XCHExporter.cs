@@ -9,11 +9,6 @@ using ICSharpCode.SharpZipLib.Zip;
 using exchangeNorneniaOwaNetMvc.Models;
 using exchangeNorneniaOwaNetMvc.Resources;
 using DalsaVex;
-using DalsaVex.Base;
-using DalsaVex.BatchProcessor;
-using DalsaVex.BatchProcessor.Source;
-using DalsaVex.Progress;
-using MailExchangeService;
 
 namespace exchangeNorneniaOwaNetMvc.Models.Util
 {
@@ -174,12 +169,12 @@ namespace exchangeNorneniaOwaNetMvc.Models.Util
 
                             var formatHyperlink = new Dictionary<string, DalsaVex.Excel.HyperlinkStyle>();
                             // Links the saved file path to the "Name" column as the link text.
-                            formatHyperlink.Add("SAVEDFILENAME", new DalsaVex.Excel.HyperlinkStyle("SAVEDFILENAME", "Name", DalsaVex.Excel.HyperlinkFormat.FilePath));
-                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.Hyperlink, formatHyperlink);
+                            formatHyperlink.Add("SAVEDFILENAME", new DalsaVex.Excel.HyperlinkStyle("SAVEDFILENAME", "Name", DalsaVex.Excel.HyperlinkFormat.AbsolutPath));
+                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.Hyperlinks, formatHyperlink);
 
-                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.HeaderName, headerProperties);
-                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.Style, style);
-                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.PropertyOrder, sortingProperties);
+                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.FieldNames, headerProperties);
+                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.TableStyle, style);
+                            metadata.ExtendedProperties.Add(DalsaVex.Excel.PropertyTypes.ExportFields, sortingProperties);
 
                             excel.AppendData(metadata);
                         }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="exchangeNorneniaOwaNet.Global" Language="C#" %>

@@ -1,0 +1,13 @@
+namespace Nornenia.UI
+{
+	/// <summary>
+	/// Which of a caption button's images is drawn.
+	/// </summary>
+	internal enum CaptionButtonState
+	{
+		Normal,
+		Active,
+		Hover,
+		Disabled
+	}
+}

@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Web;
+using Cryptography;
+using Xunit;
+
+namespace exchangeNorneniaOwaNet.Tests
+{
+    public class OwaFormsTests : IClassFixture<OwaFormsHost>
+    {
+        private readonly OwaFormsHost _host;
+
+        public OwaFormsTests(OwaFormsHost host)
+        {
+            _host = host;
+        }
+
+        private string FormUrl(string page, string folder, string file, string itemClass)
+        {
+            return _host.Forms.Url + "/owa/forms/EPClasses/" + page + "?id=" + HttpUtility.UrlEncode(OwaFormsHost.OwaId(folder, file)) +
+                "&ea=" + HttpUtility.UrlEncode(OwaFormsHost.Mailbox) + "&t=" + itemClass;
+        }
+
+        private static HttpWebResponse Get(string url)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            request.AllowAutoRedirect = false;
+            request.CookieContainer = new CookieContainer();
+            request.Timeout = 120000;
+            return (HttpWebResponse)request.GetResponse();
+        }
+
+        private static string Read(HttpWebResponse response)
+        {
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+                return reader.ReadToEnd();
+        }
+
+        [Fact]
+        public void ShowsTheArchivedMessageOfAShortcut()
+        {
+            string page = Read(Get(FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage")));
+File.WriteAllText("/tmp/page.html", page);
+            Assert.Contains("Quarterly report", page);
+            Assert.Contains("title='Bob Baker'>Bob Baker</span>", page);
+            Assert.Contains("Alice Adams", page);
+            Assert.Contains("Cc: <div id='divFH'>", page);
+            Assert.Contains("Carol Clark", page);
+            Assert.Contains("This message was sent with High importance.", page);
+            Assert.Contains("<p>Figures for the first quarter</p>", page);
+            Assert.Contains("report.txt (10B)</a>", page);
+            Assert.Contains("<SPAN class='cat noClr'></SPAN>Finance</SPAN>", page);
+            Assert.DoesNotContain("There were some errors", page);
+        }
+
+        [Fact]
+        public void ShowsAnArchivedPostWithItsFolderAndConversation()
+        {
+            string page = Read(Get(FormUrl("Post2k7.aspx", "Team", "post.xml", "IPM.Post.NorneniaMessage")));
+
+            Assert.Contains("Posted To: Team", page);
+            Assert.Contains("Conversation: Team news", page);
+            Assert.Contains("title='Bob Baker'>Bob Baker</span>", page);
+            Assert.Contains("<p>Figures for the first quarter</p>", page);
+        }
+
+        [Fact]
+        public void DownloadsAnAttachmentWithItsContentType()
+        {
+            string page = Read(Get(FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage")));
+            string link = Regex.Match(page, "<a id='lnkAtmt' href='([^']*)'").Groups[1].Value;
+            Assert.Contains("a=OpenAttach", link);
+
+            using (HttpWebResponse response = Get(_host.Forms.Url + link))
+            {
+                Assert.Equal("text/plain", response.ContentType.Split(';')[0]);
+                Assert.Equal("attachment; filename=\"report.txt\"", response.Headers["Content-Disposition"]);
+                Assert.Equal("revenue 42", Read(response));
+            }
+        }
+
+        [Fact]
+        public void RefusesAnAttachmentOutsideTheCache()
+        {
+            string url = FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage") + "&a=OpenAttach&Additional=" +
+                HttpUtility.UrlEncode(EncodeUtils.Encode6bit("../../../etc/passwd")) + "&DN=" + HttpUtility.UrlEncode(EncodeUtils.Encode6bit("passwd"));
+
+            Assert.StartsWith("File not found", Read(Get(url)));
+        }
+
+        [Fact]
+        public void ReplyCopiesTheMessageToDraftsAndRedirectsToOwa()
+        {
+            string url = FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage").Replace("?id=", "?a=Reply&id=");
+            using (HttpWebResponse response = Get(url))
+            {
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                string draft = Assert.Single(Directory.GetFiles(_host.MailboxPath("Drafts")));
+                Assert.Equal("http://owa.contoso.test/owa/?ae=PreFormAction&a=Reply&t=IPM.Note&id=" +
+                    HttpUtility.UrlEncode(OwaFormsHost.OwaId("Drafts", Path.GetFileName(draft))), response.Headers["Location"]);
+            }
+            // The copy is deleted from Drafts after KEEPMSGINDRAFTTIME seconds.
+            for (int i = 0; i < 50 && Directory.GetFiles(_host.MailboxPath("Drafts")).Length > 0; i++) Thread.Sleep(200);
+            Assert.Empty(Directory.GetFiles(_host.MailboxPath("Drafts")));
+        }
+
+        [Fact]
+        public void ShowsTheErrorInfoBarForAnItemThatIsNoShortcut()
+        {
+            string page = Read(Get(FormUrl("Message2k7.aspx", "Inbox", "plain.xml", "IPM.Note")));
+
+            Assert.Contains("There were some errors rendering the message", page);
+        }
+
+        [Fact]
+        public void SessionEndDeletesTheSessionsCacheFolder()
+        {
+            string userFolder = Path.Combine(_host.Cache, OwaFormsHost.Mailbox);
+            Directory.CreateDirectory(userFolder);
+            string[] before = Directory.GetDirectories(userFolder);
+            Read(Get(FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage")));
+            string sessionFolder = Assert.Single(Directory.GetDirectories(userFolder), d => Array.IndexOf(before, d) < 0);
+            Assert.True(File.Exists(Path.Combine(sessionFolder, _host.NoteDocId, _host.NoteDocId + ".msg")));
+
+            // The session times out after a minute (the test's web.config).
+            for (int i = 0; i < 180 && Directory.Exists(sessionFolder); i++) Thread.Sleep(1000);
+            Assert.False(Directory.Exists(sessionFolder));
+        }
+    }
+}
