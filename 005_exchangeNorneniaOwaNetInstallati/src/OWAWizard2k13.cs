@@ -87,10 +87,10 @@ namespace exchangeNorneniaOwaNetInstallation {
                 return;
             }
 
-            IAppInstall handler = new InstallationHandler(server.Text, user.Text, password.Text, ExchProperty2k13.ApplicationName, "Default Web Site", 80, ExchProperty2k13.RelativePhysicalPathInIss, InstallationType, alias.Text);
             install.Enabled = false;
             picture.Image = Resources.loading;
             try {
+                IAppInstall handler = new InstallationHandler(server.Text, user.Text, password.Text, ExchProperty2k13.ApplicationName, "Default Web Site", 80, ExchProperty2k13.RelativePhysicalPathInIss, InstallationType, alias.Text);
                 Step(texts.FilesInstallation, handler.HandeFiles);
                 Step(texts.IISInstallation, handler.HandleWebApp);
                 Step(texts.PowerShellInstallation, handler.HandlePowerShell);

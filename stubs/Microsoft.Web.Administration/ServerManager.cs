@@ -33,7 +33,7 @@ namespace Microsoft.Web.Administration
         ApplicationPoolIdentity = 4
     }
 
-    public sealed class ServerManager : IDisposable
+    public sealed class ServerManager
     {
         internal const string FileSetting = "APPLICATIONHOST_CONFIG";
 
@@ -70,10 +70,6 @@ namespace Microsoft.Web.Administration
             _document.Save(_path);
         }
 
-        public void Dispose()
-        {
-        }
-
         internal static XElement Child(XElement parent, string name)
         {
             XElement child = parent.Element(name);
@@ -106,11 +102,6 @@ namespace Microsoft.Web.Administration
         internal abstract T Wrap(XElement element);
 
         internal abstract XElement Unwrap(T item);
-
-        public int Count
-        {
-            get { return Element.Elements(_itemName).Count(); }
-        }
 
         /// <summary>
         /// The item with this key (ignoring case), or null.
@@ -234,11 +225,6 @@ namespace Microsoft.Web.Administration
         internal Application(XElement element)
         {
             Element = element;
-        }
-
-        public string Path
-        {
-            get { return (string)Element.Attribute("path"); }
         }
 
         public string ApplicationPoolName
