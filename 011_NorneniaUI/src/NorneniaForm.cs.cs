@@ -451,6 +451,7 @@ namespace Nornenia.UI
 				path.AddLine(w, _cornerRadius, w, h);
 				path.AddLine(w, h, 0, h);
 				path.AddLine(0, h, 0, _cornerRadius);
+				path.CloseFigure();
 
 				Region = new Region(path);
 			}

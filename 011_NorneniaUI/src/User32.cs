@@ -61,7 +61,6 @@ namespace Nornenia.UI
 
 		public enum SysCommand
 		{
-			SC_SIZE = 0xF000,
 			SC_MOVE = 0xF010,
 			SC_MINIMIZE = 0xF020,
 			SC_MAXIMIZE = 0xF030,
@@ -115,7 +114,6 @@ namespace Nornenia.UI
 
 		public enum ShowWindowCommand
 		{
-			SW_HIDE = 0,
 			SW_SHOW = 5
 		}
 

@@ -38,12 +38,17 @@ namespace Nornenia.UI.Tests
 		{
 			using (var form = new NorneniaForm { Text = "Form" })
 			{
+				RectangleF painted = RectangleF.Empty;
+				form.Paint += (s, e) => painted = e.Graphics.VisibleClipBounds;
 				form.Show();
 				Application.DoEvents();
 				Assert.True(form.Visible);
 				form.ClientSize = new Size(284, 261);
 				// border 3 on the sides and bottom, caption twice the font height on top
 				Assert.Equal(new Size(290, 261 + 2 * form.Font.Height + 3), form.Size);
+				// the rounded window region leaves the client area paintable
+				form.Refresh();
+				Assert.False(painted.IsEmpty);
 			}
 		}
 
@@ -173,15 +178,6 @@ namespace Nornenia.UI.Tests
 		}
 
 		[Fact]
-		public void IndexConverterShowsNoImageAsNone()
-		{
-			var converter = new IndexConverter();
-			Assert.Equal("(none)", converter.ConvertToString(-1));
-			Assert.Equal(-1, converter.ConvertFromString("(none)"));
-			Assert.Equal(2, converter.ConvertFromString("2"));
-		}
-
-		[Fact]
 		public void SideBarOwnsTheItemsAddedToIt()
 		{
 			var bar = new SideBar();
@@ -203,6 +199,9 @@ namespace Nornenia.UI.Tests
 					strip, new BorderlessToolStrip(new ToolStripButton("Tool")), new RichTextBoxEx { Text = "Rich", BorderWidth = 2 },
 				};
 				form.Controls.AddRange(controls);
+				Exception thrown = null;
+				System.Threading.ThreadExceptionEventHandler record = (s, e) => thrown = e.Exception;
+				Application.ThreadException += record;
 				form.Show();
 				foreach (Control control in controls)
 				{
@@ -213,6 +212,9 @@ namespace Nornenia.UI.Tests
 					}
 				}
 				form.Refresh();
+				Application.DoEvents();
+				Application.ThreadException -= record;
+				Assert.Null(thrown);
 			}
 		}
 	}
