@@ -163,8 +163,9 @@ namespace ArchiveServer
         }
 
         /// <summary>
-        /// Every word of the query must occur in the document (its metadata or its text); the
-        /// documents searched are those of MBXID and AdditionalMBXIDs. Each hit has the 18 attributes
+        /// Every word of the query must occur in the document (its metadata or its text), and every
+        /// filter of AdditionalSearchParams must match it; the documents searched are those of MBXID
+        /// and AdditionalMBXIDs. Each hit has the 18 attributes
         /// in the order 006's FTSearchResults reads them, then the item's ENTRYID.
         /// </summary>
         [WebMethod]
@@ -175,10 +176,14 @@ namespace ArchiveServer
                 mbxIds.Add(extra.MbxId);
             string[] words = (searchInfoEx.Query ?? "").Split(new[] { ' ', '"', '*' }, StringSplitOptions.RemoveEmptyEntries)
                 .Where(w => w != "AND" && w != "and").ToArray();
+            XmlDocument filters = new XmlDocument();
+            if (!string.IsNullOrEmpty(searchInfoEx.AdditionalSearchParams))
+                filters.LoadXml(searchInfoEx.AdditionalSearchParams);
+            List<XmlElement> conditions = filters.DocumentElement == null ? new List<XmlElement>() : filters.DocumentElement.ChildNodes.OfType<XmlElement>().ToList();
             XmlDocument xml = new XmlDocument();
             XmlElement results = xml.CreateElement("results");
             xml.AppendChild(results);
-            if (words.Length == 0)
+            if (words.Length == 0 && conditions.Count == 0)
             {
                 XmlElement error = xml.CreateElement("result");
                 error.SetAttribute("error", "Empty query");
@@ -190,7 +195,7 @@ namespace ArchiveServer
             {
                 string text = string.Join(" ", ArchiveStore.Attributes.Select(a => doc[a])) + " " + Encoding.UTF8.GetString(System.IO.File.ReadAllBytes(doc.MsgPath));
                 int hits = words.Sum(w => CountOf(text, w));
-                if (words.Any(w => CountOf(text, w) == 0) || results.ChildNodes.Count >= max)
+                if (words.Any(w => CountOf(text, w) == 0) || !conditions.All(f => Matches(doc, f)) || results.ChildNodes.Count >= max)
                     continue;
                 XmlElement item = xml.CreateElement("item");
                 foreach (string a in ArchiveStore.Attributes)
@@ -199,6 +204,22 @@ namespace ArchiveServer
                 results.AppendChild(item);
             }
             return xml.OuterXml;
+        }
+
+        /// <summary>
+        /// One filter of the advanced search (subject:, from:, to:, received:): SUBJECT, MESSAGE_FROM and
+        /// RECIPIENTS contain the value; RECEIVED is on the day MM/dd/yyyy, RECEIVED_FROM/_TO on or after/before it.
+        /// </summary>
+        private static bool Matches(ArchiveDocument doc, XmlElement filter)
+        {
+            string field = filter.GetAttribute("fieldname"), value = filter.GetAttribute("value");
+            DateTime day;
+            if (!field.StartsWith("RECEIVED"))
+                return CountOf(field == "SUBJECT" ? doc["SUBJECT"] : field == "MESSAGE_FROM" ? doc["FROM"] : doc["TO"] + " " + doc["CC"], value) > 0;
+            if (!DateTime.TryParseExact(value, "MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out day) || doc["RECDATE"].Length < 8)
+                return false;
+            int order = string.CompareOrdinal(doc["RECDATE"].Substring(0, 8), day.ToString("yyyyMMdd"));
+            return field.EndsWith("_FROM") ? order >= 0 : field.EndsWith("_TO") ? order <= 0 : order == 0;
         }
 
         private static int CountOf(string text, string word)

@@ -3,7 +3,8 @@
 //    kept in the session (cookie); the next request "?02BB015A_" + EncodeXOR(parameters, key) is decoded with it;
 // 2. the older single request "?PARAM=" + Encode6bit(parameters).
 // Parameters: DOCID (GUID, with or without dashes, or DOCSEQID), DOCVERSION, TIMESTAMP, APPGUID, UID; the
-// MESSAGETYPE header or parameter (MSG) names the format. The answer is the archived .msg; 404 when unknown.
+// MESSAGETYPE header or parameter (MSG, EML) names the format. The answer is the archived .msg, or it as RFC 822
+// message for EML; 404 when unknown.
 using System;
 using System.Collections.Specialized;
 using System.Web;
@@ -71,9 +72,13 @@ namespace ArchiveServer
                 Fail(404, "Document not found: " + values["DOCID"]);
                 return;
             }
-            Response.ContentType = "application/vnd.ms-outlook";
-            Response.AddHeader("Content-Disposition", "attachment; filename=" + doc.Guid + "." + (Request.Headers["MESSAGETYPE"] ?? values["MESSAGETYPE"] ?? "msg").ToLowerInvariant());
-            Response.WriteFile(doc.MsgPath);
+            string type = (Request.Headers["MESSAGETYPE"] ?? values["MESSAGETYPE"] ?? "msg").ToLowerInvariant();
+            Response.ContentType = type == "eml" ? "message/rfc822" : "application/vnd.ms-outlook";
+            Response.AddHeader("Content-Disposition", "attachment; filename=" + doc.Guid + "." + type);
+            if (type == "eml")
+                MailboxBridge.ToEml(System.IO.File.ReadAllBytes(doc.MsgPath)).WriteTo(Response.OutputStream);
+            else
+                Response.WriteFile(doc.MsgPath);
             Response.End();
         }
 

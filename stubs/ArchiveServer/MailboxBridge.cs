@@ -63,7 +63,7 @@ namespace ArchiveServer
             }
         }
 
-        private static string Attr(XElement e, string name)
+        internal static string Attr(XElement e, string name)
         {
             return e == null ? string.Empty : (string)e.Attribute(name) ?? string.Empty;
         }
@@ -228,6 +228,29 @@ namespace ArchiveServer
                     item.Add(new XElement("Attachment", new XAttribute("Name", a.FileName ?? ""), new XAttribute("ContentType", a.MimeType ?? "application/octet-stream"), Convert.ToBase64String(a.Data)));
                 return item;
             }
+        }
+
+        /// <summary>
+        /// The .msg as an RFC 822 message (MimeKit): sender, recipients, subject, date, body and attachments.
+        /// </summary>
+        public static MimeKit.MimeMessage ToEml(byte[] msg)
+        {
+            XElement item = ToItem(msg, null);
+            MimeKit.MimeMessage eml = new MimeKit.MimeMessage { Subject = (string)item.Element("Subject") };
+            eml.From.Add(new MimeKit.MailboxAddress(MailboxItem.Attr(item.Element("From"), "Name"), MailboxItem.Attr(item.Element("From"), "Address")));
+            foreach (XElement r in item.Elements("To").Concat(item.Elements("Cc")))
+                (r.Name == "To" ? eml.To : eml.Cc).Add(new MimeKit.MailboxAddress(MailboxItem.Attr(r, "Name"), MailboxItem.Attr(r, "Address")));
+            if (item.Element("Sent") != null)
+                eml.Date = DateTimeOffset.Parse((string)item.Element("Sent"));
+            MimeKit.BodyBuilder body = new MimeKit.BodyBuilder();
+            if ((string)item.Element("Body").Attribute("Type") == "HTML")
+                body.HtmlBody = item.Element("Body").Value;
+            else
+                body.TextBody = item.Element("Body").Value;
+            foreach (XElement a in item.Elements("Attachment"))
+                body.Attachments.Add((string)a.Attribute("Name"), Convert.FromBase64String(a.Value), MimeKit.ContentType.Parse((string)a.Attribute("ContentType")));
+            eml.Body = body.ToMessageBody();
+            return eml;
         }
 
         public static void AddFolders(string mailbox, int mbxId, List<exchangeNorneniaOwaNetMvc.ExchangeNORNENIA.ExpMBXFolderInfo> folders, HashSet<string> archived)

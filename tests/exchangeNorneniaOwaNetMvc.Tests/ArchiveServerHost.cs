@@ -31,7 +31,12 @@ namespace ArchiveServer.Tests
             File.WriteAllText(Path.Combine(Store, OldDocGuid + ".xml"), "<Document TABLEID='1' DOCSEQID='100' DOCVERSION='1' MBXID='1' RECDATE='20230105080000' " +
                 "CREATIONDATE='20230105080000' MSGCLASS='IPM.Note' DOCGUID='" + OldDocGuid + "' FOLDER='Inbox' FROM='Carol &lt;carol@contoso.test&gt;' SIZE='1' " +
                 "SUBJECT='Old invoice' TO='" + Alice + "' CC='' HASATTACHMENT='0' LOCKED='0' ATTACHMENTNAME='' RANK='' RETCATID='1' ENTRYID='00AB' />");
-            File.WriteAllText(Path.Combine(Store, OldDocGuid + ".msg"), "-");
+            using (MsgKit.Email old = new MsgKit.Email(new MsgKit.Sender("carol@contoso.test", "Carol"), "Old invoice"))
+            {
+                old.Recipients.AddTo(Alice, "Alice");
+                old.BodyText = "Invoice 7 of January";
+                old.Save(Path.Combine(Store, OldDocGuid + ".msg"));
+            }
             Directory.CreateDirectory(Path.Combine(Mailboxes, Alice, "Drafts"));
             Directory.CreateDirectory(Path.Combine(Mailboxes, Alice, "Inbox", "Projects"));
             File.WriteAllText(Path.Combine(Mailboxes, Alice, "Inbox", "report.xml"),
@@ -55,12 +60,6 @@ namespace ArchiveServer.Tests
         public string Url
         {
             get { return "http://" + ServerName + "/exchangePAMWS/exchangePAMWS.asmx"; }
-        }
-
-        /// <summary>The EWS stand-in (stubs/ExchangeServer) over the same mailboxes.</summary>
-        public string EwsUrl
-        {
-            get { return "http://" + ServerName + "/exchange/EWS/Exchange.asmx"; }
         }
 
         /// <summary>The hex entry id of a file or folder of the mailboxes, as the EWS stand-in gives it.</summary>

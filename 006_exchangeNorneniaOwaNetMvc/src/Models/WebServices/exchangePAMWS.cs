@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using System.Net;
 
 using exchangeNorneniaOwaNetMvc.ExchangeNORNENIA;
@@ -96,11 +95,10 @@ namespace exchangeNorneniaOwaNetMvc.Models.WebServices
             using (exchangeNORNENIAService service = Primary) return service.GetAllLocationServers();
         }
 
-        public static string GetLocationServers(int locationid)
-        {
-            return GetLocationServers(locationid, Config.GetInstance.PrimaryWebService);
-        }
-
+        /// <summary>
+        /// The location servers as the archive server at url names them (LocationHandling asks the primary, then the
+        /// alternative web service).
+        /// </summary>
         public static string GetLocationServers(int locationid, string url)
         {
             using (exchangeNORNENIAService service = CreateService(url)) return service.GetLocationServers(locationid);
