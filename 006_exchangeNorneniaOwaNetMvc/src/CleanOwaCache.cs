@@ -19,7 +19,7 @@ namespace exchangeNorneniaOwaNetMvc
         /// </summary>
         public static void PerformCleanup()
         {
-            PerformCleanup(MailboxUtil.CurrentUserMailbox);
+            PerformCleanup(null);
         }
 
         public static void PerformCleanup(string mailbox)
@@ -57,6 +57,8 @@ namespace exchangeNorneniaOwaNetMvc
             }
             else
             {
+                // Without a mailbox given, the current user's (read only here: a full pass needs no request).
+                mailbox = mailbox ?? MailboxUtil.CurrentUserMailbox;
                 TraceWriter.Info("exchangePAMOWANet", "Checking mailbox: " + mailbox + " for cleaning", "Entered");
                 folderToClear = config.OWACacheLocal + "\\" + mailbox;
                 lastMailboxCleanup = DateTime.Now;

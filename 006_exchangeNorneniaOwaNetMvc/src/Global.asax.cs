@@ -1,8 +1,10 @@
+using System;
+using System.IO;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
 
-using exchangeNorneniaOwaNetMvc.Helpers;
+using exchangeNorneniaOwaNetMvc.Models;
 
 namespace exchangeNorneniaOwaNetMvc
 {
@@ -25,9 +27,21 @@ namespace exchangeNorneniaOwaNetMvc
             RegisterRoutes(RouteTable.Routes);
         }
 
-        protected void Session_End()
+        /// <summary>
+        /// A session that times out ends outside any request, so its folder is read from this session
+        /// rather than through SessionHelper.ClearPreviousCache, which reads the request's.
+        /// </summary>
+        protected void Session_End(object sender, EventArgs e)
         {
-            SessionHelper.ClearPreviousCache();
+            try
+            {
+                if (Session["SessionDirectory"] != null && Directory.Exists(Session["SessionDirectory"].ToString()))
+                    Directory.Delete(Session["SessionDirectory"].ToString(), true);
+            }
+            catch (Exception ex)
+            {
+                TraceWriter.Error(this, "Session_End", ex);
+            }
             CleanOwaCache.PerformCleanup();
         }
     }

@@ -82,14 +82,14 @@ namespace exchangeNorneniaOwaNetMvc.Tests
         /// A message archived earlier (from Bob to Alice, Cc Carol, an HTML body and report.txt) as the archive stand-in
         /// keeps it, and its shortcut at <c>folder/file</c> in alice's mailbox; returns its DOCGUID.
         /// </summary>
-        public string AddArchived(string folder, string file, string subject)
+        public string AddArchived(string folder, string file, string subject, string body = "Figures for the first quarter")
         {
             string docId = Guid.NewGuid().ToString().ToUpper();
             using (Email e = new Email(new Sender("bob@contoso.test", "Bob Baker"), subject, false, false, false))
             {
                 e.Recipients.AddTo(Mailbox, "Alice Adams", AddressType.Smtp, MapiObjectType.MAPI_MAILUSER, RecipientRowDisplayType.MessagingUser);
                 e.Recipients.AddCc("carol@contoso.test", "Carol Clark", AddressType.Smtp, MapiObjectType.MAPI_MAILUSER, RecipientRowDisplayType.MessagingUser);
-                e.BodyHtml = "<html><body><p>Figures for the first quarter</p></body></html>";
+                e.BodyHtml = "<html><body><p>" + body + "</p></body></html>";
                 e.SentOn = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
                 e.Attachments.Add(new MemoryStream(Encoding.ASCII.GetBytes("revenue 42")), "report.txt", -1, false, null);
                 e.Save(Path.Combine(Archive, docId + ".msg"));
