@@ -631,7 +631,7 @@ namespace exchangeNorneniaOwaNet {
                 TraceWriter.Info(this, "RenderMessage", msg.Size.ToString());
 
                 // Perform cleanup of cache directories
-                exchangeNorneniaOwaNetMvc.CleanOwaCache.PerformCleanup(_mailbox);
+                CleanUpCache.CleanOwaCache.PerformCleanup(_mailbox);
             } catch (Exception ex) {
                 TraceWriter.Error(this, "RenderMessage", ex);
                 _errorInRedering = true;

@@ -390,8 +390,8 @@ namespace DalsaVex
                     Type curType = value.GetType();
 
                     // DBNull leaves the cell empty, unstyled and out of the width calculation.
-                    // Types other than DateTime, string, the numbers, bool and Guid get a styled
-                    // cell with no value.
+                    // Types other than DateTime, string, int, long and decimal get a styled cell
+                    // with no value.
                     if (curType != typeof(DBNull))
                     {
                         if (curType == typeof(System.DateTime))
@@ -430,17 +430,9 @@ namespace DalsaVex
                         {
                             curCell.SetCellValue((double)System.Convert.ToInt64(value));
                         }
-                        if (curType == typeof(decimal) || curType == typeof(double) || curType == typeof(float) || curType == typeof(short))
+                        if (curType == typeof(decimal))
                         {
                             curCell.SetCellValue(System.Convert.ToDouble(value));
-                        }
-                        if (curType == typeof(bool))
-                        {
-                            curCell.SetCellValue((bool)value);
-                        }
-                        if (curType == typeof(Guid))
-                        {
-                            curCell.SetCellValue(value.ToString());
                         }
 
                         if (hyperlink)

@@ -69,12 +69,6 @@ namespace Nornenia.UI
         public string Text
         {
             get { return _text; }
-            set
-            {
-                _text = value;
-                if ( _owner != null )
-                    _owner.Invalidate();
-            }
         }
     } // end SideBarItem
 } // end Nornenia.UI

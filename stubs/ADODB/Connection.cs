@@ -14,10 +14,9 @@ namespace ADODB
 			State = (int)ObjectStateEnum.adStateOpen;
 		}
 
-		/// <summary>The store commits each save at once; the transaction calls only keep the nesting level.</summary>
-		public int BeginTrans()
+		/// <summary>The store commits each save at once; the transaction calls do nothing.</summary>
+		public void BeginTrans()
 		{
-			return 1;
 		}
 
 		public void CommitTrans()

@@ -1,11 +1,11 @@
 // Stand-in for the ADO enumerations (ADODB interop) that the store callers pass; only the members they use.
 namespace ADODB
 {
-	public enum ConnectModeEnum { adModeUnknown, adModeRead, adModeWrite, adModeReadWrite }
+	public enum ConnectModeEnum { adModeRead, adModeReadWrite }
 
 	public enum RecordCreateOptionsEnum { adFailIfNotExists, adCreateOverwrite }
 
-	public enum RecordOpenOptionsEnum { adOpenRecordUnspecified, adOpenSource }
+	public enum RecordOpenOptionsEnum { adOpenSource }
 
 	public enum DataTypeEnum { adVarChar, adInteger }
 

@@ -10,6 +10,5 @@ namespace Interop.Exoledb
 	public interface IExStoreAsyncEvents
 	{
 		void OnSave(IExStoreEventInfo pEventInfo, string bstrURLItem, int lFlags);
-		void OnDelete(IExStoreEventInfo pEventInfo, string bstrURLItem, int lFlags);
 	}
 }

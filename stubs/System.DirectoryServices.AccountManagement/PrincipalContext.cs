@@ -13,30 +13,16 @@ namespace System.DirectoryServices.AccountManagement
 {
     public enum ContextType
     {
-        Machine = 0,
-        Domain = 1,
-        ApplicationDirectory = 2
+        Domain = 1
     }
 
     [Flags]
     public enum ContextOptions
     {
-        Negotiate = 1,
-        SimpleBind = 2,
-        SecureSocketLayer = 4,
-        Signing = 8,
-        Sealing = 16,
-        ServerBind = 32
+        Negotiate = 1
     }
 
-    public class PrincipalException : Exception
-    {
-        public PrincipalException(string message) : base(message)
-        {
-        }
-    }
-
-    public class PrincipalServerDownException : PrincipalException
+    public class PrincipalServerDownException : Exception
     {
         public PrincipalServerDownException(string message) : base(message)
         {
@@ -65,11 +51,6 @@ namespace System.DirectoryServices.AccountManagement
             }
 
             _domain = XDocument.Load(path).Root;
-        }
-
-        public bool ValidateCredentials(string userName, string password)
-        {
-            return ValidateCredentials(userName, password, ContextOptions.Negotiate);
         }
 
         public bool ValidateCredentials(string userName, string password, ContextOptions options)

@@ -14,10 +14,8 @@ namespace System.Management.Automation.Runspaces
     public enum RunspaceState
     {
         BeforeOpen,
-        Opening,
         Opened,
         Closed,
-        Closing,
         Broken
     }
 
@@ -33,12 +31,7 @@ namespace System.Management.Automation.Runspaces
 
     public enum AuthenticationMechanism
     {
-        Default,
         Basic,
-        Negotiate,
-        NegotiateWithImplicitCredential,
-        Credssp,
-        Digest,
         Kerberos
     }
 
@@ -47,13 +40,10 @@ namespace System.Management.Automation.Runspaces
         public WSManConnectionInfo(Uri uri, string shellUri, PSCredential credential)
         {
             ConnectionUri = uri;
-            ShellUri = shellUri;
             Credential = credential;
         }
 
         public Uri ConnectionUri { get; private set; }
-
-        public string ShellUri { get; private set; }
 
         public PSCredential Credential { get; private set; }
 
@@ -86,7 +76,7 @@ namespace System.Management.Automation.Runspaces
                 throw new ArgumentException(string.Format("The Windows PowerShell snap-in '{0}' is not installed on this machine.", name));
             }
 
-            return new PSSnapInInfo(name);
+            return new PSSnapInInfo();
         }
     }
 

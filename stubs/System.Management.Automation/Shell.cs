@@ -52,12 +52,6 @@ namespace System.Management.Automation
 
     public class PSSnapInInfo
     {
-        internal PSSnapInInfo(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; private set; }
     }
 
     public sealed class PowerShell : IDisposable

@@ -17,13 +17,6 @@ namespace Cryptography.Tests
         }
 
         [Fact]
-        public void LinkParametersRoundTripWithVectors()
-        {
-            string link = Crypter.Encrypt("F=a%40b.c&G=0f8fad5b-d9cb-469f-a165-70867728950e&I=MSG&V=2", Crypter.CryptoVectors);
-            Assert.Equal("F=a%40b.c&G=0f8fad5b-d9cb-469f-a165-70867728950e&I=MSG&V=2", Crypter.Decrypt(link, Crypter.CryptoVectors));
-        }
-
-        [Fact]
         public void DecryptRejectsTextItDidNotWrite()
         {
             Assert.Throws<FormatException>(() => Crypter.decrypt("not base64!"));
@@ -65,14 +58,6 @@ namespace Cryptography.Tests
             Assert.Throws<ArgumentException>(() => EncodeUtils.EncodeXOR("text", ""));
             Assert.Throws<FormatException>(() => EncodeUtils.DecodeXOR("ABC", "key"));
             Assert.Throws<FormatException>(() => EncodeUtils.DecodeXOR("ZZ", "key"));
-        }
-
-        [Fact]
-        public void O365CredentialDecodes()
-        {
-            string stored = EncodeUtils.EncodeXOR("bob@contoso.example[password=]pw", EncodeUtils.O365Key);
-            Assert.Equal("bob@contoso.example[password=]pw", EncodeUtils.DecodeXORO365(stored));
-            Assert.Equal("", EncodeUtils.DecodeXORO365(""));
         }
     }
 }

@@ -22,15 +22,13 @@ namespace DalsaVex.Tests
             var docs = new DataTable("Docs");
             docs.Columns.Add("Name", typeof(string));
             docs.Columns.Add("Path", typeof(string));
-            docs.Columns.Add("Size", typeof(double));
+            docs.Columns.Add("Size", typeof(decimal));
             docs.Columns.Add("Pages", typeof(int));
-            docs.Columns.Add("Signed", typeof(bool));
-            docs.Columns.Add("Id", typeof(Guid));
             docs.Columns.Add("Saved", typeof(DateTime));
             docs.Columns.Add("Hidden", typeof(string));
             for (int i = 1; i <= 3; i++)
-                docs.Rows.Add("doc" + i, "C:\\archive\\doc" + i + ".msg\\", i * 1.5, i, i % 2 == 1, new Guid(i, 0, 0, new byte[8]), new DateTime(2020, 1, i), "x");
-            docs.ExtendedProperties[Excel.PropertyTypes.ExportFields] = new List<string> { "Path", "Size", "Pages", "Signed", "Id", "Saved" };
+                docs.Rows.Add("doc" + i, "C:\\archive\\doc" + i + ".msg\\", i * 1.5m, i, new DateTime(2020, 1, i), "x");
+            docs.ExtendedProperties[Excel.PropertyTypes.ExportFields] = new List<string> { "Path", "Size", "Pages", "Saved" };
             docs.ExtendedProperties[Excel.PropertyTypes.FieldNames] = new Dictionary<string, string> { { "Path", "Document" } };
             docs.ExtendedProperties[Excel.PropertyTypes.Hyperlinks] = new Dictionary<string, Excel.HyperlinkStyle> { { "Path", new Excel.HyperlinkStyle("Path", "Name", Excel.HyperlinkFormat.AbsolutPath) } };
             docs.ExtendedProperties[Excel.PropertyTypes.TableStyle] = new Excel.TableStyle("Docs") { CreateHeader = true, CreateHeaderOnNewSheet = true, HeaderFontSize = 12 };
@@ -74,7 +72,7 @@ namespace DalsaVex.Tests
             IRow header = docs.GetRow(0);
             Assert.Equal("Document", header.GetCell(0).StringCellValue);
             Assert.Equal("Size", header.GetCell(1).StringCellValue);
-            Assert.Equal(6, header.LastCellNum);
+            Assert.Equal(4, header.LastCellNum);
             Assert.True(book.GetFontAt(header.GetCell(0).CellStyle.FontIndex).IsBold);
 
             IRow row = docs.GetRow(1);
@@ -82,9 +80,7 @@ namespace DalsaVex.Tests
             Assert.Equal("C:\\archive\\doc1.msg", row.GetCell(0).Hyperlink.Address);
             Assert.Equal(1.5, row.GetCell(1).NumericCellValue);
             Assert.Equal(1, row.GetCell(2).NumericCellValue);
-            Assert.True(row.GetCell(3).BooleanCellValue);
-            Assert.Equal(new Guid(1, 0, 0, new byte[8]).ToString(), row.GetCell(4).StringCellValue);
-            Assert.Equal(new DateTime(2020, 1, 1), row.GetCell(5).DateCellValue);
+            Assert.Equal(new DateTime(2020, 1, 1), row.GetCell(3).DateCellValue);
 
             // Three rows per sheet: header and two rows, then the third row on a new sheet under a header.
             ISheet overflow = book.GetSheetAt(2);

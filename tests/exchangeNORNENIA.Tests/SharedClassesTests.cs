@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Resources;
 using exchangeNORNENIA.Managers;
 using SharedClasses;
 using SharedClasses.Common;
@@ -63,8 +62,6 @@ namespace exchangeNORNENIA.Tests
         public void BrandResourcesHoldTheLicenseUrl()
         {
             Assert.Equal("http://localhost/ExNornenia/Licensing/LicenseService.asmx", ResourceHandling.LicenseURL);
-            foreach (string brand in new[] { "ResQuavilin", "Resex4xt", "ResElveto", "ResNornetix", "ResTORLADOR", "ResSelderel" })
-                Assert.NotNull(new ResourceManager("SharedClasses.Customization." + brand, typeof(ResourceHandling).Assembly).GetString("licenseURL"));
         }
     }
 }

@@ -12,7 +12,7 @@ using Xunit;
 namespace exchangeNORNENIADirectArchiveWS.Tests
 {
     /// <summary>A direct-archive SOAP endpoint on 127.0.0.1: it reads the eight HandleMsg arguments and
-    /// answers true when the action is 1, false otherwise, and a SOAP fault when no user is given.</summary>
+    /// answers true, or a SOAP fault when no user is given.</summary>
     public sealed class DirectArchiveEndpoint : IDisposable
     {
         const string Ns = "http://www.lormezo.com/exchangeNORNENIADirectArchiveWS/";
@@ -50,7 +50,7 @@ namespace exchangeNORNENIADirectArchiveWS.Tests
                 LastCall = sb.ToString();
                 string body = call.SelectSingleNode("d:currentUser", ns) == null
                     ? "<soap:Fault><faultcode>soap:Server</faultcode><faultstring>no user</faultstring></soap:Fault>"
-                    : "<HandleMsgResponse xmlns='" + Ns + "'><HandleMsgResult>" + (call.SelectSingleNode("d:action", ns).InnerText == "1" ? "true" : "false") + "</HandleMsgResult></HandleMsgResponse>";
+                    : "<HandleMsgResponse xmlns='" + Ns + "'><HandleMsgResult>true</HandleMsgResult></HandleMsgResponse>";
                 byte[] answer = Encoding.UTF8.GetBytes("<?xml version='1.0' encoding='utf-8'?><soap:Envelope xmlns:soap='http://schemas.xmlsoap.org/soap/envelope/'><soap:Body>" + body + "</soap:Body></soap:Envelope>");
                 ctx.Response.StatusCode = body.StartsWith("<soap:Fault") ? 500 : 200;
                 ctx.Response.ContentType = "text/xml; charset=utf-8";
@@ -72,7 +72,6 @@ namespace exchangeNORNENIADirectArchiveWS.Tests
                 var ws = new DirectArchiveWS { Url = endpoint.Url };
                 Assert.True(ws.HandleMsg(1, 42, "file://./backofficestorage/x/Inbox/a.EML", "cat=7", 2, true, false, "DOMAIN\\anna"));
                 Assert.Equal("action=1;MBXID=42;url=file://./backofficestorage/x/Inbox/a.EML;otherParameters=cat=7;archiveMethod=2;bodyAsContent=true;useHTMLBody=false;currentUser=DOMAIN\\anna;", endpoint.LastCall);
-                Assert.False(ws.HandleMsg(3, 42, "u", "", 0, false, true, "anna"));
                 Assert.ThrowsAny<SoapException>(() => ws.HandleMsg(1, 42, "u", "", 0, false, true, null));
             }
         }

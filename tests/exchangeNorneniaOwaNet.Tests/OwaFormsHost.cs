@@ -46,9 +46,6 @@ namespace exchangeNorneniaOwaNet.Tests
             Set(config, "EXCHANGEWS", ews.Url + "/EWS/Exchange.asmx");
             Set(config, "exchangeNorneniaOwaNet.exchangePAMWS.exchangeNORNENIAService", archiveServer.Url + "/exchangePAMWS/exchangePAMWS.asmx");
             Set(config, "KEEPMSGINDRAFTTIME", "1");
-            ((XmlElement)config.SelectSingleNode("configuration/system.web/sessionState")).SetAttribute("timeout", "1");
-            Set(config, "DEBUGLEVEL", "1");
-            config.DocumentElement.AppendChild(config.ImportNode(new XmlDocument { InnerXml = "<system.diagnostics><trace autoflush='true'><listeners><add name='f' type='System.Diagnostics.TextWriterTraceListener' initializeData='/tmp/owatrace.log' /></listeners></trace></system.diagnostics>" }.DocumentElement, true));
             config.Save(Path.Combine(web, "web.config"));
             Forms = Start("/owa/forms/EPClasses:" + web, "/owa/forms/EPClasses/Message2k7.aspx", null);
         }

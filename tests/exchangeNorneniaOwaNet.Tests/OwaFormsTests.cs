@@ -24,11 +24,11 @@ namespace exchangeNorneniaOwaNet.Tests
                 "&ea=" + HttpUtility.UrlEncode(OwaFormsHost.Mailbox) + "&t=" + itemClass;
         }
 
-        private static HttpWebResponse Get(string url)
+        private static HttpWebResponse Get(string url, CookieContainer session = null)
         {
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.AllowAutoRedirect = false;
-            request.CookieContainer = new CookieContainer();
+            request.CookieContainer = session ?? new CookieContainer();
             request.Timeout = 120000;
             return (HttpWebResponse)request.GetResponse();
         }
@@ -44,7 +44,7 @@ namespace exchangeNorneniaOwaNet.Tests
         public void ShowsTheArchivedMessageOfAShortcut()
         {
             string page = Read(Get(FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage")));
-File.WriteAllText("/tmp/page.html", page);
+
             Assert.Contains("Quarterly report", page);
             Assert.Contains("title='Bob Baker'>Bob Baker</span>", page);
             Assert.Contains("Alice Adams", page);
@@ -116,18 +116,23 @@ File.WriteAllText("/tmp/page.html", page);
             Assert.Contains("There were some errors rendering the message", page);
         }
 
+        /// <summary>
+        /// Mono raises no Session_End for a timed-out InProc session (its cache timer stops short of the expiry), so the
+        /// session is ended as ASP.NET does on Session.Abandon, by a page the test writes into its copy of the web root.
+        /// </summary>
         [Fact]
         public void SessionEndDeletesTheSessionsCacheFolder()
         {
             string userFolder = Path.Combine(_host.Cache, OwaFormsHost.Mailbox);
             Directory.CreateDirectory(userFolder);
             string[] before = Directory.GetDirectories(userFolder);
-            Read(Get(FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage")));
+            CookieContainer session = new CookieContainer();
+            Read(Get(FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage"), session));
             string sessionFolder = Assert.Single(Directory.GetDirectories(userFolder), d => Array.IndexOf(before, d) < 0);
             Assert.True(File.Exists(Path.Combine(sessionFolder, _host.NoteDocId, _host.NoteDocId + ".msg")));
+            File.WriteAllText(Path.Combine(_host.Folder, "web", "end.aspx"), "<%@ Page Language=\"C#\" %><% Session.Abandon(); %>");
 
-            // The session times out after a minute (the test's web.config).
-            for (int i = 0; i < 180 && Directory.Exists(sessionFolder); i++) Thread.Sleep(1000);
+            Read(Get(_host.Forms.Url + "/owa/forms/EPClasses/end.aspx", session));
             Assert.False(Directory.Exists(sessionFolder));
         }
     }
