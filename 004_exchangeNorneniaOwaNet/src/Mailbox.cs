@@ -119,7 +119,6 @@ namespace exchangeNorneniaOwaNet
     /// </summary>
     public enum FlagStatus
     {
-        NotFlagged = 0,
         Completed = 1,
         Flagged = 2
     };
@@ -129,7 +128,6 @@ namespace exchangeNorneniaOwaNet
     /// </summary>
     public enum MailSensitivity
     {
-        Normal = 0,
         Personal = 1,
         Private = 2,
         Confidential = 3

@@ -16,6 +16,7 @@ namespace exchangeNorneniaOwaNet {
     using exchangeNorneniaOwaNet.ExchangeWebServices;
     using exchangeNorneniaOwaNet.exchangePAMWS;
     using CleanUpCache = exchangeNorneniaOwaNetMvc;
+    using EncodeUtil = exchangeNorneniaOwaNetMvc.Models.EncodeUtil;
 
     public class Render2k7 {
 

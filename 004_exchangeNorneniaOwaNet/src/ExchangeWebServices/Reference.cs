@@ -918,8 +918,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         
         private string emailAddressField;
         
-        private string routingTypeField;
-        
         /// <remarks/>
         public string Name {
             get {
@@ -937,16 +935,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
             }
             set {
                 this.emailAddressField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string RoutingType {
-            get {
-                return this.routingTypeField;
-            }
-            set {
-                this.routingTypeField = value;
             }
         }
     }
@@ -1027,10 +1015,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         
         private BodyType bodyField;
         
-        private System.DateTime dateTimeReceivedField;
-        
-        private bool dateTimeReceivedSpecifiedField;
-        
         private int sizeField;
         
         private bool sizeSpecifiedField;
@@ -1040,10 +1024,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         private System.DateTime dateTimeSentField;
         
         private bool dateTimeSentSpecifiedField;
-        
-        private System.DateTime dateTimeCreatedField;
-        
-        private bool dateTimeCreatedSpecifiedField;
         
         private string displayCcField;
         
@@ -1106,27 +1086,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         }
         
         /// <remarks/>
-        public System.DateTime DateTimeReceived {
-            get {
-                return this.dateTimeReceivedField;
-            }
-            set {
-                this.dateTimeReceivedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DateTimeReceivedSpecified {
-            get {
-                return this.dateTimeReceivedSpecifiedField;
-            }
-            set {
-                this.dateTimeReceivedSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
         public int Size {
             get {
                 return this.sizeField;
@@ -1176,27 +1135,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
             }
             set {
                 this.dateTimeSentSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public System.DateTime DateTimeCreated {
-            get {
-                return this.dateTimeCreatedField;
-            }
-            set {
-                this.dateTimeCreatedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DateTimeCreatedSpecified {
-            get {
-                return this.dateTimeCreatedSpecifiedField;
-            }
-            set {
-                this.dateTimeCreatedSpecifiedField = value;
             }
         }
         
@@ -1382,17 +1320,7 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         
         private FolderIdType parentFolderIdField;
         
-        private string folderClassField;
-        
         private string displayNameField;
-        
-        private int totalCountField;
-        
-        private bool totalCountSpecifiedField;
-        
-        private int childFolderCountField;
-        
-        private bool childFolderCountSpecifiedField;
         
         private ExtendedPropertyType[] extendedPropertyField;
         
@@ -1417,64 +1345,12 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         }
         
         /// <remarks/>
-        public string FolderClass {
-            get {
-                return this.folderClassField;
-            }
-            set {
-                this.folderClassField = value;
-            }
-        }
-        
-        /// <remarks/>
         public string DisplayName {
             get {
                 return this.displayNameField;
             }
             set {
                 this.displayNameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public int TotalCount {
-            get {
-                return this.totalCountField;
-            }
-            set {
-                this.totalCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalCountSpecified {
-            get {
-                return this.totalCountSpecifiedField;
-            }
-            set {
-                this.totalCountSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public int ChildFolderCount {
-            get {
-                return this.childFolderCountField;
-            }
-            set {
-                this.childFolderCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool ChildFolderCountSpecified {
-            get {
-                return this.childFolderCountSpecifiedField;
-            }
-            set {
-                this.childFolderCountSpecifiedField = value;
             }
         }
         
@@ -1497,31 +1373,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/exchange/services/2006/types")]
     public partial class FolderType : BaseFolderType {
-        
-        private int unreadCountField;
-        
-        private bool unreadCountSpecifiedField;
-        
-        /// <remarks/>
-        public int UnreadCount {
-            get {
-                return this.unreadCountField;
-            }
-            set {
-                this.unreadCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool UnreadCountSpecified {
-            get {
-                return this.unreadCountSpecifiedField;
-            }
-            set {
-                this.unreadCountSpecifiedField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -1569,15 +1420,9 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         
         private bool distinguishedPropertySetIdSpecifiedField;
         
-        private string propertySetIdField;
-        
         private string propertyTagField;
         
         private string propertyNameField;
-        
-        private int propertyIdField;
-        
-        private bool propertyIdSpecifiedField;
         
         private MapiPropertyTypeType propertyTypeField;
         
@@ -1605,17 +1450,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string PropertySetId {
-            get {
-                return this.propertySetIdField;
-            }
-            set {
-                this.propertySetIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string PropertyTag {
             get {
                 return this.propertyTagField;
@@ -1633,28 +1467,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
             }
             set {
                 this.propertyNameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int PropertyId {
-            get {
-                return this.propertyIdField;
-            }
-            set {
-                this.propertyIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool PropertyIdSpecified {
-            get {
-                return this.propertyIdSpecifiedField;
-            }
-            set {
-                this.propertyIdSpecifiedField = value;
             }
         }
         
@@ -1751,7 +1563,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         private SearchExpressionType itemField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("And", typeof(AndType))]
         [System.Xml.Serialization.XmlElementAttribute("Contains", typeof(ContainsExpressionType))]
         [System.Xml.Serialization.XmlElementAttribute("IsEqualTo", typeof(IsEqualToType))]
         [System.Xml.Serialization.XmlElementAttribute("Or", typeof(OrType))]
@@ -1823,7 +1634,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AndType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrType))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34283")]
     [System.SerializableAttribute()]
@@ -1835,7 +1645,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         private SearchExpressionType[] itemsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("And", typeof(AndType))]
         [System.Xml.Serialization.XmlElementAttribute("Contains", typeof(ContainsExpressionType))]
         [System.Xml.Serialization.XmlElementAttribute("IsEqualTo", typeof(IsEqualToType))]
         [System.Xml.Serialization.XmlElementAttribute("Or", typeof(OrType))]
@@ -1847,15 +1656,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
                 this.itemsField = value;
             }
         }
-    }
-    
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34283")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/exchange/services/2006/types")]
-    public partial class AndType : MultipleOperandBooleanExpressionType {
     }
     
     /// <remarks/>
@@ -2010,14 +1810,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         
         private BaseFolderType[] foldersField;
         
-        private int totalItemsInViewField;
-        
-        private bool totalItemsInViewSpecifiedField;
-        
-        private bool includesLastItemInRangeField;
-        
-        private bool includesLastItemInRangeSpecifiedField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("Folder", typeof(FolderType), IsNullable=false)]
         public BaseFolderType[] Folders {
@@ -2026,50 +1818,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
             }
             set {
                 this.foldersField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int TotalItemsInView {
-            get {
-                return this.totalItemsInViewField;
-            }
-            set {
-                this.totalItemsInViewField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalItemsInViewSpecified {
-            get {
-                return this.totalItemsInViewSpecifiedField;
-            }
-            set {
-                this.totalItemsInViewSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool IncludesLastItemInRange {
-            get {
-                return this.includesLastItemInRangeField;
-            }
-            set {
-                this.includesLastItemInRangeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool IncludesLastItemInRangeSpecified {
-            get {
-                return this.includesLastItemInRangeSpecifiedField;
-            }
-            set {
-                this.includesLastItemInRangeSpecifiedField = value;
             }
         }
     }
@@ -2084,14 +1832,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
         
         private object itemField;
         
-        private int totalItemsInViewField;
-        
-        private bool totalItemsInViewSpecifiedField;
-        
-        private bool includesLastItemInRangeField;
-        
-        private bool includesLastItemInRangeSpecifiedField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Items", typeof(ArrayOfRealItemsType))]
         public object Item {
@@ -2100,50 +1840,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices {
             }
             set {
                 this.itemField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int TotalItemsInView {
-            get {
-                return this.totalItemsInViewField;
-            }
-            set {
-                this.totalItemsInViewField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalItemsInViewSpecified {
-            get {
-                return this.totalItemsInViewSpecifiedField;
-            }
-            set {
-                this.totalItemsInViewSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool IncludesLastItemInRange {
-            get {
-                return this.includesLastItemInRangeField;
-            }
-            set {
-                this.includesLastItemInRangeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool IncludesLastItemInRangeSpecified {
-            get {
-                return this.includesLastItemInRangeSpecifiedField;
-            }
-            set {
-                this.includesLastItemInRangeSpecifiedField = value;
             }
         }
     }

@@ -1213,8 +1213,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         
         private string emailAddressField;
         
-        private string routingTypeField;
-        
         /// <remarks/>
         public string Name {
             get {
@@ -1232,16 +1230,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
             }
             set {
                 this.emailAddressField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string RoutingType {
-            get {
-                return this.routingTypeField;
-            }
-            set {
-                this.routingTypeField = value;
             }
         }
     }
@@ -1322,10 +1310,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         
         private BodyType bodyField;
         
-        private System.DateTime dateTimeReceivedField;
-        
-        private bool dateTimeReceivedSpecifiedField;
-        
         private int sizeField;
         
         private bool sizeSpecifiedField;
@@ -1335,10 +1319,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         private System.DateTime dateTimeSentField;
         
         private bool dateTimeSentSpecifiedField;
-        
-        private System.DateTime dateTimeCreatedField;
-        
-        private bool dateTimeCreatedSpecifiedField;
         
         private string displayCcField;
         
@@ -1401,27 +1381,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         }
         
         /// <remarks/>
-        public System.DateTime DateTimeReceived {
-            get {
-                return this.dateTimeReceivedField;
-            }
-            set {
-                this.dateTimeReceivedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DateTimeReceivedSpecified {
-            get {
-                return this.dateTimeReceivedSpecifiedField;
-            }
-            set {
-                this.dateTimeReceivedSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
         public int Size {
             get {
                 return this.sizeField;
@@ -1471,27 +1430,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
             }
             set {
                 this.dateTimeSentSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public System.DateTime DateTimeCreated {
-            get {
-                return this.dateTimeCreatedField;
-            }
-            set {
-                this.dateTimeCreatedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DateTimeCreatedSpecified {
-            get {
-                return this.dateTimeCreatedSpecifiedField;
-            }
-            set {
-                this.dateTimeCreatedSpecifiedField = value;
             }
         }
         
@@ -1677,17 +1615,7 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         
         private FolderIdType parentFolderIdField;
         
-        private string folderClassField;
-        
         private string displayNameField;
-        
-        private int totalCountField;
-        
-        private bool totalCountSpecifiedField;
-        
-        private int childFolderCountField;
-        
-        private bool childFolderCountSpecifiedField;
         
         private ExtendedPropertyType[] extendedPropertyField;
         
@@ -1712,64 +1640,12 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         }
         
         /// <remarks/>
-        public string FolderClass {
-            get {
-                return this.folderClassField;
-            }
-            set {
-                this.folderClassField = value;
-            }
-        }
-        
-        /// <remarks/>
         public string DisplayName {
             get {
                 return this.displayNameField;
             }
             set {
                 this.displayNameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public int TotalCount {
-            get {
-                return this.totalCountField;
-            }
-            set {
-                this.totalCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalCountSpecified {
-            get {
-                return this.totalCountSpecifiedField;
-            }
-            set {
-                this.totalCountSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public int ChildFolderCount {
-            get {
-                return this.childFolderCountField;
-            }
-            set {
-                this.childFolderCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool ChildFolderCountSpecified {
-            get {
-                return this.childFolderCountSpecifiedField;
-            }
-            set {
-                this.childFolderCountSpecifiedField = value;
             }
         }
         
@@ -1792,31 +1668,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/exchange/services/2006/types")]
     public partial class FolderType : BaseFolderType {
-        
-        private int unreadCountField;
-        
-        private bool unreadCountSpecifiedField;
-        
-        /// <remarks/>
-        public int UnreadCount {
-            get {
-                return this.unreadCountField;
-            }
-            set {
-                this.unreadCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool UnreadCountSpecified {
-            get {
-                return this.unreadCountSpecifiedField;
-            }
-            set {
-                this.unreadCountSpecifiedField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -1864,15 +1715,9 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         
         private bool distinguishedPropertySetIdSpecifiedField;
         
-        private string propertySetIdField;
-        
         private string propertyTagField;
         
         private string propertyNameField;
-        
-        private int propertyIdField;
-        
-        private bool propertyIdSpecifiedField;
         
         private MapiPropertyTypeType propertyTypeField;
         
@@ -1900,17 +1745,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string PropertySetId {
-            get {
-                return this.propertySetIdField;
-            }
-            set {
-                this.propertySetIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string PropertyTag {
             get {
                 return this.propertyTagField;
@@ -1928,28 +1762,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
             }
             set {
                 this.propertyNameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int PropertyId {
-            get {
-                return this.propertyIdField;
-            }
-            set {
-                this.propertyIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool PropertyIdSpecified {
-            get {
-                return this.propertyIdSpecifiedField;
-            }
-            set {
-                this.propertyIdSpecifiedField = value;
             }
         }
         
@@ -2046,7 +1858,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         private SearchExpressionType itemField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("And", typeof(AndType))]
         [System.Xml.Serialization.XmlElementAttribute("Contains", typeof(ContainsExpressionType))]
         [System.Xml.Serialization.XmlElementAttribute("IsEqualTo", typeof(IsEqualToType))]
         [System.Xml.Serialization.XmlElementAttribute("Or", typeof(OrType))]
@@ -2118,7 +1929,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AndType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrType))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34283")]
     [System.SerializableAttribute()]
@@ -2130,7 +1940,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         private SearchExpressionType[] itemsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("And", typeof(AndType))]
         [System.Xml.Serialization.XmlElementAttribute("Contains", typeof(ContainsExpressionType))]
         [System.Xml.Serialization.XmlElementAttribute("IsEqualTo", typeof(IsEqualToType))]
         [System.Xml.Serialization.XmlElementAttribute("Or", typeof(OrType))]
@@ -2142,15 +1951,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
                 this.itemsField = value;
             }
         }
-    }
-    
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.34283")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/exchange/services/2006/types")]
-    public partial class AndType : MultipleOperandBooleanExpressionType {
     }
     
     /// <remarks/>
@@ -2305,14 +2105,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         
         private BaseFolderType[] foldersField;
         
-        private int totalItemsInViewField;
-        
-        private bool totalItemsInViewSpecifiedField;
-        
-        private bool includesLastItemInRangeField;
-        
-        private bool includesLastItemInRangeSpecifiedField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("Folder", typeof(FolderType), IsNullable=false)]
         public BaseFolderType[] Folders {
@@ -2321,50 +2113,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
             }
             set {
                 this.foldersField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int TotalItemsInView {
-            get {
-                return this.totalItemsInViewField;
-            }
-            set {
-                this.totalItemsInViewField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalItemsInViewSpecified {
-            get {
-                return this.totalItemsInViewSpecifiedField;
-            }
-            set {
-                this.totalItemsInViewSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool IncludesLastItemInRange {
-            get {
-                return this.includesLastItemInRangeField;
-            }
-            set {
-                this.includesLastItemInRangeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool IncludesLastItemInRangeSpecified {
-            get {
-                return this.includesLastItemInRangeSpecifiedField;
-            }
-            set {
-                this.includesLastItemInRangeSpecifiedField = value;
             }
         }
     }
@@ -2379,14 +2127,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
         
         private object itemField;
         
-        private int totalItemsInViewField;
-        
-        private bool totalItemsInViewSpecifiedField;
-        
-        private bool includesLastItemInRangeField;
-        
-        private bool includesLastItemInRangeSpecifiedField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Items", typeof(ArrayOfRealItemsType))]
         public object Item {
@@ -2395,50 +2135,6 @@ namespace exchangeNorneniaOwaNet.ExchangeWebServices2k10 {
             }
             set {
                 this.itemField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int TotalItemsInView {
-            get {
-                return this.totalItemsInViewField;
-            }
-            set {
-                this.totalItemsInViewField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalItemsInViewSpecified {
-            get {
-                return this.totalItemsInViewSpecifiedField;
-            }
-            set {
-                this.totalItemsInViewSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool IncludesLastItemInRange {
-            get {
-                return this.includesLastItemInRangeField;
-            }
-            set {
-                this.includesLastItemInRangeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool IncludesLastItemInRangeSpecified {
-            get {
-                return this.includesLastItemInRangeSpecifiedField;
-            }
-            set {
-                this.includesLastItemInRangeSpecifiedField = value;
             }
         }
     }

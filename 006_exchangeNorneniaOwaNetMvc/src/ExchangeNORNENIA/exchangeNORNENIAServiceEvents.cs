@@ -9,27 +9,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void RestoreLostPublicFoldersCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void GetMailboxFoldersCompletedEventHandler(object sender, GetMailboxFoldersCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class GetMailboxFoldersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal GetMailboxFoldersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ExpMBXFolderInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXFolderInfo[])(this.results[0]));
-            }
-        }
-        }
+    public delegate void GetMailboxFoldersCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void GetMailboxFoldersExCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -64,13 +44,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpMBXItemRetentionInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXItemRetentionInfo)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -86,13 +59,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal FindMailboxToDocumentCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         }
     
@@ -110,13 +76,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpArchivedItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpArchivedItemInfo[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -132,13 +91,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetArchivedFolderItemsAWdtCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
         }
         }
     
@@ -156,13 +108,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public long Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -178,13 +123,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetArchiveStatisticsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public DictionaryEntry[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((DictionaryEntry[])(this.results[0]));
-            }
         }
         }
     
@@ -202,13 +140,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpArchivedItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpArchivedItemInfo[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -224,13 +155,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetDeletedMailboxItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpArchivedItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpArchivedItemInfo[])(this.results[0]));
-            }
         }
         }
     
@@ -248,13 +172,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -270,13 +187,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal FindO365UserFromDBCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
         }
         }
     
@@ -294,13 +204,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -316,13 +219,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetArchivedFolderItemsExCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpArchivedItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpArchivedItemInfo[])(this.results[0]));
-            }
         }
         
         public long totalCount {
@@ -347,13 +243,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpGenericError Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpGenericError)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -369,13 +258,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal DeleteArchivedMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -393,13 +275,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public SearchTemplateInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((SearchTemplateInfo[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -415,13 +290,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal IsAccessAllowedCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -439,13 +307,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -461,13 +322,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetDocsInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExportDocumentInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportDocumentInfo[])(this.results[0]));
-            }
         }
         }
     
@@ -485,13 +339,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -507,13 +354,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal UpdateSearchTemplateCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -531,13 +371,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -553,13 +386,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal DeleteSearchResultCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -577,13 +403,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -599,13 +418,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetSearchResultDocumentGUIDsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public BaseItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((BaseItemInfo[])(this.results[0]));
-            }
         }
         }
     
@@ -623,13 +435,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpArchivedItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpArchivedItemInfo[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -645,13 +450,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal InsertSearchResultDocumentsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -669,13 +467,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public long[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((long[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -691,13 +482,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetMailboxByDocGUIDCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         }
     
@@ -715,13 +499,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public MsgTag[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MsgTag[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -737,13 +514,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetDocumentsTagsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public MsgTag[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MsgTag[])(this.results[0]));
-            }
         }
         }
     
@@ -761,13 +531,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public MsgTag[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MsgTag[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -783,13 +546,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetDocumentTagsExCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public MsgTag[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MsgTag[])(this.results[0]));
-            }
         }
         }
     
@@ -807,13 +563,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ItemLocks[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ItemLocks[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -829,13 +578,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal LockSearchResultDocumentsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
         }
         }
     
@@ -853,13 +595,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpStatMailboxSize Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpStatMailboxSize)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -875,13 +610,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal FindMailboxesSizeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpStatMailboxSize[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpStatMailboxSize[])(this.results[0]));
-            }
         }
         }
     
@@ -899,13 +627,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpMailboxInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMailboxInfo)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -921,13 +642,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetFoldersPubCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpMBXFolderInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXFolderInfo[])(this.results[0]));
-            }
         }
         }
     
@@ -945,13 +659,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpMailboxInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMailboxInfo)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -967,13 +674,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetFolderItemsDOCGUIDsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpMBXItemGUID[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXItemGUID[])(this.results[0]));
-            }
         }
         }
     
@@ -991,13 +691,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpMBXItemGUID[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXItemGUID[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1013,13 +706,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetFolderItemsMinimumCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpMBXMinimumItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXMinimumItemInfo[])(this.results[0]));
-            }
         }
         }
     
@@ -1037,13 +723,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpMBXMinimumItemInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXMinimumItemInfo[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1059,13 +738,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal RestoreMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -1083,13 +755,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1105,13 +770,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetPublicFoldersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpMBXFolder[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMBXFolder[])(this.results[0]));
-            }
         }
         
         public string errorText {
@@ -1169,13 +827,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
             this.results = results;
         }
         
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        
         public string errorText {
             get {
                 this.RaiseExceptionIfNecessary();
@@ -1197,13 +848,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal ImportMailboxCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         
         public string errorText {
@@ -1229,13 +873,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
             this.results = results;
         }
         
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
-        }
-        
         public string errorText {
             get {
                 this.RaiseExceptionIfNecessary();
@@ -1257,13 +894,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal MarkForDeletionCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         
         public ExpGenericError errorInfo {
@@ -1288,13 +918,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public string[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1310,13 +933,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal FindDOCGUIDToDOCIDOptimizedDtCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
         }
         }
     
@@ -1334,13 +950,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpRecipient[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpRecipient[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1356,13 +965,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal FindDOCGUIDToDOCIDOptimizedDicCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public string[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[0]));
-            }
         }
         }
     
@@ -1380,13 +982,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1403,13 +998,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ItemInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ItemInfo)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1425,13 +1013,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetItemUpdatesForSearchResultsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
         }
         }
     
@@ -1452,13 +1033,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1477,13 +1051,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal LookupADObjectsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public MBXObject[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MBXObject[])(this.results[0]));
-            }
         }
         
         public string errorText {
@@ -1508,13 +1075,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1531,13 +1091,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1553,13 +1106,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetTaskStatusCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         
         public int processed {
@@ -1584,13 +1130,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1606,13 +1145,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal DeleteTaskItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         }
     
@@ -1630,13 +1162,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public string[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1652,13 +1177,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal TagTaskItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
         }
         }
     
@@ -1676,13 +1194,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1698,13 +1209,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal LockTaskItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
         }
         }
     
@@ -1722,13 +1226,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1745,13 +1242,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1767,13 +1257,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal MarkForDeletionTaskItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
         }
         
         public string[] processed {
@@ -1798,13 +1281,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1820,13 +1296,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal AddRequestItemsSearchCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         }
     
@@ -1844,13 +1313,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1866,13 +1328,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetRequestHistoryItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
         }
         }
     
@@ -1890,13 +1345,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1912,13 +1360,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal SetSelectedItemsToTempCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         }
     
@@ -1936,13 +1377,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1959,13 +1393,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public System.Data.DataTable Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataTable)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -1981,13 +1408,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal SetRetentionRequestItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExportResult Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExportResult)(this.results[0]));
-            }
         }
         }
     
@@ -2008,13 +1428,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2024,50 +1437,10 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void AuthenticateUserCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void RestoreCompletedEventHandler(object sender, RestoreCompletedEventArgs e);
+    public delegate void RestoreCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class RestoreCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal RestoreCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void RestoreAWCompletedEventHandler(object sender, RestoreAWCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class RestoreAWCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal RestoreAWCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
+    public delegate void RestoreAWCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void GetRestoreStructureCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2076,27 +1449,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void CreateNewInstanceCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void DeleteFromArchiveCompletedEventHandler(object sender, DeleteFromArchiveCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class DeleteFromArchiveCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal DeleteFromArchiveCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
+    public delegate void DeleteFromArchiveCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void UpdateMessagePropertiesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2105,73 +1458,13 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void GetDefaultRetentionCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void GetDefaultRetentionExCompletedEventHandler(object sender, GetDefaultRetentionExCompletedEventArgs e);
+    public delegate void GetDefaultRetentionExCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class GetDefaultRetentionExCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal GetDefaultRetentionExCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-        }
+    public delegate void HasSelectRetentionRightCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void HasSelectRetentionRightCompletedEventHandler(object sender, HasSelectRetentionRightCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class HasSelectRetentionRightCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal HasSelectRetentionRightCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-        }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void ArchiveExCompletedEventHandler(object sender, ArchiveExCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class ArchiveExCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal ArchiveExCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public ArchiveResultEx Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ArchiveResultEx)(this.results[0]));
-            }
-        }
-        }
+    public delegate void ArchiveExCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void RestoreExCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2180,27 +1473,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void ResolveUserCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void ResolveUserExCompletedEventHandler(object sender, ResolveUserExCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class ResolveUserExCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal ResolveUserExCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public MailboxIdentitification Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MailboxIdentitification)(this.results[0]));
-            }
-        }
-        }
+    public delegate void ResolveUserExCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void ResolveUserExECompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2209,27 +1482,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void ResolveNamesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void GetAddinSettingForMailboxUserCompletedEventHandler(object sender, GetAddinSettingForMailboxUserCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class GetAddinSettingForMailboxUserCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal GetAddinSettingForMailboxUserCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
+    public delegate void GetAddinSettingForMailboxUserCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void GetAllSettingsForMailboxUserCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2241,27 +1494,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void AddInRightsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void ReadServerConfigurationCompletedEventHandler(object sender, ReadServerConfigurationCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class ReadServerConfigurationCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal ReadServerConfigurationCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
+    public delegate void ReadServerConfigurationCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void GetVersionsInfoCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2282,27 +1515,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void ClearServiceCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void CopyMailToDraftCompletedEventHandler(object sender, CopyMailToDraftCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class CopyMailToDraftCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal CopyMailToDraftCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
+    public delegate void CopyMailToDraftCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void FulltextSearchExCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2311,76 +1524,16 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void FulltextSearchCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void AWFulltextSearchCompletedEventHandler(object sender, AWFulltextSearchCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class AWFulltextSearchCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal AWFulltextSearchCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
+    public delegate void AWFulltextSearchCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void GetLocationsCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void GetLocationServersCompletedEventHandler(object sender, GetLocationServersCompletedEventArgs e);
+    public delegate void GetLocationServersCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class GetLocationServersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal GetLocationServersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void GetAllLocationServersCompletedEventHandler(object sender, GetAllLocationServersCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class GetAllLocationServersCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal GetAllLocationServersCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public string Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((string)(this.results[0]));
-            }
-        }
-        }
+    public delegate void GetAllLocationServersCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void GetAllMailboxesCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
@@ -2424,13 +1577,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public ExpMailboxInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpMailboxInfo)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2446,13 +1592,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetLockedSearchResultCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public SearchResultInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((SearchResultInfo)(this.results[0]));
-            }
         }
         }
     
@@ -2470,13 +1609,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public SearchResultInfo Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((SearchResultInfo)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2492,13 +1624,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetSearchTemplatesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public SearchTemplateInfo[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((SearchTemplateInfo[])(this.results[0]));
-            }
         }
         }
     
@@ -2516,13 +1641,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public AccessibleMailbox[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((AccessibleMailbox[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2538,13 +1656,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetContentListForMessageCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ContentItem[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ContentItem[])(this.results[0]));
-            }
         }
         }
     
@@ -2562,13 +1673,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public UserAuthenticationWithDomain Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((UserAuthenticationWithDomain)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2584,13 +1688,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetAccessPermissionsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public ExpAccessPermission[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((ExpAccessPermission[])(this.results[0]));
-            }
         }
         }
     
@@ -2608,13 +1705,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public AccessibleMailbox[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((AccessibleMailbox[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2630,13 +1720,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal InsertNewFolderCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
         }
         }
     
@@ -2654,13 +1737,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2676,13 +1752,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal MigrateDocumentToO365CompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -2700,13 +1769,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2722,13 +1784,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetExtFolderItemsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public System.Data.DataSet Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((System.Data.DataSet)(this.results[0]));
-            }
         }
         }
     
@@ -2746,13 +1801,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public MsgTagCount[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MsgTagCount[])(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2768,13 +1816,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal GetLocationTagsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public MsgTagCount[] Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((MsgTagCount[])(this.results[0]));
-            }
         }
         }
     
@@ -2792,13 +1833,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
                 base(exception, cancelled, userState) {
             this.results = results;
         }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
-        }
         }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
@@ -2814,13 +1848,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
         internal CopyDocTagsCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
                 base(exception, cancelled, userState) {
             this.results = results;
-        }
-        
-        public bool Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((bool)(this.results[0]));
-            }
         }
         }
     
@@ -2849,27 +1876,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeNORNENIA {
     public delegate void GetLocationFromRegistryCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    public delegate void GetDefaultRetentionCategoryIdFromRegistryCompletedEventHandler(object sender, GetDefaultRetentionCategoryIdFromRegistryCompletedEventArgs e);
-    
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    public partial class GetDefaultRetentionCategoryIdFromRegistryCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        
-        private object[] results;
-        
-        internal GetDefaultRetentionCategoryIdFromRegistryCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-        
-        public int Result {
-            get {
-                this.RaiseExceptionIfNecessary();
-                return ((int)(this.results[0]));
-            }
-        }
-        }
+    public delegate void GetDefaultRetentionCategoryIdFromRegistryCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.6.1055.0")]
     public delegate void GetSessionCompletedEventHandler(object sender, System.ComponentModel.AsyncCompletedEventArgs e);

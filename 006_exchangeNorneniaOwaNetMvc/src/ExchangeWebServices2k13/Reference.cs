@@ -1377,8 +1377,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         
         private string emailAddressField;
         
-        private string routingTypeField;
-        
         private MailboxTypeType mailboxTypeField;
         
         private bool mailboxTypeSpecifiedField;
@@ -1400,16 +1398,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
             }
             set {
                 this.emailAddressField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public string RoutingType {
-            get {
-                return this.routingTypeField;
-            }
-            set {
-                this.routingTypeField = value;
             }
         }
         
@@ -1544,10 +1532,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         
         private AttachmentType[] attachmentsField;
         
-        private System.DateTime dateTimeReceivedField;
-        
-        private bool dateTimeReceivedSpecifiedField;
-        
         private int sizeField;
         
         private bool sizeSpecifiedField;
@@ -1557,10 +1541,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         private System.DateTime dateTimeSentField;
         
         private bool dateTimeSentSpecifiedField;
-        
-        private System.DateTime dateTimeCreatedField;
-        
-        private bool dateTimeCreatedSpecifiedField;
         
         private string displayCcField;
         
@@ -1634,27 +1614,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         }
         
         /// <remarks/>
-        public System.DateTime DateTimeReceived {
-            get {
-                return this.dateTimeReceivedField;
-            }
-            set {
-                this.dateTimeReceivedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DateTimeReceivedSpecified {
-            get {
-                return this.dateTimeReceivedSpecifiedField;
-            }
-            set {
-                this.dateTimeReceivedSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
         public int Size {
             get {
                 return this.sizeField;
@@ -1704,27 +1663,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
             }
             set {
                 this.dateTimeSentSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public System.DateTime DateTimeCreated {
-            get {
-                return this.dateTimeCreatedField;
-            }
-            set {
-                this.dateTimeCreatedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool DateTimeCreatedSpecified {
-            get {
-                return this.dateTimeCreatedSpecifiedField;
-            }
-            set {
-                this.dateTimeCreatedSpecifiedField = value;
             }
         }
         
@@ -1893,18 +1831,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/exchange/services/2006/types")]
     public partial class SmartResponseType : SmartResponseBaseType {
-        
-        private BodyType newBodyContentField;
-        
-        /// <remarks/>
-        public BodyType NewBodyContent {
-            get {
-                return this.newBodyContentField;
-            }
-            set {
-                this.newBodyContentField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -2123,17 +2049,7 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         
         private FolderIdType parentFolderIdField;
         
-        private string folderClassField;
-        
         private string displayNameField;
-        
-        private int totalCountField;
-        
-        private bool totalCountSpecifiedField;
-        
-        private int childFolderCountField;
-        
-        private bool childFolderCountSpecifiedField;
         
         private ExtendedPropertyType[] extendedPropertyField;
         
@@ -2158,64 +2074,12 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         }
         
         /// <remarks/>
-        public string FolderClass {
-            get {
-                return this.folderClassField;
-            }
-            set {
-                this.folderClassField = value;
-            }
-        }
-        
-        /// <remarks/>
         public string DisplayName {
             get {
                 return this.displayNameField;
             }
             set {
                 this.displayNameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public int TotalCount {
-            get {
-                return this.totalCountField;
-            }
-            set {
-                this.totalCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalCountSpecified {
-            get {
-                return this.totalCountSpecifiedField;
-            }
-            set {
-                this.totalCountSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        public int ChildFolderCount {
-            get {
-                return this.childFolderCountField;
-            }
-            set {
-                this.childFolderCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool ChildFolderCountSpecified {
-            get {
-                return this.childFolderCountSpecifiedField;
-            }
-            set {
-                this.childFolderCountSpecifiedField = value;
             }
         }
         
@@ -2238,31 +2102,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/exchange/services/2006/types")]
     public partial class FolderType : BaseFolderType {
-        
-        private int unreadCountField;
-        
-        private bool unreadCountSpecifiedField;
-        
-        /// <remarks/>
-        public int UnreadCount {
-            get {
-                return this.unreadCountField;
-            }
-            set {
-                this.unreadCountField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool UnreadCountSpecified {
-            get {
-                return this.unreadCountSpecifiedField;
-            }
-            set {
-                this.unreadCountSpecifiedField = value;
-            }
-        }
     }
     
     /// <remarks/>
@@ -2310,15 +2149,9 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         
         private bool distinguishedPropertySetIdSpecifiedField;
         
-        private string propertySetIdField;
-        
         private string propertyTagField;
         
         private string propertyNameField;
-        
-        private int propertyIdField;
-        
-        private bool propertyIdSpecifiedField;
         
         private MapiPropertyTypeType propertyTypeField;
         
@@ -2346,17 +2179,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlAttributeAttribute()]
-        public string PropertySetId {
-            get {
-                return this.propertySetIdField;
-            }
-            set {
-                this.propertySetIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
         public string PropertyTag {
             get {
                 return this.propertyTagField;
@@ -2374,28 +2196,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
             }
             set {
                 this.propertyNameField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int PropertyId {
-            get {
-                return this.propertyIdField;
-            }
-            set {
-                this.propertyIdField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool PropertyIdSpecified {
-            get {
-                return this.propertyIdSpecifiedField;
-            }
-            set {
-                this.propertyIdSpecifiedField = value;
             }
         }
         
@@ -2492,7 +2292,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         private SearchExpressionType itemField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("And", typeof(AndType))]
         [System.Xml.Serialization.XmlElementAttribute("Contains", typeof(ContainsExpressionType))]
         [System.Xml.Serialization.XmlElementAttribute("IsEqualTo", typeof(IsEqualToType))]
         [System.Xml.Serialization.XmlElementAttribute("Or", typeof(OrType))]
@@ -2564,7 +2363,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
     }
     
     /// <remarks/>
-    [System.Xml.Serialization.XmlIncludeAttribute(typeof(AndType))]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(OrType))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1099.0")]
     [System.SerializableAttribute()]
@@ -2576,7 +2374,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         private SearchExpressionType[] itemsField;
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute("And", typeof(AndType))]
         [System.Xml.Serialization.XmlElementAttribute("Contains", typeof(ContainsExpressionType))]
         [System.Xml.Serialization.XmlElementAttribute("IsEqualTo", typeof(IsEqualToType))]
         [System.Xml.Serialization.XmlElementAttribute("Or", typeof(OrType))]
@@ -2588,15 +2385,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
                 this.itemsField = value;
             }
         }
-    }
-    
-    /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.6.1099.0")]
-    [System.SerializableAttribute()]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/exchange/services/2006/types")]
-    public partial class AndType : MultipleOperandBooleanExpressionType {
     }
     
     /// <remarks/>
@@ -2751,14 +2539,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         
         private BaseFolderType[] foldersField;
         
-        private int totalItemsInViewField;
-        
-        private bool totalItemsInViewSpecifiedField;
-        
-        private bool includesLastItemInRangeField;
-        
-        private bool includesLastItemInRangeSpecifiedField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayItemAttribute("Folder", typeof(FolderType), IsNullable=false)]
         public BaseFolderType[] Folders {
@@ -2767,50 +2547,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
             }
             set {
                 this.foldersField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int TotalItemsInView {
-            get {
-                return this.totalItemsInViewField;
-            }
-            set {
-                this.totalItemsInViewField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalItemsInViewSpecified {
-            get {
-                return this.totalItemsInViewSpecifiedField;
-            }
-            set {
-                this.totalItemsInViewSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool IncludesLastItemInRange {
-            get {
-                return this.includesLastItemInRangeField;
-            }
-            set {
-                this.includesLastItemInRangeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool IncludesLastItemInRangeSpecified {
-            get {
-                return this.includesLastItemInRangeSpecifiedField;
-            }
-            set {
-                this.includesLastItemInRangeSpecifiedField = value;
             }
         }
     }
@@ -2825,14 +2561,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
         
         private object itemField;
         
-        private int totalItemsInViewField;
-        
-        private bool totalItemsInViewSpecifiedField;
-        
-        private bool includesLastItemInRangeField;
-        
-        private bool includesLastItemInRangeSpecifiedField;
-        
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute("Items", typeof(ArrayOfRealItemsType))]
         public object Item {
@@ -2841,50 +2569,6 @@ namespace exchangeNorneniaOwaNetMvc.ExchangeWebServices2k13 {
             }
             set {
                 this.itemField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public int TotalItemsInView {
-            get {
-                return this.totalItemsInViewField;
-            }
-            set {
-                this.totalItemsInViewField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool TotalItemsInViewSpecified {
-            get {
-                return this.totalItemsInViewSpecifiedField;
-            }
-            set {
-                this.totalItemsInViewSpecifiedField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public bool IncludesLastItemInRange {
-            get {
-                return this.includesLastItemInRangeField;
-            }
-            set {
-                this.includesLastItemInRangeField = value;
-            }
-        }
-        
-        /// <remarks/>
-        [System.Xml.Serialization.XmlIgnoreAttribute()]
-        public bool IncludesLastItemInRangeSpecified {
-            get {
-                return this.includesLastItemInRangeSpecifiedField;
-            }
-            set {
-                this.includesLastItemInRangeSpecifiedField = value;
             }
         }
     }
