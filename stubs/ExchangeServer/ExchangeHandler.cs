@@ -213,7 +213,7 @@ namespace ExchangeServer
             string baseShape = shape == null ? "Default" : (string)shape.Element(T + "BaseShape");
             HashSet<string> fields = new HashSet<string>(baseShape == "IdOnly" ? defaults.Take(1) : defaults);
             if (baseShape == "AllProperties")
-                fields.UnionWith(new[] { "item:Body", "item:Categories", "item:Attachments", "folder:ParentFolderId", "folder:FolderClass", "folder:UnreadCount" });
+                fields.UnionWith(new[] { "item:Body", "item:Categories", "item:Attachments", "folder:ParentFolderId" });
             if (shape != null && shape.Element(T + "AdditionalProperties") != null)
                 fields.UnionWith(shape.Element(T + "AdditionalProperties").Elements(T + "FieldURI").Select(f => (string)f.Attribute("FieldURI")));
             return fields;
@@ -446,11 +446,9 @@ namespace ExchangeServer
             XElement x = new XElement(T + "Folder", IdXml(T + "FolderId", dir));
             string key = _store.Key(dir);
             if (f.Contains("folder:ParentFolderId") && key.Contains("/")) x.Add(IdXml(T + "ParentFolderId", Path.GetDirectoryName(dir)));
-            if (f.Contains("folder:FolderClass")) x.Add(new XElement(T + "FolderClass", "IPF.Note"));
             if (f.Contains("folder:DisplayName")) x.Add(new XElement(T + "DisplayName", key.Contains("/") ? Path.GetFileName(dir) : "Top of Information Store"));
             if (f.Contains("folder:TotalCount")) x.Add(new XElement(T + "TotalCount", Directory.GetFiles(dir, "*.xml").Length));
             if (f.Contains("folder:ChildFolderCount")) x.Add(new XElement(T + "ChildFolderCount", Directory.GetDirectories(dir).Length));
-            if (f.Contains("folder:UnreadCount")) x.Add(new XElement(T + "UnreadCount", 0));
             return x;
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for an Exchange server's mailbox store, as Exchange Web Services sees it: a folder of mailboxes on disk.
 //
-// Layout (see /work/notes/issue11.md and the README):
+// Layout (see the README):
 //   <root>/<primary SMTP address>/            one folder per mailbox (its top of information store)
 //   <root>/<mailbox>/Inbox/, Drafts/, Sent Items/, Deleted Items/, ... and any subfolders: folders are directories
 //   <root>/Public Folders/...                  the public folder tree, same layout
