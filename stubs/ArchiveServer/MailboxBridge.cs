@@ -8,8 +8,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Xml.Linq;
+using ExchangeServer;
 
 namespace ArchiveServer
 {
@@ -142,7 +142,7 @@ namespace ArchiveServer
 
         public static string HexEntryId(string path)
         {
-            return string.Concat(Encoding.UTF8.GetBytes(path.Substring(Root.Length + 1).Replace(System.IO.Path.DirectorySeparatorChar, '/')).Select(b => b.ToString("X2")));
+            return MailboxStore.Encode(path.Substring(Root.Length + 1).Replace(System.IO.Path.DirectorySeparatorChar, '/'), "HexEntryId");
         }
 
         /// <summary>
@@ -150,9 +150,11 @@ namespace ArchiveServer
         /// </summary>
         private static string PathOf(string mailbox, string hexEntryId)
         {
-            if (string.IsNullOrEmpty(hexEntryId) || hexEntryId.Length % 2 != 0 || !hexEntryId.All(Uri.IsHexDigit))
+            if (string.IsNullOrEmpty(hexEntryId) || !hexEntryId.All(Uri.IsHexDigit))
                 return null;
-            string key = Encoding.UTF8.GetString(Enumerable.Range(0, hexEntryId.Length / 2).Select(i => Convert.ToByte(hexEntryId.Substring(i * 2, 2), 16)).ToArray());
+            string key;
+            try { key = MailboxStore.Decode(hexEntryId, "HexEntryId"); }
+            catch (EwsException) { return null; }
             string[] parts = key.Split('/');
             if (!string.Equals(parts[0], mailbox, StringComparison.OrdinalIgnoreCase) || parts.Any(p => p == ".." || p == "." || p.Length == 0))
                 return null;
