@@ -54,7 +54,7 @@ namespace EvleTo
             			}
             		}
 					// Unrecognised serial numbers, an empty VersionNumber and parse failures all
-					// fall back to Ex2k.
+					// are Undefined.
 					return PermissionProvider.ExchangeVersion.Undefined;            		
             	} catch (Exception) {
             		return PermissionProvider.ExchangeVersion.Undefined;

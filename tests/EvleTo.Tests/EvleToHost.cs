@@ -22,7 +22,12 @@ namespace EvleTo.Tests
         public readonly Process Process;
         public readonly StringWriter Output = new StringWriter();
 
-        public EvleToHost()
+        public EvleToHost() : this(null)
+        {
+        }
+
+        /// <summary>With the directory stand-in's data file (ACTIVE_DIRECTORY_DATA) holding the given XML.</summary>
+        internal EvleToHost(string directory)
         {
             Store = Path.Combine(Folder, "store");
             Directory.CreateDirectory(Store);
@@ -40,6 +45,11 @@ namespace EvleTo.Tests
 
             ProcessStartInfo info = new ProcessStartInfo("mono", "EvleTo.exe") { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            if (directory != null)
+            {
+                File.WriteAllText(Path.Combine(Folder, "directory.xml"), directory);
+                info.EnvironmentVariables["ACTIVE_DIRECTORY_DATA"] = Path.Combine(Folder, "directory.xml");
+            }
             Process = Process.Start(info);
             Process.OutputDataReceived += (s, e) => { lock (Output) Output.WriteLine(e.Data); };
             Process.BeginOutputReadLine();
