@@ -68,8 +68,28 @@ namespace exchangeNorneniaOwaNetMvc.Tests
             Assert.DoesNotContain("Budget alpha", grid);
             Assert.Contains("Budget beta", grid);
             Assert.Contains(HttpUtility.HtmlEncode(OWAResource.errNoSearchResult), Search("nosuchword"));
+            // "received:" with a date (l's short date format) and then "from:": that day's items of that sender only
+            foreach (string[] other in new[] { new[] { "budget3.xml", "Budget other day", "RECDATE='20240304", "RECDATE='20240305" }, new[] { "budget4.xml", "Budget other sender", "FROM='Bob Baker &lt;bob@", "FROM='Dave &lt;dave@" } })
+            {
+                string document = Path.Combine(_host.Archive, _host.AddArchived("Inbox", other[0], other[1]) + ".xml");
+                File.WriteAllText(document, File.ReadAllText(document).Replace(other[2], other[3]));
+            }
+            grid = Search("received: 3/4/2024 from: Bob");
+            Assert.Contains("Budget alpha", grid);
+            Assert.DoesNotContain("Budget other", grid);
             // a user without the search right gets the page's message instead of the search box
             Assert.Contains(HttpUtility.HtmlEncode(OWAResource.permissionSearch), _host.Get("/Search?ea=bob@contoso.test&l=en"));
+        }
+
+        [Fact]
+        public void SearchFindsAWordOfThePlainTextBodyOfAnItemArchivedHere()
+        {
+            File.WriteAllText(_host.MailboxPath("Inbox", "plain.xml"), "<Item Class='IPM.Note'><Subject>Plain memo</Subject>" +
+                "<From Name='Bob' Address='bob@contoso.test'/><Body Type='Text'>Lunch with the wombats</Body></Item>");
+            string query = OwaMvcHost.Query("Inbox", "plain.xml");
+            _host.Get("/Archive/LoadBasicMsgInfo?a=1&" + query);
+            _host.Get("/Archive/Archive?" + query + "&Retentions=1");
+            Assert.Contains("Plain memo", Search("wombats"));
         }
 
         [Fact]

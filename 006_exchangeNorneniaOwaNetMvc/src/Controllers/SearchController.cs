@@ -102,7 +102,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                                 }
                                 else
                                 {
-                                    AddFiltersAdvanced(xmlEntryIDs, advKeywords[fieldname], match.Groups[2].Value, "ON");
+                                    AddFiltersAdvanced(xmlEntryIDs, advKeywords[fieldname], match.Groups[2].Value.Trim(), "ON");
                                 }
                             }
                             else if (fieldname == "subject")
