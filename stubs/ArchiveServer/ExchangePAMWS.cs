@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Text;
 using System.Web.Services;
 using System.Xml;
 
@@ -193,7 +192,9 @@ namespace ArchiveServer
             int max = searchInfoEx.ResultCount > 0 ? searchInfoEx.ResultCount : int.MaxValue;
             foreach (ArchiveDocument doc in ArchiveStore.Documents().Where(d => mbxIds.Contains(d.MbxId)))
             {
-                string text = string.Join(" ", ArchiveStore.Attributes.Select(a => doc[a])) + " " + Encoding.UTF8.GetString(System.IO.File.ReadAllBytes(doc.MsgPath));
+                string text;
+                using (MsgReader.Outlook.Storage.Message msg = new MsgReader.Outlook.Storage.Message(doc.MsgPath))
+                    text = string.Join(" ", ArchiveStore.Attributes.Select(a => doc[a])) + " " + msg.BodyText + " " + msg.BodyHtml;
                 int hits = words.Sum(w => CountOf(text, w));
                 if (words.Any(w => CountOf(text, w) == 0) || !conditions.All(f => Matches(doc, f)) || results.ChildNodes.Count >= max)
                     continue;
