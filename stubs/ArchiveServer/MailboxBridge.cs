@@ -2,8 +2,9 @@
 // folder of mailboxes (stubs/ExchangeServer's layout: <root>/<mailbox>/<folder>/<name>.xml, one <Item> per file,
 // HexEntryId = upper-case hex of the UTF-8 path below <root>). MAILBOXROOT in web.config names that folder; the
 // environment variable EWS_MAILBOXES, when set, takes its place, as it does for the EWS stand-in.
-// Archiving turns the item into a .msg (MsgKit) and leaves a shortcut (class IPM.Note.NorneniaMessage with the
-// named properties DOCID and NorneniaSaveType); restoring turns the .msg back into an item (MsgReader).
+// Archiving turns the item into a .msg (MsgKit; for an item with a sender with the transport headers a received
+// item carries) and leaves a shortcut (class IPM.Note.NorneniaMessage with the named properties DOCID and
+// NorneniaSaveType); restoring turns the .msg back into an item (MsgReader).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -56,6 +57,11 @@ namespace ArchiveServer
                         email.ReceivedOn = date.ToUniversalTime();
                     foreach (XElement a in Item.Elements("Attachment"))
                         email.Attachments.Add(new MemoryStream(Convert.FromBase64String(a.Value)), (string)a.Attribute("Name"));
+                    // the transport headers a received item carries (006 takes the reply addresses from them)
+                    if (from != null)
+                        email.AddProperty(MsgKit.PropertyTags.PR_TRANSPORT_MESSAGE_HEADERS_W, string.Concat(new[] { "From", "To", "Cc" }.Where(h => Item.Elements(h).Any())
+                            .Select(h => h + ": " + string.Join(", ", Item.Elements(h).Select(e => new MimeKit.MailboxAddress(Attr(e, "Name"), Attr(e, "Address")))) + "\r\n"))
+                            + "Subject: " + email.Subject + "\r\n" + (email.SentOn.HasValue ? "Date: " + MimeKit.Utils.DateUtils.FormatDate(new DateTimeOffset(email.SentOn.Value)) + "\r\n" : ""));
                     MemoryStream msg = new MemoryStream();
                     email.Save(msg);
                     return msg.ToArray();

@@ -116,6 +116,22 @@ namespace exchangeNorneniaOwaNetMvc.Tests
             Assert.Contains(body, (string)mail["Body"]);
         }
 
+        [Fact]
+        public void ReplyAndReplyAllOfAnItemArchivedHereProposeItsSenderAndOtherRecipients()
+        {
+            File.WriteAllText(_host.MailboxPath("Inbox", "invite.xml"), "<Item Class='IPM.Note'><Subject>Invite</Subject><From Name='Bob Baker' Address='bob@contoso.test'/>" +
+                "<To Name='Alice' Address='" + OwaMvcHost.Mailbox + "'/><To Name='Dave' Address='dave@contoso.test'/><Cc Name='Carol' Address='carol@contoso.test'/>" +
+                "<Sent>2024-03-04T10:00:00Z</Sent><Body Type='Text'>Dinner at eight</Body></Item>");
+            string query = OwaMvcHost.Query("Inbox", "invite.xml");
+            _host.Get("/Archive/LoadBasicMsgInfo?a=1&" + query);
+            Assert.Equal(OWAResource.messageArchived, Json(_host.Get("/Archive/Archive?" + query + "&Retentions=1")));
+
+            Assert.Equal("bob@contoso.test", JsonObject(_host.Post("/Reply/Preview?" + query, new Dictionary<string, string>()))["DisplayTo"]);
+            Dictionary<string, object> all = JsonObject(_host.Post("/ReplyAll/Preview?" + query, new Dictionary<string, string>()));
+            Assert.Equal("bob@contoso.test;dave@contoso.test", all["Sender"]);
+            Assert.Equal("carol@contoso.test", all["DisplayCC"]);
+        }
+
         /// <summary>
         /// The compose page of each: upload two files, remove one, preview, send without and with a recipient; the sent
         /// message, with the file kept, lands in alice's Sent Items; the cache is cleared.

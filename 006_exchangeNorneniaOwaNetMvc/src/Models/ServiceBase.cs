@@ -2437,8 +2437,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
         private ILookup<string, string> GetHeadersFromTransportMessage(string msgHeaderString)
         {
             // Each header must end in CRLF. Folded continuation lines (CRLF followed by space or
-            // tab) stay in the value. Keys match case-sensitively in the lookup, so "Cc" is not
-            // found when "CC" is asked for.
+            // tab) stay in the value. Keys match whatever their case, so "CC" finds a "Cc" header.
             string pattern = @"^(?<header_key>[-A-Za-z0-9]+)(?<seperator>:[ \t]*)(?<header_value>([^\r\n]|\r\n[ \t]+)*)(?<terminator>\r\n)";
 
             ILookup<string, string> myDic = 
@@ -2447,7 +2446,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                  {
                      header_key = h.Groups["header_key"].Value,
                      header_value = h.Groups["header_value"].Value
-                 }).ToLookup(g => g.header_key, g => g.header_value);
+                 }).ToLookup(g => g.header_key, g => g.header_value, StringComparer.OrdinalIgnoreCase);
 
             return myDic;
         }
