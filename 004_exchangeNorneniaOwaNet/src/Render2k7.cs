@@ -16,7 +16,6 @@ namespace exchangeNorneniaOwaNet {
     using exchangeNorneniaOwaNet.ExchangeWebServices;
     using exchangeNorneniaOwaNet.exchangePAMWS;
     using CleanUpCache = exchangeNorneniaOwaNetMvc;
-    using EncodeUtil = exchangeNorneniaOwaNetMvc.Models.EncodeUtil;
 
     public class Render2k7 {
 
