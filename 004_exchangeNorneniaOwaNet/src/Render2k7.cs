@@ -328,6 +328,10 @@ namespace exchangeNorneniaOwaNet {
                         case "ReplyAll":
                             ReplyAllMessage(mailbox, id);
                             return;
+
+                        case "PostReply":
+                            CopyMessage(mailbox, id, "PostReply");
+                            return;
                     }
                 }
 
@@ -855,6 +859,7 @@ namespace exchangeNorneniaOwaNet {
                         case "forward":
                         case "reply":
                         case "replyall":
+                        case "postreply":
                             formAction = owaPath + "?ae=PreFormAction&a=" + action + "&t=" + owaItemClass + "&id=" + newOwaID + eaValue;
                             break;
                         default:

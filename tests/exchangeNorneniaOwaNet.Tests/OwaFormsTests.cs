@@ -94,15 +94,17 @@ namespace exchangeNorneniaOwaNet.Tests
             Assert.StartsWith("File not found", Read(Get(url)));
         }
 
-        [Fact]
-        public void ReplyCopiesTheMessageToDraftsAndRedirectsToOwa()
+        [Theory]
+        [InlineData("Message2k7.aspx", "Inbox", "shortcut.xml", "Reply", "IPM.Note")]
+        [InlineData("Post2k7.aspx", "Team", "post.xml", "PostReply", "IPM.Post")]
+        public void ReplyCopiesTheMessageToDraftsAndRedirectsToOwa(string page, string folder, string file, string action, string itemClass)
         {
-            string url = FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage").Replace("?id=", "?a=Reply&id=");
+            string url = FormUrl(page, folder, file, itemClass + ".NorneniaMessage").Replace("?id=", "?a=" + action + "&id=");
             using (HttpWebResponse response = Get(url))
             {
                 Assert.Equal(HttpStatusCode.Found, response.StatusCode);
                 string draft = Assert.Single(Directory.GetFiles(_host.MailboxPath("Drafts")));
-                Assert.Equal("http://owa.contoso.test/owa/?ae=PreFormAction&a=Reply&t=IPM.Note&id=" +
+                Assert.Equal("http://owa.contoso.test/owa/?ae=PreFormAction&a=" + action + "&t=" + itemClass + "&id=" +
                     HttpUtility.UrlEncode(OwaFormsHost.OwaId("Drafts", Path.GetFileName(draft))), response.Headers["Location"]);
             }
             // The copy is deleted from Drafts after KEEPMSGINDRAFTTIME seconds.
