@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using MsgReader.Outlook;
 
 namespace EXCHANGEPAMATTACHMENTLib
@@ -122,7 +123,8 @@ namespace EXCHANGEPAMATTACHMENTLib
 
         /// <summary>
         /// Reads the message, saves its attachments into outDir and fills the properties.
-        /// Returns 1 on success and 0 if the file can't be read as a message. The flags (1 from
+        /// Returns 1 on success and 0 if the file can't be read as a message. An S/MIME message whose
+        /// payload can't be opened (encrypted) is read without its attachments. The flags (1 from
         /// every caller) are not interpreted.
         /// </summary>
         public int AnalyseMSG(string msgPath, string outDir, int flags)
@@ -130,7 +132,7 @@ namespace EXCHANGEPAMATTACHMENTLib
             _attachments.Clear();
             try
             {
-                using (Storage.Message msg = new Storage.Message(msgPath, FileAccess.Read))
+                using (Storage.Message msg = Open(msgPath))
                 {
                     // MsgReader fills Appointment, Task and Contact only once Type has been read.
                     _ = msg.Type;
@@ -220,6 +222,27 @@ namespace EXCHANGEPAMATTACHMENTLib
             catch (Exception)
             {
                 return 0;
+            }
+        }
+
+        // MsgReader decodes an S/MIME message's smime.p7m as signed data, which enveloped (encrypted)
+        // data is not: such a message is read from a copy without its attachments.
+        private static Storage.Message Open(string msgPath)
+        {
+            try
+            {
+                return new Storage.Message(msgPath, FileAccess.Read);
+            }
+            catch (CryptographicException)
+            {
+                MemoryStream copy = new MemoryStream();
+                using (FileStream file = File.OpenRead(msgPath))
+                    file.CopyTo(copy);
+                using (OpenMcdf.RootStorage root = OpenMcdf.RootStorage.Open(copy, OpenMcdf.StorageModeFlags.LeaveOpen))
+                    foreach (OpenMcdf.EntryInfo entry in root.EnumerateEntries().Where(e => e.Name.StartsWith("__attach_")).ToList())
+                        root.Delete(entry.Name);
+                copy.Position = 0;
+                return new Storage.Message(copy, FileAccess.Read);
             }
         }
 

@@ -213,7 +213,7 @@ namespace ArchiveServer
         /// </summary>
         public static XElement ToItem(byte[] msg, string messageClass)
         {
-            using (MsgReader.Outlook.Storage.Message m = new MsgReader.Outlook.Storage.Message(new MemoryStream(msg)))
+            using (MsgReader.Outlook.Storage.Message m = Read(msg))
             {
                 XElement item = new XElement("Item", new XAttribute("Class", string.IsNullOrEmpty(messageClass) ? "IPM.Note" : messageClass),
                     new XElement("Subject", m.Subject ?? string.Empty),
@@ -229,6 +229,30 @@ namespace ArchiveServer
                 foreach (MsgReader.Outlook.Storage.Attachment a in m.Attachments.OfType<MsgReader.Outlook.Storage.Attachment>())
                     item.Add(new XElement("Attachment", new XAttribute("Name", a.FileName ?? ""), new XAttribute("ContentType", a.MimeType ?? "application/octet-stream"), Convert.ToBase64String(a.Data)));
                 return item;
+            }
+        }
+
+        // MsgReader opens an S/MIME message's smime.p7m as signed data, which an encrypted one is not: that one
+        // is read as a plain note, smime.p7m as its attachment (the item takes the archived class).
+        private static MsgReader.Outlook.Storage.Message Read(byte[] msg)
+        {
+            try
+            {
+                return new MsgReader.Outlook.Storage.Message(new MemoryStream(msg));
+            }
+            catch (System.Security.Cryptography.CryptographicException)
+            {
+                MemoryStream copy = new MemoryStream();
+                copy.Write(msg, 0, msg.Length);
+                byte[] note = System.Text.Encoding.Unicode.GetBytes("IPM.Note");
+                using (OpenMcdf.RootStorage root = OpenMcdf.RootStorage.Open(copy, OpenMcdf.StorageModeFlags.LeaveOpen))
+                using (OpenMcdf.CfbStream messageClass = root.OpenStream("__substg1.0_001A001F"))
+                {
+                    messageClass.SetLength(0);
+                    messageClass.Write(note, 0, note.Length);
+                }
+                copy.Position = 0;
+                return new MsgReader.Outlook.Storage.Message(copy);
             }
         }
 

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Security.Cryptography.Pkcs;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Xml;
 using MsgKit;
@@ -10,7 +13,8 @@ namespace exchangeNorneniaOwaNet.Tests
 {
     /// <summary>
     /// The EWS and archive stand-ins and 004's forms at /owa/forms/EPClasses/, each under stubs/xsp4, over a temporary
-    /// folder: alice's mailbox holds shortcuts whose DOCID names an archived .msg, and a message that is no shortcut.
+    /// folder: alice's mailbox holds shortcuts whose DOCID names an archived .msg (one an encrypted S/MIME message), and a
+    /// message that is no shortcut.
     /// 004 runs from a copy of its web root whose web.config points at the stand-ins.
     /// </summary>
     public sealed class OwaFormsHost : IDisposable
@@ -19,6 +23,9 @@ namespace exchangeNorneniaOwaNet.Tests
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "owa-" + Guid.NewGuid().ToString("N"));
         public readonly string NoteDocId = Guid.NewGuid().ToString().ToUpper();
         public readonly string PostDocId = Guid.NewGuid().ToString().ToUpper();
+        public readonly string SmimeDocId = Guid.NewGuid().ToString().ToUpper();
+        // A made-up self-signed certificate (CN=Wendy Darling, RSA 1024), the recipient of the encrypted S/MIME message.
+        const string Certificate = "MIICDjCCAXegAwIBAgIUBuatW+BQh0bhMi3oFo7eV9Bnr1owDQYJKoZIhvcNAQELBQAwGDEWMBQGA1UEAwwNV2VuZHkgRGFybGluZzAgFw0yNjEyMTMxNTE3MTlaGA8yMTI2MTExOTE1MTcxOVowGDEWMBQGA1UEAwwNV2VuZHkgRGFybGluZzCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEAvjxXjn0t8x1eeWL6kKOX5Zb0uHu4eHkSCP7YS1S8pJShPUFmbRoLtK9pCrjgHS97vwvTuxXSzV2pyEpiwlyMzeY3TsoeaWpzRWOliuYLXVCIOUkyJhxwOe+RnASfbQyvwAaNQ2A1jd08UkdBT6UyUc4WxIQmylBgPGedmXlsly8CAwEAAaNTMFEwHQYDVR0OBBYEFHWq5kkBSizPk9adiDYuA+X54mWBMB8GA1UdIwQYMBaAFHWq5kkBSizPk9adiDYuA+X54mWBMA8GA1UdEwEB/wQFMAMBAf8wDQYJKoZIhvcNAQELBQADgYEApALYF3kkdrX5hXM0KtPPg8kVu6ySRzB4thC3CWioIWYi+a6M5c7OYu7m0wvTBValC6CTKJxDBWgDSPdwuufDy8VzOnFKDtnqgRGFTSaQLZqqL24uNHNldMp94XBLsmDUl0Wl7ZWQ+z01bmrZoPgopLSncdyz0a/HXFDm/YLP/ZU=";
         private readonly List<XspHost> _hosts = new List<XspHost>();
 
         public OwaFormsHost()
@@ -30,10 +37,12 @@ namespace exchangeNorneniaOwaNet.Tests
             Directory.CreateDirectory(MailboxPath("Team"));
             Shortcut("Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage", NoteDocId, "Quarterly report");
             Shortcut("Team", "post.xml", "IPM.Post.NorneniaMessage", PostDocId, "Team news");
+            Shortcut("Inbox", "smime.xml", "IPM.Note.NorneniaMessage", SmimeDocId, "Sealed");
             File.WriteAllText(MailboxPath("Inbox", "plain.xml"), "<Item Class='IPM.Note'><Subject>Lunch</Subject><From Address='carol@contoso.test'/></Item>");
             File.WriteAllText(Path.Combine(archive, "mailboxes.xml"), "<Mailboxes><Mailbox MBXID='1' EMAIL='" + Mailbox + "' DISPLAYNAME='Alice' ALIAS='alice' SID='S-1-5-21-1' /></Mailboxes>");
             Archive(archive, NoteDocId, "IPM.Note", "Quarterly report");
             Archive(archive, PostDocId, "IPM.Post", "Team news");
+            Archive(archive, SmimeDocId, "IPM.Note.SMIME", "Sealed");
 
             Dictionary<string, string> environment = new Dictionary<string, string> { { "EWS_MAILBOXES", mailboxes }, { "ARCHIVE_STORE", archive } };
             XspHost ews = Start("/:" + XspHost.RepositoryPath("stubs/ExchangeServer"), "/EWS/Exchange.asmx", environment);
@@ -78,7 +87,8 @@ namespace exchangeNorneniaOwaNet.Tests
                 "<Property Name='DOCID' Type='String'>" + docId + "</Property><Property Name='NorneniaSaveType' Type='Integer'>1</Property></Item>");
         }
 
-        /// <summary>The archived message: from Bob to Alice, Cc Carol, high importance, an HTML body and report.txt.</summary>
+        /// <summary>The archived message: from Bob to Alice, Cc Carol, high importance, an HTML body and report.txt (an
+        /// S/MIME one: an enveloped smime.p7m instead).</summary>
         private static void Archive(string archive, string docId, string messageClass, string subject)
         {
             using (Email e = new Email(new Sender("bob@contoso.test", "Bob Baker"), subject, false, false, false))
@@ -88,10 +98,18 @@ namespace exchangeNorneniaOwaNet.Tests
                 e.BodyHtml = "<html><body><p>Figures for the first quarter</p></body></html>";
                 e.SentOn = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
                 e.Importance = MessageImportance.IMPORTANCE_HIGH;
-                e.Attachments.Add(new MemoryStream(Encoding.ASCII.GetBytes("revenue 42")), "report.txt", -1, false, null);
+                if (messageClass == "IPM.Note.SMIME")
+                {
+                    EnvelopedCms cms = new EnvelopedCms(new ContentInfo(Encoding.ASCII.GetBytes("Content-Type: text/plain\r\n\r\nSecret")));
+                    cms.Encrypt(new CmsRecipient(new X509Certificate2(Convert.FromBase64String(Certificate))));
+                    e.Attachments.Add(new MemoryStream(cms.Encode()), "smime.p7m", -1, false, null);
+                    typeof(Message).GetField("Class", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(e, MessageClass.IPM_Note_SMIME); // internal in MsgKit
+                }
+                else
+                    e.Attachments.Add(new MemoryStream(Encoding.ASCII.GetBytes("revenue 42")), "report.txt", -1, false, null);
                 e.Save(Path.Combine(archive, docId + ".msg"));
             }
-            File.WriteAllText(Path.Combine(archive, docId + ".xml"), "<Document DOCSEQID='" + (messageClass == "IPM.Note" ? 1 : 2) + "' DOCGUID='" + docId +
+            File.WriteAllText(Path.Combine(archive, docId + ".xml"), "<Document DOCSEQID='" + Directory.GetFiles(archive, "*.msg").Length + "' DOCGUID='" + docId +
                 "' DOCVERSION='1' MBXID='1' MSGCLASS='" + messageClass + "' SUBJECT='" + subject + "' />");
         }
 

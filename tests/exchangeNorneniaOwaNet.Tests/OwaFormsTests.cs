@@ -113,6 +113,20 @@ namespace exchangeNorneniaOwaNet.Tests
         }
 
         [Fact]
+        public void OpensAnEncryptedSmimeMessageInOwaFromACopyInDrafts()
+        {
+            using (HttpWebResponse response = Get(FormUrl("Message2k7.aspx", "Inbox", "smime.xml", "IPM.Note.NorneniaMessage")))
+            {
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                string draft = Assert.Single(Directory.GetFiles(_host.MailboxPath("Drafts")));
+                Assert.Equal("http://owa.contoso.test/owa/?ae=Item&a=Open&t=IPM.Note.SMIME&id=" +
+                    HttpUtility.UrlEncode(OwaFormsHost.OwaId("Drafts", Path.GetFileName(draft))), response.Headers["Location"]);
+            }
+            // Drafts is empty again for the other tests once the copy is deleted (KEEPMSGINDRAFTTIME).
+            for (int i = 0; i < 50 && Directory.GetFiles(_host.MailboxPath("Drafts")).Length > 0; i++) Thread.Sleep(200);
+        }
+
+        [Fact]
         public void ShowsTheErrorInfoBarForAnItemThatIsNoShortcut()
         {
             string page = Read(Get(FormUrl("Message2k7.aspx", "Inbox", "plain.xml", "IPM.Note")));
