@@ -16,7 +16,6 @@ namespace exchangeNorneniaOwaNet {
     using exchangeNorneniaOwaNet.ExchangeWebServices;
     using exchangeNorneniaOwaNet.exchangePAMWS;
     using CleanUpCache = exchangeNorneniaOwaNetMvc;
-    using EncodeUtil = exchangeNorneniaOwaNetMvc.Models.EncodeUtil;
 
     public class Render2k7 {
 
@@ -328,6 +327,10 @@ namespace exchangeNorneniaOwaNet {
 
                         case "ReplyAll":
                             ReplyAllMessage(mailbox, id);
+                            return;
+
+                        case "PostReply":
+                            CopyMessage(mailbox, id, "PostReply");
                             return;
                     }
                 }
@@ -856,6 +859,7 @@ namespace exchangeNorneniaOwaNet {
                         case "forward":
                         case "reply":
                         case "replyall":
+                        case "postreply":
                             formAction = owaPath + "?ae=PreFormAction&a=" + action + "&t=" + owaItemClass + "&id=" + newOwaID + eaValue;
                             break;
                         default:

@@ -94,20 +94,36 @@ namespace exchangeNorneniaOwaNet.Tests
             Assert.StartsWith("File not found", Read(Get(url)));
         }
 
-        [Fact]
-        public void ReplyCopiesTheMessageToDraftsAndRedirectsToOwa()
+        [Theory]
+        [InlineData("Message2k7.aspx", "Inbox", "shortcut.xml", "Reply", "IPM.Note")]
+        [InlineData("Post2k7.aspx", "Team", "post.xml", "PostReply", "IPM.Post")]
+        public void ReplyCopiesTheMessageToDraftsAndRedirectsToOwa(string page, string folder, string file, string action, string itemClass)
         {
-            string url = FormUrl("Message2k7.aspx", "Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage").Replace("?id=", "?a=Reply&id=");
+            string url = FormUrl(page, folder, file, itemClass + ".NorneniaMessage").Replace("?id=", "?a=" + action + "&id=");
             using (HttpWebResponse response = Get(url))
             {
                 Assert.Equal(HttpStatusCode.Found, response.StatusCode);
                 string draft = Assert.Single(Directory.GetFiles(_host.MailboxPath("Drafts")));
-                Assert.Equal("http://owa.contoso.test/owa/?ae=PreFormAction&a=Reply&t=IPM.Note&id=" +
+                Assert.Equal("http://owa.contoso.test/owa/?ae=PreFormAction&a=" + action + "&t=" + itemClass + "&id=" +
                     HttpUtility.UrlEncode(OwaFormsHost.OwaId("Drafts", Path.GetFileName(draft))), response.Headers["Location"]);
             }
             // The copy is deleted from Drafts after KEEPMSGINDRAFTTIME seconds.
             for (int i = 0; i < 50 && Directory.GetFiles(_host.MailboxPath("Drafts")).Length > 0; i++) Thread.Sleep(200);
             Assert.Empty(Directory.GetFiles(_host.MailboxPath("Drafts")));
+        }
+
+        [Fact]
+        public void OpensAnEncryptedSmimeMessageInOwaFromACopyInDrafts()
+        {
+            using (HttpWebResponse response = Get(FormUrl("Message2k7.aspx", "Inbox", "smime.xml", "IPM.Note.NorneniaMessage")))
+            {
+                Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+                string draft = Assert.Single(Directory.GetFiles(_host.MailboxPath("Drafts")));
+                Assert.Equal("http://owa.contoso.test/owa/?ae=Item&a=Open&t=IPM.Note.SMIME&id=" +
+                    HttpUtility.UrlEncode(OwaFormsHost.OwaId("Drafts", Path.GetFileName(draft))), response.Headers["Location"]);
+            }
+            // Drafts is empty again for the other tests once the copy is deleted (KEEPMSGINDRAFTTIME).
+            for (int i = 0; i < 50 && Directory.GetFiles(_host.MailboxPath("Drafts")).Length > 0; i++) Thread.Sleep(200);
         }
 
         [Fact]
