@@ -193,7 +193,7 @@ namespace ArchiveServer
             foreach (ArchiveDocument doc in ArchiveStore.Documents().Where(d => mbxIds.Contains(d.MbxId)))
             {
                 string text;
-                using (MsgReader.Outlook.Storage.Message msg = new MsgReader.Outlook.Storage.Message(doc.MsgPath))
+                using (MsgReader.Outlook.Storage.Message msg = MailboxBridge.Read(System.IO.File.ReadAllBytes(doc.MsgPath)))
                     text = string.Join(" ", ArchiveStore.Attributes.Select(a => doc[a])) + " " + msg.BodyText + " " + msg.BodyHtml;
                 int hits = words.Sum(w => CountOf(text, w));
                 if (words.Any(w => CountOf(text, w) == 0) || !conditions.All(f => Matches(doc, f)) || results.ChildNodes.Count >= max)

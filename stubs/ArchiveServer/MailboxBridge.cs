@@ -240,7 +240,7 @@ namespace ArchiveServer
 
         // MsgReader opens an S/MIME message's smime.p7m as signed data, which an encrypted one is not: that one
         // is read as a plain note, smime.p7m as its attachment (the item takes the archived class).
-        private static MsgReader.Outlook.Storage.Message Read(byte[] msg)
+        internal static MsgReader.Outlook.Storage.Message Read(byte[] msg)
         {
             try
             {
