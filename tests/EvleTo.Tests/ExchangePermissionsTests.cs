@@ -1,10 +1,7 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using Cryptography;
 using exchangeNORNENIA.Common;
 using exchangeNORNENIA.Extensions;
-using Microsoft.Win32;
 using PermissionProvider.Tests;
 using Xunit;
 
@@ -18,16 +15,7 @@ namespace EvleTo.Tests
     {
         public ExchangePermissionsTests()
         {
-            // As in 013's tests: the remote provider's super user, and a DNS domain for this machine.
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Brabefen\exchangeNORNENIA"))
-            {
-                key.SetValue("SuperUserName", @"CORP\admin");
-                key.SetValue("SuperUserPass", Crypter.encrypt("secret"));
-            }
-            if (Uri.CheckHostName(PermissionProvider.PermissionProvider2013.GetFQDN()) == UriHostNameType.Unknown)
-            {
-                Process.Start("domainname", "localdomain").WaitForExit();
-            }
+            ExchangeShellData.SeedRemoteSignIn();
             ExchangeShellData.Write("ev");
         }
 

@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using Cryptography;
+using Microsoft.Win32;
 using Xunit;
 
 // The shell stand-in reads its data file from one process-wide setting, so the tests run one at a time.
@@ -46,6 +49,23 @@ namespace PermissionProvider.Tests
   </PublicFolder>
 </ExchangeShell>");
             Environment.SetEnvironmentVariable("EXCHANGE_SHELL_DATA", file);
+        }
+
+        /// <summary>The remote provider's super user in the registry (as the setup stores it), and a DNS domain for this machine.</summary>
+        public static void SeedRemoteSignIn()
+        {
+            // The remote provider signs in with the super user that the setup stores in the registry.
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Brabefen\exchangeNORNENIA"))
+            {
+                key.SetValue("SuperUserName", @"CORP\admin");
+                key.SetValue("SuperUserPass", Crypter.encrypt("secret"));
+            }
+
+            // It connects to this machine by its DNS name; a machine without a DNS domain gets one.
+            if (Uri.CheckHostName(PermissionProvider2013.GetFQDN()) == UriHostNameType.Unknown)
+            {
+                Process.Start("domainname", "localdomain").WaitForExit();
+            }
         }
 
         public static void Delete()

@@ -1,9 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
-using Cryptography;
 using exchangeNORNENIA.Common;
-using Microsoft.Win32;
 using Xunit;
 
 namespace PermissionProvider.Tests
@@ -17,18 +14,7 @@ namespace PermissionProvider.Tests
     {
         public PermissionProviderTests()
         {
-            // The remote provider signs in with the super user that the setup stores in the registry.
-            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Brabefen\exchangeNORNENIA"))
-            {
-                key.SetValue("SuperUserName", @"CORP\admin");
-                key.SetValue("SuperUserPass", Crypter.encrypt("secret"));
-            }
-
-            // It connects to this machine by its DNS name; a machine without a DNS domain gets one.
-            if (Uri.CheckHostName(PermissionProvider2013.GetFQDN()) == UriHostNameType.Unknown)
-            {
-                Process.Start("domainname", "localdomain").WaitForExit();
-            }
+            ExchangeShellData.SeedRemoteSignIn();
         }
 
         public void Dispose()
