@@ -292,6 +292,8 @@ namespace EPEventSink
                     //
                     ADODB.Connection conn = new ADODB.ConnectionClass();
                     ADODB.Record record = new ADODB.RecordClass();
+                    try
+                    {
                     conn.Provider = "ExOLEDB.DataSource";
                     conn.Open(info.URL, null, null, 0);
                     record.Open(info.URL, conn, ADODB.ConnectModeEnum.adModeRead, ADODB.RecordCreateOptionsEnum.adFailIfNotExists, RecordOpenOptionsEnum.adOpenSource, null, null);
@@ -433,12 +435,32 @@ namespace EPEventSink
                         Trace.WriteLine("ManagedEventSink::ProcessingInThread >> Message class is not allowed. " + mClass);
                     }
 
-                    // Reached only on the normal path. An exception thrown above skips these
-                    // closes.
+                    // Reached only on the normal path. An exception thrown above leaves these
+                    // closes to the finally block below.
                     record.Close();
                     record = null;
                     conn.Close();
                     conn = null;
+                    }
+                    finally
+                    {
+                        if (record != null)
+                        {
+                            try
+                            {
+                                record.Close();
+                            }
+                            catch { }
+                        }
+                        if (conn != null)
+                        {
+                            try
+                            {
+                                conn.Close();
+                            }
+                            catch { }
+                        }
+                    }
                 }
                 Trace.WriteLine("ManagedEventSink::ProcessingInThread >> Processed " + info.URL + " " + info.Flags);
             }
