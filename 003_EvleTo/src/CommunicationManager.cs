@@ -124,6 +124,9 @@ namespace EvleTo
 							TraceWriter.Write(this, "InitializeRemoting" , chnl.ChannelName);
 						}
 						TraceWriter.Write(this, "InitializeRemoting" , "");
+						// Only a channel that could not be created fails the start: Mono's channels can't be
+						// secured, so there the secured registration throws while the created channel listens.
+						if (_tcpchannel == null && _httpchannel == null) throw;
 					}
 
 					_initialized = true;
