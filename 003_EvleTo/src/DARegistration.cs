@@ -118,10 +118,10 @@ namespace EvleTo
 			try {
 				_lastError = "";
 				Trace.WriteLine("DARegistration::ListFolders >> Listing folders in: " + baseURL);
-				ArrayList folders = ListFoldersInternal(baseURL);
+				ArrayList folders = ListFoldersInternal(baseURL) ?? new ArrayList();
 				string fs = "";
-				// ListFoldersInternal returns null when there are no folders, so foreach throws
-				// and the caller gets null rather than an empty string.
+				// ListFoldersInternal returns null when there are no folders, which is treated
+				// as an empty list so the caller gets an empty string.
 				foreach (string folder in folders) {
 					fs += folder + "|";
 				}
@@ -249,15 +249,14 @@ namespace EvleTo
 		}
 		
 		/// <summary>
-		/// Output format matches ListFolders; a mailbox with no folders also ends up as null here
-		/// through the foreach.
+		/// Output format matches ListFolders; a mailbox with no folders also gives an empty string.
 		/// </summary>
 		public string FindUserFolders(string baseURL)
 		{
 			try {
 				_lastError = "";
 				Trace.WriteLine("DARegistration::FindUserFolders >> Looking for user folders in: " + baseURL);
-				ArrayList folders = FindUserFoldersInternal(baseURL);
+				ArrayList folders = FindUserFoldersInternal(baseURL) ?? new ArrayList();
 				string fs = "";
 				foreach (string folder in folders) {
 					fs += folder + "|";
@@ -365,10 +364,10 @@ namespace EvleTo
 				
 				// Create our search SQL to find our registration record
 				string eSQL = "SELECT \"DAV:href\" FROM SCOPE ('deep traversal of \"" + folderRoot + "\" ') ";
-				eSQL += "WHERE \"DAV:isfolder\" = False AND \"DAV:contentclass\" = 'urn:content-class:storeeventreg' ";
-				// AND binds tighter than OR, so any item named EPDirectArchive matches whether or
-				// not it is a non-folder registration.
-				eSQL += "AND \"DAV:displayname\" = 'exchangeNORNENIADirectArchive' OR \"DAV:displayname\" = 'EPDirectArchive'";
+				// Each display name alternative carries the folder and content class terms, so only
+				// non-folder registrations match.
+				eSQL += "WHERE \"DAV:isfolder\" = False AND \"DAV:contentclass\" = 'urn:content-class:storeeventreg' AND \"DAV:displayname\" = 'exchangeNORNENIADirectArchive' ";
+				eSQL += "OR \"DAV:isfolder\" = False AND \"DAV:contentclass\" = 'urn:content-class:storeeventreg' AND \"DAV:displayname\" = 'EPDirectArchive'";
 				
 				// Open oConn to folder
 				oConn = new ADODB.Connection();
@@ -500,8 +499,8 @@ namespace EvleTo
 				
 				// Create our search SQL to find our registration record
 				string eSQL = "SELECT \"DAV:href\" FROM SCOPE ('deep traversal of \"" + folderRoot + "\" ') ";
-				eSQL += "WHERE \"DAV:isfolder\" = False AND \"DAV:contentclass\" = 'urn:content-class:storeeventreg' ";
-				eSQL += "AND \"DAV:displayname\" = 'exchangeNORNENIADirectArchive' OR \"DAV:displayname\" = 'EPDirectArchive'";
+				eSQL += "WHERE \"DAV:isfolder\" = False AND \"DAV:contentclass\" = 'urn:content-class:storeeventreg' AND \"DAV:displayname\" = 'exchangeNORNENIADirectArchive' ";
+				eSQL += "OR \"DAV:isfolder\" = False AND \"DAV:contentclass\" = 'urn:content-class:storeeventreg' AND \"DAV:displayname\" = 'EPDirectArchive'";
 				
 				// Open oConn to folder
 				oConn = new ADODB.Connection();
