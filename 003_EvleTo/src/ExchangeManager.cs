@@ -173,7 +173,7 @@ namespace EvleTo
 		private Server GetServer(string name)
 		{
 			// Search the Server by Name
-			foreach( Server svr in this.GetServers() )  
+			foreach( Server svr in this.GetServers() ?? new Servers() )  
 			{
 
 				// Exact, case-sensitive match against the server's cn.
