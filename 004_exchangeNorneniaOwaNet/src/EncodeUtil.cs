@@ -71,7 +71,7 @@ namespace exchangeNorneniaOwaNet
                 secondByte = (byte)(returnVal[pos + 1]);
                 if (secondByte >= lowerRange && secondByte <= upperRange)
                 {
-                    char tempChar = (char)(secondByte + diff);
+                    char tempChar = (char)(((prefix - 192) * 64) + (secondByte - 128));
                     temp = string.Concat(returnVal.Substring(0, pos), tempChar.ToString(),
                         returnVal.Substring(pos + 2));
                     returnVal = temp;
