@@ -38,6 +38,8 @@ namespace exchangeNorneniaOwaNet
             get
             {
                 string username = Thread.CurrentPrincipal.Identity.Name;
+                if (username.IndexOf("\\") == -1)
+                    return string.Empty;
                 return username.Substring(0, (username.Length - (username.Length - username.IndexOf("\\"))));
             }
         }
