@@ -302,12 +302,13 @@ namespace exchangeNorneniaOwaNet
                 hwr = (HttpWebRequest)WebRequest.Create(url);
                 hwr.CookieContainer = cookies;
                 hwr.Credentials = CredentialCache.DefaultCredentials;
-                hwresponse2 = (HttpWebResponse)hwr.GetResponse();
-
+                using (hwresponse2 = (HttpWebResponse)hwr.GetResponse())
+                {
                 receiveStream = hwresponse2.GetResponseStream();
                 
                 //download to local file
-                FileStream outstream = System.IO.File.Open(savePath, FileMode.Create, FileAccess.Write, FileShare.None);
+                using (FileStream outstream = System.IO.File.Open(savePath, FileMode.Create, FileAccess.Write, FileShare.None))
+                {
 
 
                 BinaryReader reader = new BinaryReader(receiveStream);
@@ -333,6 +334,8 @@ namespace exchangeNorneniaOwaNet
                 receiveStream.Close();
 
                 hwresponse2.Close();
+                }
+                }
                 // This path does not check the file header. Any response body that was written
                 // counts as success.
                 return true;
