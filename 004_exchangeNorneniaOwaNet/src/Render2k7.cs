@@ -255,7 +255,7 @@ namespace exchangeNorneniaOwaNet {
                             string attach = conf.OWACacheLocal + actualFileName;
                             if (!IsWithinFolder(attach, conf.OWACacheLocal) || !File.Exists(attach)) {
                                 // Weird error
-                                HttpContext.Current.Response.Write("File not found: " + attach);
+                                HttpContext.Current.Response.Write("File not found: " + HttpUtility.HtmlEncode(actualFileName));
                                 HttpContext.Current.Response.End();
                                 break;
                             }
@@ -431,7 +431,7 @@ namespace exchangeNorneniaOwaNet {
                                 _mail.HTMLBody = owa.RTFBody;
                                 break;
                             case BodyType.Text:
-                                _mail.HTMLBody = textbody.Replace(Environment.NewLine, "<br/>");
+                                _mail.HTMLBody = HttpUtility.HtmlEncode(textbody).Replace(Environment.NewLine, "<br/>");
                                 break;
                             default:
                                 _mail.HTMLBody = owa.HTMLBody;
@@ -442,7 +442,7 @@ namespace exchangeNorneniaOwaNet {
                         if (string.IsNullOrEmpty(_mail.HTMLBody)) _mail.HTMLBody = owa.RTFBody;
 
                         // If there is no content in the rtf body, fetch out text body instead
-                        if (string.IsNullOrEmpty(_mail.HTMLBody)) _mail.HTMLBody = textbody.Replace(Environment.NewLine, "<br/>");
+                        if (string.IsNullOrEmpty(_mail.HTMLBody)) _mail.HTMLBody = HttpUtility.HtmlEncode(textbody).Replace(Environment.NewLine, "<br/>");
 
                         // If there is no content in the text body... it must be empty
                         if (string.IsNullOrEmpty(_mail.HTMLBody)) _mail.HTMLBody = string.Empty;
@@ -543,6 +543,7 @@ namespace exchangeNorneniaOwaNet {
                                     try {
                                         File.Move(savedPath, fni);
                                         savedPath = fni;
+                                        info.SavedPath = fni;
                                     } catch (Exception ex) {
                                         TraceWriter.Error(this, "RenderMessage >> Failed to rename file", ex);
                                     }
@@ -1051,10 +1052,10 @@ namespace exchangeNorneniaOwaNet {
                     sb.Append("<span id='spnAtmt' tabindex='-1'>");
                     StringBuilder sba = new StringBuilder();
                     sba.Append("<a id='lnkAtmt' ");
-                    sba.AppendFormat("href='{0}' target='_blank' ", link);
-                    sba.AppendFormat("title='{0}'>", ai.BestFileName);
+                    sba.AppendFormat("href='{0}' target='_blank' ", HtmlAttr(link));
+                    sba.AppendFormat("title='{0}'>", HtmlAttr(ai.BestFileName));
                     sba.AppendFormat("<img class='sI' src='{0}{1}'/>", owaPathTheme, icon);
-                    sba.AppendFormat("{0} ({1})</a>", ai.DisplayName, FormatSize(ai.Size));
+                    sba.AppendFormat("{0} ({1})</a>", HtmlAttr(ai.DisplayName), FormatSize(ai.Size));
                     sb.Append(sba);
                     sb.AppendLine("</span>");
                     writer.Write(sb.ToString());
@@ -1216,13 +1217,13 @@ namespace exchangeNorneniaOwaNet {
                 StringBuilder sb = new StringBuilder(200);
                 sb.Append("<div id='divIB'>");
                 sb.Append("<span id='spnFrom' class='rwRRO'");
-                sb.AppendFormat("_dn='{0}'", _mail.Sender.Name);
-                sb.AppendFormat("_rt='{0}' ", _mail.Sender.AddressType);
-                sb.AppendFormat("_em='{0}' ", _mail.Sender.Address);
+                sb.AppendFormat("_dn='{0}'", HtmlAttr(_mail.Sender.Name));
+                sb.AppendFormat("_rt='{0}' ", HtmlAttr(Convert.ToString(_mail.Sender.AddressType)));
+                sb.AppendFormat("_em='{0}' ", HtmlAttr(_mail.Sender.Address));
                 sb.AppendFormat("_ao='{0}' ", "2");
                 sb.AppendFormat("_id='{0}' ", "73QsvcsOvUyxyWK67fGTuw==");
-                sb.AppendFormat("title='{0}'>", _mail.Sender.Name);
-                sb.Append(_mail.Sender.Name);
+                sb.AppendFormat("title='{0}'>", HtmlAttr(_mail.Sender.Name));
+                sb.Append(HtmlAttr(_mail.Sender.Name));
                 sb.Append("</span>");
                 writer.Write(sb.ToString());
             } catch (Exception ex) {
@@ -1247,7 +1248,7 @@ namespace exchangeNorneniaOwaNet {
                 }
 
                 foreach (string s in list) {
-                    string line = string.Format("<span id='spnR' class='rwRRO' title='{0}'>{0}</span>", s);
+                    string line = string.Format("<span id='spnR' class='rwRRO' title='{0}'>{0}</span>", HtmlAttr(s));
                     writer.Write(line);
                 }
                 writer.Write("</div>");
@@ -1517,6 +1518,11 @@ namespace exchangeNorneniaOwaNet {
                 TraceWriter.Error(this, "GenerateExtraLinkToFile", ex);
                 return string.Empty;
             }
+        }
+
+        private static string HtmlAttr(string value) {
+            if (string.IsNullOrEmpty(value)) return value;
+            return HttpUtility.HtmlEncode(value).Replace("'", "&#39;");
         }
 
         private static bool IsWithinFolder(string path, string baseFolder) {
