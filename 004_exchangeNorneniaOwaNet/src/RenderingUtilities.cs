@@ -20,7 +20,7 @@ namespace exchangeNorneniaOwaNet {
 			// Each call writes one whole statement on its own line. For example, variableName
 			// "L_MrInf" gives var L_MrInf = "<text for MoreInformation>"; followed by
 			// Environment.NewLine.
-			string strToRender = "var " + variableName + " = \"" + strValue + "\";" + Environment.NewLine;
+			string strToRender = "var " + variableName + " = \"" + HttpUtility.JavaScriptStringEncode(strValue) + "\";" + Environment.NewLine;
 			writer.Write(strToRender);
 		}
 
