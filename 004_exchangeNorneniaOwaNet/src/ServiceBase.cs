@@ -696,7 +696,10 @@ namespace exchangeNorneniaOwaNet
                     string DOCID = (string)item.ExtendedProperty[0].Item;
 
                     int locationID = 1;
-                    int.TryParse((string)item.ExtendedProperty[1].Item, out locationID);
+                    if (item.ExtendedProperty.Length < 2 || !int.TryParse((string)item.ExtendedProperty[1].Item, out locationID))
+                    {
+                        locationID = 1;
+                    }
 
 
                     TraceWriter.Info(this, "CopyMessage", "docguid >> '" + DOCID + "' >> locationID >> " + locationID);
@@ -752,9 +755,12 @@ namespace exchangeNorneniaOwaNet
                         TraceWriter.Info(this, "CopyMessage", "newMessage.ItemClass >> " + newMessage.ItemClass);
                     }
 
-                    Thread th = new Thread(DeleteMailFromDraft);
-                    th.IsBackground = false;
-                    th.Start(new DelItem(mailbox, newMessage.ItemId, WindowsIdentity.GetCurrent()));
+                    if (newMessage != null)
+                    {
+                        Thread th = new Thread(DeleteMailFromDraft);
+                        th.IsBackground = false;
+                        th.Start(new DelItem(mailbox, newMessage.ItemId, WindowsIdentity.GetCurrent()));
+                    }
 
                     string addSmime = string.IsNullOrEmpty(smime) ? string.Empty : string.Format("&smime={0}", smime);
 
@@ -1155,7 +1161,7 @@ namespace exchangeNorneniaOwaNet
                 if (!getBasicInfo)
                 {
                     mp.DOCGUID = (string)item.ExtendedProperty[0].Item;
-                    mp.LocationID = Convert.ToInt32(item.ExtendedProperty[1].Item);
+                    mp.LocationID = item.ExtendedProperty.Length > 1 ? Convert.ToInt32(item.ExtendedProperty[1].Item) : 1;
                 }
 
                 MessageRetrieval msgRetr = new MessageRetrieval(mailbox);
