@@ -70,8 +70,10 @@ namespace exchangeNorneniaOwaNet
 
         public object Get( string key )
         {
-            // Reads take no lock, so a read can run while a write under the lock is changing the
-            // table.
+            // Reads take the same lock as writes, so a read never runs while a write is changing
+            // the table.
+            lock( syncLock )
+            {
             if( !sessionsTable.ContainsKey( key ) )
             {
                 return null;
@@ -79,6 +81,7 @@ namespace exchangeNorneniaOwaNet
             else
             {
                 return sessionsTable[ key ];
+            }
             }
         }
     }
