@@ -48,10 +48,13 @@ namespace exchangeNorneniaOwaNetInstallation
             }
             finally
             {
-                // If CreateRunspace throws, allSessions is still null here and this line throws
-                // instead of returning false.
-                allSessions.Close();
-                allSessions.Dispose();
+                // If CreateRunspace throws, allSessions is still null here, so there is nothing
+                // to close.
+                if (allSessions != null)
+                {
+                    allSessions.Close();
+                    allSessions.Dispose();
+                }
             }
 
             return true;
