@@ -64,13 +64,13 @@ namespace exchangeNorneniaOwaNetInstallation
             catch (Exception e)
             {
                 Trace.WriteLine(string.Format("PowerShell command for server[{0}] finished with error: {1}", serverName, e));
-
+                throw;
             }
         }
 
 
         /// <summary>
-        /// Unlike the install, exceptions here reach the caller, and the connection stays open if
+        /// As in the install, exceptions here reach the caller, and the connection stays open if
         /// one is thrown before Close.
         /// </summary>
         public void UninstallApplication(string serverName, string username, string password)
