@@ -48,6 +48,7 @@ namespace exchangeNorneniaOwaNetInstallation
                 Console.WriteLine("Error: " + ex.Message);
                 runspace.Close();
                 runspace.Dispose();
+                throw;
             }
         }
 
@@ -91,6 +92,7 @@ namespace exchangeNorneniaOwaNetInstallation
                 Console.WriteLine("Error: " + ex.Message);
                 runspace.Close();
                 runspace.Dispose();
+                throw;
             }
         }
 
