@@ -89,9 +89,14 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                         retId = s.GetDefaultRetentionEx(true, X.RendererContext.Mailbox);
                     }
 
-                    // Both default lookups gave no id of 1 or more, so the category with the
-                    // lowest RetCatId is used. If there are no categories, retId keeps the value
-                    // below 1 from the lookups.
+                    if (retId < 1)
+                    {
+                        retId = s.GetDefaultRetentionIdFromRegistry();
+                    }
+
+                    // The default lookups and the registry default gave no id of 1 or more, so
+                    // the category with the lowest RetCatId is used. If there are no categories,
+                    // retId keeps the value below 1 from the lookups.
                     if (retId < 1)
                     {
                         List<RetentionCategory> categories = s.GetRetentionCategories().OrderBy(o => o.RetCatId).ToList();
@@ -148,7 +153,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
 
             if (id < 1)
             {
-                // This page also checks the registry default, which Archive does not.
+                // The registry default is checked last, as Archive also does.
                 id = s.GetDefaultRetentionIdFromRegistry();
             }
 
