@@ -271,10 +271,10 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                         OWAResource.lblSent,
                         OWAResource.lblSentDate,
                         OWAResource.lblTo,
-                        m.Sender.Name,
-                        m.Sender.Address,
+                        HttpUtility.HtmlEncode(m.Sender.Name),
+                        HttpUtility.HtmlEncode(m.Sender.Address),
                         m.SentDate,
-                        m.DisplayTo);
+                        HttpUtility.HtmlEncode(m.DisplayTo));
                     
                     if (!string.IsNullOrEmpty(m.DisplayCc))
                     {
@@ -282,13 +282,13 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                         sb.AppendFormat(
                             "<br />{0}: {1}",
                             OWAResource.lblCC,
-                            m.DisplayCc);
+                            HttpUtility.HtmlEncode(m.DisplayCc));
                     }
 
                     sb.AppendFormat(
                         "<br />{0}: {1}",
                         OWAResource.lblSubject,
-                        m.Subject);
+                        HttpUtility.HtmlEncode(m.Subject));
 
 
                     sb.AppendLine("<br /><br />");
