@@ -236,12 +236,12 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                     mail.ErrorMessage = string.IsNullOrEmpty(X.RendererContext.InfoMessage) ? OWAResource.messageError : X.RendererContext.InfoMessage;
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine(string.Format("<br/><br/>-----{0}-----<br />", OWAResource.message_OriginalMsg));
-                    sb.AppendFormat("{0}: {3} [mailto:{4}]<br />{1}: {5}<br />{2}: {6}", OWAResource.lblSent, OWAResource.lblSentDate, OWAResource.lblTo, mail.Sender.Name, mail.Sender.Address, mail.SentDate, mail.DisplayTo);
+                    sb.AppendFormat("{0}: {3} [mailto:{4}]<br />{1}: {5}<br />{2}: {6}", OWAResource.lblSent, OWAResource.lblSentDate, OWAResource.lblTo, HttpUtility.HtmlEncode(mail.Sender.Name), HttpUtility.HtmlEncode(mail.Sender.Address), mail.SentDate, HttpUtility.HtmlEncode(mail.DisplayTo));
                     if (!string.IsNullOrEmpty(mail.DisplayCc))
                     {
-                        sb.AppendFormat("<br />{0}: {1}", OWAResource.lblCC, mail.DisplayCc);
+                        sb.AppendFormat("<br />{0}: {1}", OWAResource.lblCC, HttpUtility.HtmlEncode(mail.DisplayCc));
                     }
-                    sb.AppendFormat("<br />{0}: {1}", OWAResource.lblSubject, mail.Subject);
+                    sb.AppendFormat("<br />{0}: {1}", OWAResource.lblSubject, HttpUtility.HtmlEncode(mail.Subject));
                     sb.AppendLine("<br /><br />");
                     sb.Append(mail.HTMLBody);
                     mail.HTMLBody = sb.ToString();
