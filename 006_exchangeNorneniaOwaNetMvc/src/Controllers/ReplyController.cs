@@ -234,17 +234,17 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                                     OWAResource.lblSent,
                                     OWAResource.lblSentDate,
                                     OWAResource.lblTo,
-                                    mail.Sender.Name,
-                                    mail.Sender.Address,
+                                    HttpUtility.HtmlEncode(mail.Sender.Name),
+                                    HttpUtility.HtmlEncode(mail.Sender.Address),
                                     mail.SentDate,
-                                    mail.DisplayTo);
+                                    HttpUtility.HtmlEncode(mail.DisplayTo));
 
                     if (!String.IsNullOrEmpty(mail.DisplayCc))
                     {
-                        sb.AppendFormat("<br />{0}: {1}", OWAResource.lblCC, mail.DisplayCc);
+                        sb.AppendFormat("<br />{0}: {1}", OWAResource.lblCC, HttpUtility.HtmlEncode(mail.DisplayCc));
                     }
 
-                    sb.AppendFormat("<br />{0}: {1}", OWAResource.lblSubject, mail.Subject);
+                    sb.AppendFormat("<br />{0}: {1}", OWAResource.lblSubject, HttpUtility.HtmlEncode(mail.Subject));
                     sb.AppendLine("<br /><br />");
                     sb.Append(mail.HTMLBody);
                     mail.HTMLBody = sb.ToString();
