@@ -39,6 +39,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             }, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public JsonResult Restore()
         {
             try
