@@ -470,7 +470,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                             {
                                 if (mail.Properties["From"].ToString().ToLowerInvariant() != att.ToLowerInvariant())
                                 {
-                                    attendees.AppendFormat(@"<div>{0}</div>", att);
+                                    attendees.AppendFormat(@"<div>{0}</div>", HttpUtility.HtmlEncode(att));
                                 }
                             }
 
@@ -554,7 +554,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                         else if (cls.StartsWith("ipm.task"))
                         {
                             DateTime dueDate;
-                            DateTime.TryParse(mail.Properties["FlagDueBy"].ToString(), out dueDate);
+                            DateTime.TryParse(mail.Properties.ContainsKey("FlagDueBy") ? Convert.ToString(mail.Properties["FlagDueBy"]) : null, out dueDate);
 
                             return PartialView(@"_messageTask",
                                 new MessageDetail()
@@ -567,7 +567,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                                     DueDate = dueDate.ToLongDateString(),
                                     From = mail.Properties["From"].ToString(),
                                     Importance = GetImportanceText(mail.Importance),
-                                    PercentComplete = (Convert.ToDouble(mail.Properties["PercentComplete"].ToString()) * 100),
+                                    PercentComplete = (Convert.ToDouble(mail.Properties["PercentComplete"] != null ? mail.Properties["PercentComplete"].ToString() : null) * 100),
                                     Status = GetTaskStatusText(mail.Properties["TaskStatus"]),
                                     Subject = mail.Name,
                                     MSGDownloadLink = string.Format("{0}?{1}", downloadLink, MailboxUtil.GenerateDownloadLink(ea, docGuid, "MSG", (int)version)),
@@ -1019,6 +1019,11 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 if (ea != null)
                 {
                     string email = ea.ToString();
+                    if (!service.HasRestorePermission(email))
+                    {
+                        TraceWriter.Error(this, "SearchController.DoRestore", "Restore is not permitted for this mailbox");
+                        return;
+                    }
                     List<string> docGuids = service.FindDOCGUIDToDOCIDOptimized(selectedDocSeqIDs);
                     if (docGuids != null && docGuids.Count > 0)
                     {
@@ -1109,7 +1114,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                     attachList.AppendFormat(@"<a class=""dwn"" href=""{0}?{1}"" title=""{2}"">{2}</a>",
                         downloadAttachLink,
                         MailboxUtil.GenerateAttachmentDownloadLink(attach.AbsolutePath, attach.Name),
-                        attach.Name);
+                        HttpUtility.HtmlEncode(attach.Name));
                 }
             }
 
@@ -1141,7 +1146,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             switch (addedType)
             {
                 case "txt":
-                    mailBody.AppendFormat("<pre>{0}</pre>", textBody);
+                    mailBody.AppendFormat("<pre>{0}</pre>", HttpUtility.HtmlEncode(textBody));
                     break;
                 case "rtf":
                     mailBody.Append(rtfBody);
