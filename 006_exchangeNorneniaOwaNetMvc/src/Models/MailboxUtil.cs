@@ -540,7 +540,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                     // Assign the contents to the rich text via a property.
                     richtext.Rtf = rtftext;
                     // Display the converted text.
-                    return string.Format("<pre>{0}</pre>", richtext.Text);
+                    return string.Format("<pre>{0}</pre>", HttpUtility.HtmlEncode(richtext.Text));
                 }
             }
             catch ( Exception ex  )
