@@ -103,11 +103,11 @@ namespace exchangeNorneniaOwaNetMvc.Models
 		private static string createuri(string action)
 		{
 			HttpRequest request = HttpContext.Current.Request;
-			// id and ea are URL-encoded but t is copied in raw, so a value containing '&' or '='
-			// would split the query string.
+			// id, t and ea are URL-encoded, so a value containing '&' or '='
+			// cannot split the query string.
 			return request.Url.AbsolutePath + "?a=" + action + 
 				"&id=" + HttpUtility.UrlEncode(request["id"]) + 
-				"&t=" + request["t"] + "&ea=" + HttpUtility.UrlEncode(request["ea"]);
+				"&t=" + HttpUtility.UrlEncode(request["t"]) + "&ea=" + HttpUtility.UrlEncode(request["ea"]);
 		}
 	}
 }
