@@ -29,7 +29,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                 foreach(string item in addr)
                 {
-                    string currentAddr = String.Format("<span id='spnR' class='rwRRO' _ao=\"2\" _rf=\"0\" title=\"{0}\">{0}</span>", item);
+                    string currentAddr = String.Format("<span id='spnR' class='rwRRO' _ao=\"2\" _rf=\"0\" title=\"{0}\">{0}</span>", HttpUtility.HtmlEncode(item));
                     writer.Write(currentAddr);
                     counter ++;
                     //In OWA2010 the addresses are delimited with &#x200E;
@@ -53,7 +53,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 foreach (string category in this.RendererContext.Mail.Categories)
                 {
                     strBuf.Append("<span class=\"spanCatContainer\" dir=\"ltr\">");
-                    strBuf.AppendFormat("<img class=\"catB cat0\"/>&nbsp;{0}; </span><wbr>", category);
+                    strBuf.AppendFormat("<img class=\"catB cat0\"/>&nbsp;{0}; </span><wbr>", HttpUtility.HtmlEncode(category));
                 }
                 writer.Write(strBuf.ToString());
             }
@@ -88,7 +88,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                     if (Config.GetInstance.AttachmentsDisabled)
                     {
                         strAttLink.Append("<span _fAllwCM='1' class='lnkClickAtmt' style='text-decoration:none'");
-                        strAttLink.AppendFormat("title='{0}'>", attachment.BestFileName);
+                        strAttLink.AppendFormat("title='{0}'>", HttpUtility.HtmlEncode(attachment.BestFileName));
                         if (Config.GetInstance.IsAnySPInstalled)
                         {
                             strAttLink.AppendFormat("<img class='csimg csimgbg sprites-{0}' src='{1}clear1x1.gif'/>", icon.Replace(".", "-"), OWALinks.OwaPathThemeResourcesSP1);
@@ -97,14 +97,14 @@ namespace exchangeNorneniaOwaNetMvc.Models
                         {
                             strAttLink.AppendFormat("<img class='sI' src='{0}{1}'/>", OWALinks.OwaPathTheme, icon);
                         }
-                        strAttLink.AppendFormat("{0} ({1})</span>", attachment.DisplayName, RendererBase.FormatSize(attachment.Size));
+                        strAttLink.AppendFormat("{0} ({1})</span>", HttpUtility.HtmlEncode(attachment.DisplayName), RendererBase.FormatSize(attachment.Size));
                     }
                     else
                     {
                         strAttLink.Append("<a _fAllwCM='1' class='lnkClickAtmt' style='text-decoration:none'");
                         //target=_blank lets the client/server handle what to do with the file.
-                        strAttLink.AppendFormat("href='{0}' target='_blank' ", href);
-                        strAttLink.AppendFormat("title='{0}'>", attachment.BestFileName);
+                        strAttLink.AppendFormat("href='{0}' target='_blank' ", HttpUtility.HtmlEncode(href));
+                        strAttLink.AppendFormat("title='{0}'>", HttpUtility.HtmlEncode(attachment.BestFileName));
                         if (Config.GetInstance.IsAnySPInstalled)
                         {
                             strAttLink.AppendFormat("<img class='csimg csimgbg sprites-{0}' src='{1}clear1x1.gif'/>", icon.Replace(".", "-"), OWALinks.OwaPathThemeResourcesSP1);
@@ -113,7 +113,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                         {
                             strAttLink.AppendFormat("<img class='sI' src='{0}{1}'/>", OWALinks.OwaPathTheme, icon);
                         }
-                        strAttLink.AppendFormat("{0} ({1})</a>", attachment.DisplayName, RendererBase.FormatSize(attachment.Size));
+                        strAttLink.AppendFormat("{0} ({1})</a>", HttpUtility.HtmlEncode(attachment.DisplayName), RendererBase.FormatSize(attachment.Size));
                     }
 
                     strBuf.Append(strAttLink);
@@ -160,7 +160,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                         flagExpression.Append(". ");
                         if (!String.IsNullOrEmpty(this.RendererContext.Mail.FlagText))
                         {
-                            flagExpression.Append(this.RendererContext.Mail.FlagText);
+                            flagExpression.Append(HttpUtility.HtmlEncode(this.RendererContext.Mail.FlagText));
                             flagExpression.Append(". ");
                         }
                         flagExpression.Append(ExchPropertyFactory.Instance.GetResourceString("Completed"));
@@ -181,7 +181,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                         flagExpression.Append(". ");
                         if (!String.IsNullOrEmpty(this.RendererContext.Mail.FlagText))
                         {
-                            flagExpression.Append(this.RendererContext.Mail.FlagText);
+                            flagExpression.Append(HttpUtility.HtmlEncode(this.RendererContext.Mail.FlagText));
                             flagExpression.Append(". ");
                         }
                         if (this.RendererContext.Mail.FlagDueBy.Year > 1899)
@@ -278,9 +278,9 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 StringBuilder strBuf = new StringBuilder(200);
                 strBuf.Append("<span id=\"spnFrom\" class=\"rwRRO\"");
-                strBuf.AppendFormat("_fJnk=1 _dn=\"{0}\"", this.RendererContext.Mail.Sender.Name);
-                strBuf.AppendFormat("_rt=\"{0}\" _em=\"{1}\"", this.RendererContext.Mail.Sender.AddressType, this.RendererContext.Mail.Sender.Address);
-                strBuf.AppendFormat("_ao=\"2\">{0}</span>", this.RendererContext.Mail.Sender.Name);
+                strBuf.AppendFormat("_fJnk=1 _dn=\"{0}\"", HttpUtility.HtmlEncode(this.RendererContext.Mail.Sender.Name));
+                strBuf.AppendFormat("_rt=\"{0}\" _em=\"{1}\"", HttpUtility.HtmlEncode(this.RendererContext.Mail.Sender.AddressType), HttpUtility.HtmlEncode(this.RendererContext.Mail.Sender.Address));
+                strBuf.AppendFormat("_ao=\"2\">{0}</span>", HttpUtility.HtmlEncode(this.RendererContext.Mail.Sender.Name));
                 writer.Write(strBuf.ToString());
             }
             catch (Exception ex)
