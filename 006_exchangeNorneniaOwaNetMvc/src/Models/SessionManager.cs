@@ -84,9 +84,12 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
         public object Get(string key)
         {
-            if (!sessionsTable.ContainsKey(key))
-                return null;
-            return sessionsTable[key];
+            lock (syncLock)
+            {
+                if (!sessionsTable.ContainsKey(key))
+                    return null;
+                return sessionsTable[key];
+            }
         }
 
         #endregion
