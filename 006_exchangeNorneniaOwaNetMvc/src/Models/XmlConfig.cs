@@ -59,7 +59,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
 				foreach (XmlNode value in webConfig.SelectSingleNode("configuration/appSettings"))
 				{
 					// Comment nodes are skipped; any other child without a "key" or "value"
-					// attribute throws and stops the load with the keys read so far.
+					// attribute throws. The failure is passed on, so no instance is kept and
+					// the next access loads again.
 					if (value.NodeType != XmlNodeType.Comment)
 					{
 						resources[value.Attributes["key"].Value] = value.Attributes["value"].Value;
@@ -69,6 +70,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
 			catch(Exception e)
 			{
 				TraceWriter.Error(null,"XmlConfig.XmlConfig", "Failed to load configuration",e);
+				throw;
 			}
 		}
 
