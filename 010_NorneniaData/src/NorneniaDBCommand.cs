@@ -40,8 +40,7 @@ namespace Nornenia.Data
 
 		public string CommandText
 		{
-			// Only SQL Server and Oracle are handled here, so reading or writing the text of an
-			// OLE DB command throws even though the other members support OLE DB.
+			// SQL Server, Oracle and OLE DB are handled here; OLE DB text is kept as given.
 			get
 			{
 				switch(_dbtype)
@@ -51,6 +50,9 @@ namespace Nornenia.Data
 
 					case DatabaseType.ORACLE:
 						return _oraclecommand.CommandText;
+
+					case DatabaseType.OLEDB:
+						return _oledbcommand.CommandText;
 
 					default:	throw new Exception("Unknown database type.");
 				}
@@ -69,6 +71,10 @@ namespace Nornenia.Data
 
 					case DatabaseType.ORACLE:
 						_oraclecommand.CommandText = value;
+						break;
+
+					case DatabaseType.OLEDB:
+						_oledbcommand.CommandText = value;
 						break;
 
 					default:	throw new Exception("Unknown database type.");
@@ -98,6 +104,10 @@ namespace Nornenia.Data
 						_oraclecommand.CommandText = value;
 						break;
 
+					case DatabaseType.OLEDB:
+						_oledbcommand.CommandText = value;
+						break;
+
 					default:	throw new Exception("Unknown database type.");
 				}
 			}
@@ -117,6 +127,9 @@ namespace Nornenia.Data
 						// a no-op for that provider.
 						return 0;
 
+					case DatabaseType.OLEDB:
+						return _oledbcommand.CommandTimeout;
+
 					default:	throw new Exception("Unknown database type.");
 				}
 			}
@@ -127,6 +140,10 @@ namespace Nornenia.Data
                     case DatabaseType.MSSQL:
 					    _sqlcommand.CommandTimeout = value;
                         break;
+
+				    case DatabaseType.OLEDB:
+					    _oledbcommand.CommandTimeout = value;
+					    break;
 
 				    default:    throw new Exception("Unknown database type.");
 				    case DatabaseType.ORACLE:
@@ -235,9 +252,7 @@ namespace Nornenia.Data
 				}
 
                 // Every new connection resets the timeout to DefaultTimeout seconds on SQL Server;
-                // the Oracle setter ignores the value and the OLE DB case reaches the default
-                // branch and throws, so OLE DB connections fail here after the command has been
-                // built.
+                // the Oracle setter ignores the value and OLE DB takes it as given.
                 this.CommandTimeout = NorneniaDBCommand.DefaultTimeout;
 			}
 		}
@@ -556,6 +571,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
+				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + ex.Message + "\nTrying reconnect ...");
 
@@ -604,6 +622,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
+				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + ex.Message + "\nTrying reconnect ...");
 
@@ -652,6 +673,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
+				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + ex.Message + "\nTrying reconnect ...");
 
@@ -700,6 +724,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
+				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + ex.Message + "\nTrying reconnect ...");
 
@@ -743,6 +770,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
+				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + iex.Message + "\nTrying reconnect ...");
 
@@ -775,6 +805,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
+				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + iex.Message + "\nTrying reconnect ...");
 
@@ -810,6 +843,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
+				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + iex.Message + "\nTrying reconnect ...");
 
@@ -839,6 +875,9 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
+				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+					throw;
+
 				if (_debug)
 					Trace.WriteLine("Exception: " + iex.Message + "\nTrying reconnect ...");
 
