@@ -355,11 +355,23 @@ namespace Nornenia.Data
         }
         #region IDisposable Members
         /// <summary>
-        /// Empty body: disposing through IDisposable releases nothing, so call Close to free the
-        /// provider connection.
+        /// Disposing through IDisposable releases whichever provider connection has been
+        /// created.
         /// </summary>
         void IDisposable.Dispose()
         {
+            if (this._sqlconn != null)
+            {
+                this._sqlconn.Dispose();
+            }
+            if (this._oracleconn != null)
+            {
+                this._oracleconn.Dispose();
+            }
+            if (this._oledbconn != null)
+            {
+                this._oledbconn.Dispose();
+            }
         }
         #endregion
         #endregion
