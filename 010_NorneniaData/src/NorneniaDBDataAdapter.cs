@@ -126,11 +126,11 @@ namespace Nornenia.Data
             {
                 case DatabaseType.MSSQL:
                     this._sqlda.SelectCommand.CommandText = this._queryString;
-                    returnVal = this._sqlda.Fill(dataSet, this.tableName);
+                    returnVal = this.tableName == null ? this._sqlda.Fill(dataSet) : this._sqlda.Fill(dataSet, this.tableName);
                     break;
                 case DatabaseType.ORACLE:
                     this._oracleda.SelectCommand.CommandText = this._queryString;
-                    returnVal = this._oracleda.Fill(dataSet, this.tableName);
+                    returnVal = this.tableName == null ? this._oracleda.Fill(dataSet) : this._oracleda.Fill(dataSet, this.tableName);
                     break;
                 case DatabaseType.OLEDB:
                     returnVal = 0;
