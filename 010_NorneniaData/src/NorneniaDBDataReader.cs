@@ -164,8 +164,8 @@ namespace Nornenia.Data
         #endregion
         #region Methods
         /// <summary>
-        /// Closing the reader frees its connection for the next command; with the empty Dispose,
-        /// this is the only way to do that through the wrapper.
+        /// Closing the reader frees its connection for the next command; Dispose does the same,
+        /// so a using block also frees it.
         /// </summary>
         public void Close()
         {
@@ -696,10 +696,11 @@ namespace Nornenia.Data
         #endregion
         #region IDisposable Members
         /// <summary>
-        /// Empty body, so a using block does not close the wrapped reader; call Close explicitly.
+        /// Closes the wrapped reader, so a using block frees its connection.
         /// </summary>
         void IDisposable.Dispose()
         {
+            this.Close();
         }
         #endregion
         #endregion
