@@ -111,9 +111,10 @@ namespace Nornenia.UI
                 // copied back in one BitBlt.
                 var compatHDC = Gdi32.CreateCompatibleDC(hDC);
                 var compatBitmap = Gdi32.CreateCompatibleBitmap(hDC, bounds.Width, bounds.Height);
+                IntPtr oldBitmap = IntPtr.Zero;
                 try
                 {
-                    Gdi32.SelectObject(compatHDC, compatBitmap);
+                    oldBitmap = Gdi32.SelectObject(compatHDC, compatBitmap);
                     Gdi32.BitBlt(compatHDC, 0, 0, bounds.Width, bounds.Height, hDC, 0, 0, Gdi32.BitBltRop.SRCCOPY);
 
                     using (var g = Graphics.FromHdc(compatHDC))
@@ -134,6 +135,8 @@ namespace Nornenia.UI
                 }
                 finally
                 {
+                    if (oldBitmap != IntPtr.Zero)
+                        Gdi32.SelectObject(compatHDC, oldBitmap);
                     Gdi32.DeleteObject(compatBitmap);
                     Gdi32.DeleteDC(compatHDC);
                 }
