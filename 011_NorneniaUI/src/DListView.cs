@@ -294,6 +294,7 @@ namespace Nornenia.UI {
 					this._boldFont.Dispose();
 				}
 				this._boldFont = new Font(base.Font.FontFamily, base.Font.Size, FontStyle.Bold);
+				this._updateScrollSize = true;
 				this.Invalidate();
 			}
 		}
