@@ -83,7 +83,10 @@ namespace Nornenia.UI
 				return this.List.IndexOf(item);
 			// BinarySearch relies on the list already being sorted with the same order; a negative
 			// result means not found.
-			return this.InnerList.BinarySearch(item, new DListViewItemSorter(_owner.SortOrder));
+			int index = this.InnerList.BinarySearch(item, new DListViewItemSorter(_owner.SortOrder));
+			if(index >= 0 && Object.ReferenceEquals(this.InnerList[index], item))
+				return index;
+			return this.List.IndexOf(item);
 		}
 
 		public int IndexOf(string text)
