@@ -300,7 +300,7 @@ namespace Nornenia.UI
 						}
 					}
 				}
-				else if (imageIndex >= 0)
+				else if (imageIndex >= 0 && imageIndex < _imageSet.Images.Count)
 				{
 					if (!item.Enabled)
 						ControlPaint.DrawImageDisabled(g, _imageSet[imageIndex], imageRect.X, imageRect.Y, SystemColors.Menu);
