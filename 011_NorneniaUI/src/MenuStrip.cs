@@ -258,7 +258,7 @@ namespace Nornenia.UI
 		{
 			base.OnMouseDown (e);
 
-			if(e.Button == MouseButtons.Left && _highlightedIndex >= 0)
+			if(e.Button == MouseButtons.Left && _highlightedIndex >= 0 && _highlightedIndex < _items.Count)
 			{
 				MenuStripItem item = _items[_highlightedIndex];
 				if(item.Menu != null)
