@@ -407,7 +407,7 @@ namespace Nornenia.UI
 						return;
 					}
 
-					Rectangle workingArea = SystemInformation.WorkingArea;
+					Rectangle workingArea = Screen.FromHandle(Handle).WorkingArea;
 					if (!User32.MoveWindow(Handle, workingArea.X, workingArea.Y, workingArea.Width, workingArea.Height, true))
 					{
 						return;
@@ -659,6 +659,7 @@ namespace Nornenia.UI
 					DrawCaptionButton(_buttons[i]);
 				}
 			}
+			UnhookMouseEvent();
 			_activatedCaptionButton = null;
 			m.Result = IntPtr.Zero;
 		}
@@ -737,8 +738,8 @@ namespace Nornenia.UI
 				finally
 				{
 					// Clean up
-					Gdi32.DeleteObject(bmpMemory);
 					Gdi32.DeleteDC(dcMemory);
+					Gdi32.DeleteObject(bmpMemory);
 				}
 			}
 			finally
@@ -811,7 +812,10 @@ namespace Nornenia.UI
 
 				case User32.SysCommand.SC_MINIMIZE:
 				case User32.SysCommand.SC_MAXIMIZE:
-					_currentSize = Size;
+					if (WindowState == FormWindowState.Normal)
+					{
+						_currentSize = Size;
+					}
 					base.WndProc(ref m);
 					break;
 
@@ -958,8 +962,11 @@ namespace Nornenia.UI
 
 				// The button's command goes through WndProc, so the size bookkeeping in
 				// OnSysCommand applies to it.
-				Message wm = Message.Create(m.HWnd, User32.WM_SYSCOMMAND, new IntPtr((int)_activatedCaptionButton.SysCommand), IntPtr.Zero);
-				WndProc(ref wm);
+				if (ReferenceEquals(GetCaptionButtonAt(PointToWindow(m.LParam.ToInt32())), _activatedCaptionButton))
+				{
+					Message wm = Message.Create(m.HWnd, User32.WM_SYSCOMMAND, new IntPtr((int)_activatedCaptionButton.SysCommand), IntPtr.Zero);
+					WndProc(ref wm);
+				}
 
 				m.Result = IntPtr.Zero;
 				_activatedCaptionButton = null;
