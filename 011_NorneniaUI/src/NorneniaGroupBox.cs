@@ -26,6 +26,7 @@ namespace Nornenia.UI
         HorizontalAlignment _textAlign;
         StringFormat _stringFormat;
         Font _font;
+        bool _ownsFont = true;
         Color _foreColor;
         int _cornerRadius = 12;
         GraphicsPath _boundsPath = new GraphicsPath();
@@ -75,7 +76,7 @@ namespace Nornenia.UI
                 {
                     _stringFormat.Dispose();
                 }
-                if (_font != null)
+                if (_font != null && _ownsFont)
                 {
                     _font.Dispose();
                 }
@@ -477,8 +478,9 @@ namespace Nornenia.UI
                 if (_font != value)
                 {
                     // The previous font object is not disposed here; the control keeps a reference
-                    // to whatever instance the caller supplies and disposes it on Dispose.
+                    // to whatever instance the caller supplies and leaves disposing it to the caller.
                     _font = value;
+                    _ownsFont = false;
                     RecalculateBounds();
                     ResetGradients(true);
                     this.Invalidate();
