@@ -686,7 +686,7 @@ namespace Nornenia.UI
             {
                 // The brush is built over a square of height-minus-one pixels, and later resizes
                 // are applied as scale factors relative to that height.
-                this._currentBackBrushHeight = base.ClientSize.Height - 1;
+                this._currentBackBrushHeight = Math.Max(1, base.ClientSize.Height - 1);
                 this._backBrush = new LinearGradientBrush(new Rectangle(0, 0, this._currentBackBrushHeight, this._currentBackBrushHeight), Color.Empty, Color.Empty, LinearGradientMode.Vertical);
                 ColorBlend colorBlend = new ColorBlend();
                 colorBlend.Positions = new float[]
@@ -709,7 +709,7 @@ namespace Nornenia.UI
             }
             if (updateSize)
             {
-                int num = base.ClientSize.Height - 1;
+                int num = Math.Max(1, base.ClientSize.Height - 1);
                 // The scale is relative to the previous height. Example: height from 21 to 41
                 // scales by 40/20 = 2.
                 float num2 = (float)num / (float)this._currentBackBrushHeight;
