@@ -675,7 +675,8 @@ namespace Nornenia.UI
 					ControlPaint.DrawImageDisabled( gr, _image, imgRect.X, imgRect.Y, BackColor );
 
 				// Image takes up area of rect
-				r.X += _image.Width;
+				if( _imageAlign != ContentAlignment.MiddleRight && _imageAlign != ContentAlignment.MiddleCenter )
+					r.X += _image.Width;
 				r.Width -= _image.Width;
 			}
 
