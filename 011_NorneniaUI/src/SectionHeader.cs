@@ -109,7 +109,6 @@ namespace Nornenia.UI
 
 				if( _image != null ) 
 				{
-					_image.Dispose();
 					_image = null;
 				}
 
@@ -176,7 +175,14 @@ namespace Nornenia.UI
 		protected override void OnSizeChanged( System.EventArgs e )
 		{
 			base.OnSizeChanged (e);
+			UpdateOutline();
+		}
 
+		/// <summary>
+		/// Rebuild the outline paths and back brush for the current size and image
+		/// </summary>
+		private void UpdateOutline()
+		{
 			// A zero size keeps the previous paths.
 			if( Width == 0 || Height == 0 ) return;
 
@@ -297,6 +303,7 @@ namespace Nornenia.UI
 			set
 			{
 				_image = value;
+				UpdateOutline();
 				Invalidate();
 			}
 		}
