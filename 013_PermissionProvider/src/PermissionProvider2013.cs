@@ -379,10 +379,16 @@ namespace PermissionProvider
                     addPfClientPermission.Parameters.Add("User", domainName + @"\" + userName);
                     addPfClientPermission.Parameters.Add("AccessRights", "Owner");
                     cmdletCollection.Add(addPfClientPermission);
-                }
-                this.rps.PipelineInvoke(cmdletCollection, out pipeOut);
 
-                // Errors from the add step are logged and reported as false.
+                    if (!this.rps.IsOpen)
+                    {
+                        this.rps.SetConnection(FQDN, superUserName, superUserPass);
+                        this.rps.Open();
+                    }
+                    this.rps.PipelineInvoke(cmdletCollection, out pipeOut);
+                }
+
+                // Errors from the remove or add step are logged and reported as false.
                 if (pipeOut.Count > 0)
                 {
                     foreach (object error in pipeOut.ReadToEnd())
