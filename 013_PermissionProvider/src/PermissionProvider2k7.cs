@@ -161,9 +161,12 @@ namespace PermissionProvider
                 commands.Add(cmd2);
             }
 
-            // This invocation runs whatever command is queued, and its errors alone decide the
-            // result.
-            emsWrapper.PipelineInvoke(commands, out errors);
+            // This invocation runs the queued Add command, and its errors decide the result. If
+            // none was queued, the removal errors decide it.
+            if (commands.Count > 0)
+            {
+                emsWrapper.PipelineInvoke(commands, out errors);
+            }
             if (errors.Count > 0)
             {
                 foreach (Object o in errors.ReadToEnd())
