@@ -451,7 +451,7 @@ namespace SharedClasses.Common
 		}
 
 		/// <summary>
-		/// The cached O365 credentials, EwsSupportedSchema and the client fields are not copied, so
+		/// The cached O365 credentials and the client fields are not copied, so
 		/// the copy decodes them again on first use.
 		/// </summary>
 		public ExpServerInfo CopyObject()
@@ -476,6 +476,7 @@ namespace SharedClasses.Common
 			copy.EwsUrl = this.EwsUrl;
 			copy.EwsAdmin = this.EwsAdmin;
 			copy.EwsAdminPassword = this.EwsAdminPassword;
+			copy.EwsSupportedSchema = this.EwsSupportedSchema;
 			copy.Domain = this.Domain;
 			return copy;
 		}
