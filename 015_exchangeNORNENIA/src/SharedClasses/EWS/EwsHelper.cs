@@ -14,12 +14,12 @@ namespace SharedClasses.EWS
             try
             {
                 string keyString = exchangeNORNENIA.Common.Constants.RegistryBase + "\\EwsUrl";
-                // CreateSubKey creates the EwsUrl key if it is absent and needs write access to
-                // HKLM.
-                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyString))
+                // OpenSubKey opens the EwsUrl key read-only and returns null if the key is
+                // absent.
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyString, false))
                 {
                     if (key == null)
-                        throw new Exception("Call to open Ews registry key failed.");
+                        return null;
                     val = (string)key.GetValue(serverName);
                 }
             }
