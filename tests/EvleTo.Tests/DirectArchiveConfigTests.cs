@@ -85,6 +85,31 @@ namespace EvleTo.Tests
         }
 
         [Fact]
+        public void DeleteAllRegistrations_LeavesTheUsersFolderAndItemNamedEPDirectArchive()
+        {
+            const string cmiller = "http://exsrv/exchange/cmiller";
+            foreach (string folder in new[] { "Inbox", "Projects", "EPDirectArchive" })
+                Directory.CreateDirectory(Path.Combine(_host.Store, "cmiller", folder));
+            ADODB.Connection conn = new ADODB.Connection();
+            conn.Open(cmiller, null, null, 0);
+            foreach (string url in new[] { cmiller + "/Projects/EPDirectArchive", cmiller + "/EPDirectArchive/note.eml" })
+            {
+                ADODB.Record item = new ADODB.Record();
+                item.Open(url, conn, ADODB.ConnectModeEnum.adModeReadWrite, ADODB.RecordCreateOptionsEnum.adCreateOverwrite, ADODB.RecordOpenOptionsEnum.adOpenSource, null, null);
+                item.Fields["DAV:contentclass"].Value = "urn:content-class:message";
+                item.Fields.Update();
+                item.Close();
+            }
+            Assert.True(_da.RegisterDirectArchive("exsrv", "cmiller", "cmiller@corp.example", 9, cmiller + "/Inbox"), _da.LastError);
+
+            Assert.True(_da.DeleteAllRegistrations("exsrv", "cmiller", "cmiller@corp.example"), _da.LastError);
+
+            Assert.True(File.Exists(Path.Combine(_host.Store, "cmiller", "Projects", "EPDirectArchive")));
+            Assert.True(File.Exists(Path.Combine(_host.Store, "cmiller", "EPDirectArchive", "note.eml")));
+            Assert.Empty(_da.GetAllRegistrations("exsrv", "cmiller", "cmiller@corp.example"));
+        }
+
+        [Fact]
         public void Failures_GiveNullOrFalseAndTheReasonInLastError()
         {
             Assert.Null(_da.GetMailboxFolders("exsrv", "nobody", "nobody@corp.example"));
