@@ -357,7 +357,7 @@ namespace exchangeNorneniaOwaNet {
 
                 // An errormessage will be displayed if we failed here.
                 _mail.DOCGUID = (string)msg.ExtendedProperty[0].Item;
-                _mail.LocationID = Convert.ToInt32(msg.ExtendedProperty[1].Item);
+                _mail.LocationID = msg.ExtendedProperty.Length > 1 ? Convert.ToInt32(msg.ExtendedProperty[1].Item) : 1;
 
                 // Find temporary directory
                 MessageRetrieval msgRet = new MessageRetrieval(_mailbox);
@@ -815,7 +815,7 @@ namespace exchangeNorneniaOwaNet {
                 try {
                     string guid = (string)current.ExtendedProperty[0].Item;
                     int location = 1;
-                    int.TryParse((string)current.ExtendedProperty[1].Item, out location);
+                    if (current.ExtendedProperty.Length < 2 || !int.TryParse((string)current.ExtendedProperty[1].Item, out location)) location = 1;
 
                     TraceWriter.Info(this, "CopyMessage", "docguid >> '" + guid + "' >> locationID >> " + location);
                     List<LocationServerInfo> locations = LocationHandling.Locations;
@@ -851,8 +851,10 @@ namespace exchangeNorneniaOwaNet {
                         owaItemClass = newMessage.ItemClass;
                         TraceWriter.Info(this, "CopyMessage", "newMessage.ItemClass >> " + newMessage.ItemClass);
                     }
-                    Thread thd = new Thread(DeleteMailFromDraft);
-                    thd.Start(new DelItem(mailbox, newMessage.ItemId));
+                    if (newMessage != null) {
+                        Thread thd = new Thread(DeleteMailFromDraft);
+                        thd.Start(new DelItem(mailbox, newMessage.ItemId));
+                    }
                     string smime = HttpContext.Current.Request.QueryString["smime"];
                     string eaValue = (string.IsNullOrEmpty(smime) ? string.Empty : string.Format("&smime={0}", smime));
                     string formAction = string.Empty;
