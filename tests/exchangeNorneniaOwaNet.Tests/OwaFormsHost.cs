@@ -24,6 +24,7 @@ namespace exchangeNorneniaOwaNet.Tests
         public readonly string NoteDocId = Guid.NewGuid().ToString().ToUpper();
         public readonly string PostDocId = Guid.NewGuid().ToString().ToUpper();
         public readonly string SmimeDocId = Guid.NewGuid().ToString().ToUpper();
+        public readonly string TextDocId = Guid.NewGuid().ToString().ToUpper();
         // A made-up self-signed certificate (CN=Wendy Darling, RSA 1024), the recipient of the encrypted S/MIME message.
         const string Certificate = "MIICDjCCAXegAwIBAgIUBuatW+BQh0bhMi3oFo7eV9Bnr1owDQYJKoZIhvcNAQELBQAwGDEWMBQGA1UEAwwNV2VuZHkgRGFybGluZzAgFw0yNjEyMTMxNTE3MTlaGA8yMTI2MTExOTE1MTcxOVowGDEWMBQGA1UEAwwNV2VuZHkgRGFybGluZzCBnzANBgkqhkiG9w0BAQEFAAOBjQAwgYkCgYEAvjxXjn0t8x1eeWL6kKOX5Zb0uHu4eHkSCP7YS1S8pJShPUFmbRoLtK9pCrjgHS97vwvTuxXSzV2pyEpiwlyMzeY3TsoeaWpzRWOliuYLXVCIOUkyJhxwOe+RnASfbQyvwAaNQ2A1jd08UkdBT6UyUc4WxIQmylBgPGedmXlsly8CAwEAAaNTMFEwHQYDVR0OBBYEFHWq5kkBSizPk9adiDYuA+X54mWBMB8GA1UdIwQYMBaAFHWq5kkBSizPk9adiDYuA+X54mWBMA8GA1UdEwEB/wQFMAMBAf8wDQYJKoZIhvcNAQELBQADgYEApALYF3kkdrX5hXM0KtPPg8kVu6ySRzB4thC3CWioIWYi+a6M5c7OYu7m0wvTBValC6CTKJxDBWgDSPdwuufDy8VzOnFKDtnqgRGFTSaQLZqqL24uNHNldMp94XBLsmDUl0Wl7ZWQ+z01bmrZoPgopLSncdyz0a/HXFDm/YLP/ZU=";
         private readonly List<XspHost> _hosts = new List<XspHost>();
@@ -38,11 +39,13 @@ namespace exchangeNorneniaOwaNet.Tests
             Shortcut("Inbox", "shortcut.xml", "IPM.Note.NorneniaMessage", NoteDocId, "Quarterly report");
             Shortcut("Team", "post.xml", "IPM.Post.NorneniaMessage", PostDocId, "Team news");
             Shortcut("Inbox", "smime.xml", "IPM.Note.NorneniaMessage", SmimeDocId, "Sealed");
+            Shortcut("Inbox", "text.xml", "IPM.Note.NorneniaMessage", TextDocId, "Tags");
             File.WriteAllText(MailboxPath("Inbox", "plain.xml"), "<Item Class='IPM.Note'><Subject>Lunch</Subject><From Address='carol@contoso.test'/></Item>");
             File.WriteAllText(Path.Combine(archive, "mailboxes.xml"), "<Mailboxes><Mailbox MBXID='1' EMAIL='" + Mailbox + "' DISPLAYNAME='Alice' ALIAS='alice' SID='S-1-5-21-1' /></Mailboxes>");
             Archive(archive, NoteDocId, "IPM.Note", "Quarterly report");
             Archive(archive, PostDocId, "IPM.Post", "Team news");
             Archive(archive, SmimeDocId, "IPM.Note.SMIME", "Sealed");
+            Archive(archive, TextDocId, "IPM.Note", "Tags", "Bob <b>Baker", "Alice <b>Adams", "Q1 <b>report.txt");
 
             Dictionary<string, string> environment = new Dictionary<string, string> { { "EWS_MAILBOXES", mailboxes }, { "ARCHIVE_STORE", archive } };
             XspHost ews = Start("/:" + XspHost.RepositoryPath("stubs/ExchangeServer"), "/EWS/Exchange.asmx", environment);
@@ -88,14 +91,18 @@ namespace exchangeNorneniaOwaNet.Tests
         }
 
         /// <summary>The archived message: from Bob to Alice, Cc Carol, high importance, an HTML body and report.txt (an
-        /// S/MIME one: an enveloped smime.p7m instead).</summary>
-        private static void Archive(string archive, string docId, string messageClass, string subject)
+        /// S/MIME one: an enveloped smime.p7m instead); given other names, a text body that names them instead.</summary>
+        private static void Archive(string archive, string docId, string messageClass, string subject,
+            string sender = "Bob Baker", string to = "Alice Adams", string attachment = "report.txt")
         {
-            using (Email e = new Email(new Sender("bob@contoso.test", "Bob Baker"), subject, false, false, false))
+            using (Email e = new Email(new Sender("bob@contoso.test", sender), subject, false, false, false))
             {
-                e.Recipients.AddTo(Mailbox, "Alice Adams", AddressType.Smtp, MapiObjectType.MAPI_MAILUSER, RecipientRowDisplayType.MessagingUser);
+                e.Recipients.AddTo(Mailbox, to, AddressType.Smtp, MapiObjectType.MAPI_MAILUSER, RecipientRowDisplayType.MessagingUser);
                 e.Recipients.AddCc("carol@contoso.test", "Carol Clark", AddressType.Smtp, MapiObjectType.MAPI_MAILUSER, RecipientRowDisplayType.MessagingUser);
-                e.BodyHtml = "<html><body><p>Figures for the first quarter</p></body></html>";
+                if (sender == "Bob Baker")
+                    e.BodyHtml = "<html><body><p>Figures for the first quarter</p></body></html>";
+                else
+                    e.BodyText = "From " + sender + " to " + to;
                 e.SentOn = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
                 e.Importance = MessageImportance.IMPORTANCE_HIGH;
                 if (messageClass == "IPM.Note.SMIME")
@@ -106,7 +113,7 @@ namespace exchangeNorneniaOwaNet.Tests
                     typeof(Message).GetField("Class", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(e, MessageClass.IPM_Note_SMIME); // internal in MsgKit
                 }
                 else
-                    e.Attachments.Add(new MemoryStream(Encoding.ASCII.GetBytes("revenue 42")), "report.txt", -1, false, null);
+                    e.Attachments.Add(new MemoryStream(Encoding.ASCII.GetBytes("revenue 42")), attachment, -1, false, null);
                 e.Save(Path.Combine(archive, docId + ".msg"));
             }
             File.WriteAllText(Path.Combine(archive, docId + ".xml"), "<Document DOCSEQID='" + Directory.GetFiles(archive, "*.msg").Length + "' DOCGUID='" + docId +

@@ -85,6 +85,31 @@ namespace exchangeNorneniaOwaNet.Tests
             }
         }
 
+        /// <summary>A message from "Bob &lt;b&gt;Baker" to "Alice &lt;b&gt;Adams" with a text body naming both and the attachment
+        /// "Q1 &lt;b&gt;report.txt": the names and the text are shown as text.</summary>
+        [Fact]
+        public void ShowsNamesAndATextBodyAsText()
+        {
+            string page = Read(Get(FormUrl("Message2k7.aspx", "Inbox", "text.xml", "IPM.Note.NorneniaMessage")));
+
+            Assert.Contains("title='Bob &lt;b&gt;Baker'>Bob &lt;b&gt;Baker</span>", page);
+            Assert.Contains("'>Alice &lt;b&gt;Adams &lt;" + OwaFormsHost.Mailbox + "&gt;</span>", page);
+            Assert.Contains("Q1 &lt;b&gt;report.txt (10B)</a>", page);
+            Assert.Contains("From Bob &lt;b&gt;Baker to Alice &lt;b&gt;Adams", page);
+            Assert.DoesNotContain("<b>", page);
+        }
+
+        /// <summary>The cache file of "Q1 &lt;b&gt;report.txt" is renamed to a name without space and brackets; the link
+        /// downloads it.</summary>
+        [Fact]
+        public void DownloadsAnAttachmentWhoseFileIsRenamed()
+        {
+            string page = Read(Get(FormUrl("Message2k7.aspx", "Inbox", "text.xml", "IPM.Note.NorneniaMessage")));
+            string link = HttpUtility.HtmlDecode(Regex.Match(page, "<a id='lnkAtmt' href='([^']*)'").Groups[1].Value);
+
+            Assert.StartsWith("revenue 42", Read(Get(_host.Forms.Url + link)));
+        }
+
         [Fact]
         public void RefusesAnAttachmentOutsideTheCache()
         {
