@@ -17,6 +17,12 @@ namespace Nornenia.UI.Tests
 			public void Press(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
 		}
 
+		class ClickableMenuStrip : Nornenia.UI.MenuStrip
+		{
+			public void Hover(int x, int y) { OnMouseMove(new MouseEventArgs(MouseButtons.None, 0, x, y, 0)); }
+			public void Press(int x, int y) { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)); }
+		}
+
 		// Shows the message box and presses the button captioned buttonText once it is up.
 		static DialogResult PressInMessageBox(string buttonText, Func<DialogResult> show, Action<Form> inspect = null)
 		{
@@ -215,6 +221,52 @@ namespace Nornenia.UI.Tests
 				Application.DoEvents();
 				Application.ThreadException -= record;
 				Assert.Null(thrown);
+			}
+		}
+
+		[Fact]
+		public void SortedDListViewItemsReportTheirOwnRowWhenTextsRepeat()
+		{
+			var list = new DListView { SortOrder = SortOrder.Ascending };
+			var items = new[] { new DListViewItem("Inbox"), new DListViewItem("Inbox"), new DListViewItem("Sent") };
+			foreach (DListViewItem item in items)
+				list.Items.Add(item);
+			Assert.Equal(new[] { 0, 1, 2 }, items.Select(item => item.Index));
+		}
+
+		[Fact]
+		public void MenuStripClickAfterItsItemsWereClearedDoesNothing()
+		{
+			var strip = new ClickableMenuStrip { Size = new Size(200, 24) };
+			strip.Items.Add(new MenuStripItem("File", null));
+			using (var bmp = new Bitmap(200, 24))
+				strip.DrawToBitmap(bmp, new Rectangle(0, 0, 200, 24));
+			strip.Hover(5, 5);
+			strip.Items.Clear();
+			strip.Press(5, 5);
+		}
+
+		[Fact]
+		public void ProgressBarCanBeSqueezedToNoHeightAndGrowAgain()
+		{
+			var bar = new NorneniaProgressBar { Maximum = 10, Value = 5 };
+			bar.Size = new Size(100, 1);
+			bar.Size = new Size(100, 0);
+			bar.Size = new Size(100, 22);
+			using (var bmp = new Bitmap(100, 22))
+				bar.DrawToBitmap(bmp, new Rectangle(0, 0, 100, 22));
+		}
+
+		[Fact]
+		public void GroupBoxLeavesALabelFontItWasGivenToItsOwner()
+		{
+			using (var font = new Font(FontFamily.GenericSansSerif, 10f, FontStyle.Bold))
+			{
+				var first = new NorneniaGroupBox { Text = "Mailboxes", LabelFont = font };
+				var second = new NorneniaGroupBox { Text = "Folders", LabelFont = font, Size = new Size(200, 80) };
+				first.Dispose();
+				using (var bmp = new Bitmap(200, 80))
+					second.DrawToBitmap(bmp, new Rectangle(0, 0, 200, 80));
 			}
 		}
 	}
