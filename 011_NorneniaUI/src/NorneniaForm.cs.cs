@@ -92,7 +92,8 @@ namespace Nornenia.UI
 		}
 
 		/// <summary>
-		/// The base class releases the window first. The caption image is released after that.
+		/// The base class releases the window first. The caption image belongs to the caller and
+		/// is only dropped after that.
 		/// </summary>
 		protected override void Dispose(bool disposing)
 		{
@@ -100,7 +101,6 @@ namespace Nornenia.UI
 
 			if (_image != null)
 			{
-				_image.Dispose();
 				_image = null;
 			}
 		}
