@@ -59,6 +59,19 @@ namespace Nornenia.UI.Tests
 		}
 
 		[Fact]
+		public void NorneniaFormsCanShareACaptionImage()
+		{
+			using (var image = new Bitmap(16, 16))
+			{
+				using (var first = new NorneniaForm { Image = image }) { }
+				using (var second = new NorneniaForm { Image = image })
+				{
+					Assert.Equal(16, image.Width);
+				}
+			}
+		}
+
+		[Fact]
 		public void MessageBoxReturnsThePressedButtonsResult()
 		{
 			Assert.Equal(DialogResult.No, PressInMessageBox("No", () => NorneniaMsgBox.Show("Archive?", "Nornenia", MessageBoxButtons.YesNo, MessageBoxIcon.Question)));
