@@ -62,7 +62,6 @@ namespace Nornenia.UI
                 }
                 if (_image != null)
                 {
-                    _image.Dispose();
                     _image = null;
                 }
                 if (_captionFont != null)
@@ -195,7 +194,7 @@ namespace Nornenia.UI
 			get { return _image; }
 			set
 			{
-				// The previous image is not disposed here; only the one held at Dispose time is.
+				// The image is the caller's: neither the previous one nor the one held at Dispose time is disposed.
 				_image = value;
 
 				// 外观改变，重画控件
@@ -725,7 +724,7 @@ namespace Nornenia.UI
 
 			if (e.Button == MouseButtons.Left)
 			{
-				if (_highlightedIndex >= 0)
+				if (_highlightedIndex >= 0 && _highlightedIndex < _items.Count)
 				{
 					int tmp = _highlightedIndex;
 
