@@ -70,7 +70,6 @@ namespace Nornenia.UI
 
 				if (_image != null)
 				{
-					_image.Dispose();
 					_image = null;
 				}
 
