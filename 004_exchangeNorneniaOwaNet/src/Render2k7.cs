@@ -1128,7 +1128,7 @@ namespace exchangeNorneniaOwaNet {
                         sb.Append(". ");
 
                         if (!string.IsNullOrEmpty(_mail.FlagText)) {
-                            sb.Append(_mail.FlagText);
+                            sb.Append(HtmlAttr(_mail.FlagText));
                             sb.Append(". ");
                         }
 
@@ -1152,7 +1152,7 @@ namespace exchangeNorneniaOwaNet {
                         sb.Append(". ");
 
                         if (!string.IsNullOrEmpty(_mail.FlagText)) {
-                            sb.Append(_mail.FlagText);
+                            sb.Append(HtmlAttr(_mail.FlagText));
                             sb.Append(". ");
                         }
 
@@ -1266,7 +1266,7 @@ namespace exchangeNorneniaOwaNet {
                 sb.Append("<span id='spnCat'>");
 
                 foreach (string s in _mail.Categories) {
-                    sb.AppendFormat("<SPAN><SPAN class='cat noClr'></SPAN>{0}</SPAN>;", s);
+                    sb.AppendFormat("<SPAN><SPAN class='cat noClr'></SPAN>{0}</SPAN>;", HtmlAttr(s));
                 }
 
                 sb.Append("</span>");
