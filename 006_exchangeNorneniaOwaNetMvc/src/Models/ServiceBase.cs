@@ -1558,9 +1558,11 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                     int locationId = 1;
                     // ExtendedProperty[1] is NorneniaSaveType, requested second in OpenMessage. If
-                    // parsing fails, TryParse sets locationId to 0, not the initial 1, so no
-                    // server matches and the copy fails.
-                    Int32.TryParse((string)mail.ExtendedProperty[1].Item, out locationId);
+                    // it is missing or does not parse, locationId stays the default 1.
+                    if (mail.ExtendedProperty.Length < 2 || !Int32.TryParse((string)mail.ExtendedProperty[1].Item, out locationId))
+                    {
+                        locationId = 1;
+                    }
 
                     TraceWriter.Info(this, "CopyMessage", "docguid >> '" + docguid + "' >> locationID >> " + locationId);
 
@@ -1620,10 +1622,11 @@ namespace exchangeNorneniaOwaNetMvc.Models
                         // redirect so the Response.Redirect abort does not cancel it.
                         Thread deleteMsgFromDraftTask = new Thread(DeleteMailFromDraft);
                         deleteMsgFromDraftTask.IsBackground = false;
-                        // newMail is dereferenced here even though the check above allows null.
-                        // OpenMessage throws rather than returning null on EWS failure, so in
-                        // practice a null only reaches here if GetItem returns no messages.
-                        deleteMsgFromDraftTask.Start(new DelItem(mailbox, newMail.ItemId, System.Security.Principal.WindowsIdentity.GetCurrent()));
+                        // A null newMail (GetItem returned no messages) leaves nothing to delete.
+                        if (newMail != null)
+                        {
+                            deleteMsgFromDraftTask.Start(new DelItem(mailbox, newMail.ItemId, System.Security.Principal.WindowsIdentity.GetCurrent()));
+                        }
 
                         string encryptedOn = string.IsNullOrEmpty(smime) ? string.Empty : string.Format("&smime={0}", smime);
 
@@ -1685,12 +1688,15 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 ItemType mail = OpenMessage(mailbox, id, false);
 
-                // Like CopyMessage, this assumes the DOCID and NorneniaSaveType properties exist at
-                // indexes 0 and 1. A shortcut without them throws and is rethrown wrapped.
+                // Like CopyMessage, this assumes the DOCID property exists at index 0. A shortcut
+                // without it throws and is rethrown wrapped.
                 String docguid = (string)mail.ExtendedProperty[0].Item;
 
                 int locationId = 1;
-                Int32.TryParse((string)mail.ExtendedProperty[1].Item, out locationId);
+                if (mail.ExtendedProperty.Length < 2 || !Int32.TryParse((string)mail.ExtendedProperty[1].Item, out locationId))
+                {
+                    locationId = 1;
+                }
 
                 TraceWriter.Info(this, "CopyMimeMessage", "docguid= " + docguid + ", locationId= " + locationId.ToString());
 
@@ -2077,7 +2083,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                     mail.DOCGUID = (string)it.ExtendedProperty[0].Item;
                     // LocationID comes from NorneniaSaveType. When getBasicInfo is true neither value
                     // is set and the download below runs with a null DOCGUID.
-                    mail.LocationID = Convert.ToInt32(it.ExtendedProperty[1].Item);
+                    mail.LocationID = it.ExtendedProperty.Length > 1 ? Convert.ToInt32(it.ExtendedProperty[1].Item) : 1;
                 }
 
                 MessageRetrieval messageRecall = new MessageRetrieval(mailbox);
