@@ -21,7 +21,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
         public static void RenderStringVariable(TextWriter writer, string variableName, string id)
         {
             string ea = ExchPropertyFactory.Instance.GetResourceString(id);
-            string variable = "var " + variableName + " = \"" + ea + "\";" + Environment.NewLine;
+            string variable = "var " + variableName + " = \"" + HttpUtility.JavaScriptStringEncode(ea) + "\";" + Environment.NewLine;
             writer.Write(variable);
         }
 
