@@ -82,6 +82,24 @@ namespace exchangeNorneniaOwaNetInstallation.Tests
 		}
 
 		[Fact]
+		public void FailedRegistrationOnPremisesReachesTheWizard()
+		{
+			Seed();
+			var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+			free.Start();
+			string alias = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			var handler = new InstallationHandler(Environment.MachineName, Admin, Password, ExchProperty2k13.ApplicationName, "Default Web Site", 80, ExchProperty2k13.RelativePhysicalPathInIss, ExchangeInstallationType.LocalExchange, alias);
+			handler.HandeFiles();
+
+			// New-App cannot read the manifest: the wizard must get the exception, not go on to report success
+			Task<Exception> install = Task.Run(() => Record.Exception(handler.HandlePowerShell));
+			Assert.True(install.Wait(60000));
+			Assert.IsType<System.Net.WebException>(install.Result);
+			Assert.Null(App());
+		}
+
+		[Fact]
 		public void CreatesTheSiteWhereIisHasNone()
 		{
 			Seed();
