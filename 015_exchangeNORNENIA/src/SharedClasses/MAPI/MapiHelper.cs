@@ -55,9 +55,8 @@ namespace SharedClasses.MAPI
             try
             {
                 string keyString = exchangeNORNENIA.Common.Constants.RegistryBase;
-                // CreateSubKey opens the key for writing and creates it if absent, so even this
-                // read needs write access to HKLM.
-                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyString))
+                // OpenSubKey opens the key read-only and returns null if it is absent.
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyString, false))
                 {    
                     if (key == null)
                         throw new Exception("Call to open registry key failed.");
@@ -106,10 +105,10 @@ namespace SharedClasses.MAPI
             try
             {
                 string keyString = exchangeNORNENIA.Common.Constants.RegistryBase + "\\Mapi";
-                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyString))
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyString, false))
                 {
                     if (key == null)
-                        throw new Exception("Call to open Mapi registry key failed.");
+                        return null;
                     // Named values are keyed by server name, so every server has its own entry in
                     // each subkey.
                     val = (string)key.GetValue(serverName);
@@ -205,10 +204,10 @@ namespace SharedClasses.MAPI
             try
             {
                 string keyString = exchangeNORNENIA.Common.Constants.RegistryBase + "\\MapiCertPrincipalName";
-                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyString))
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyString, false))
                 {
                     if (key == null)
-                        throw new Exception("Call to open Mapi registry key failed.");
+                        return null;
                     val = (string)key.GetValue(serverName);
                 }
             }
@@ -239,7 +238,7 @@ namespace SharedClasses.MAPI
             try
             {
                 string keyString = exchangeNORNENIA.Common.Constants.RegistryBase + "\\MapiMutualAuth";
-                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyString))
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyString, false))
                 {
                     if (key == null)
                         throw new Exception("Call to open Mapi registry key failed.");
@@ -275,10 +274,10 @@ namespace SharedClasses.MAPI
             try
             {
                 string keyString = exchangeNORNENIA.Common.Constants.RegistryBase + "\\MapiCredentials";
-                using (var key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(keyString))
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keyString, false))
                 {
                     if (key == null)
-                        throw new Exception("Call to open MapiCredentials registry key failed.");
+                        return null;
                     val = (string)key.GetValue(serverName);
                 }
             }
