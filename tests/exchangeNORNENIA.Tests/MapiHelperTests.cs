@@ -100,5 +100,11 @@ namespace exchangeNORNENIA.Tests
             Assert.Equal(ExchangeVersionType.Exchange2010_SP2, new ExpServerInfo { EwsSupportedSchema = "Exchange2010_SP3" }.EwsExchangeVersionType);
             Assert.Equal(ExchangeVersionType.Exchange2013_SP1, new ExpServerInfo { EwsSupportedSchema = "Exchange2016" }.EwsExchangeVersionType);
         }
+
+        [Fact]
+        public void CopyTalksToTheServerInTheSameEwsVersion()
+        {
+            Assert.Equal(ExchangeVersionType.Exchange2010_SP1, new ExpServerInfo { EwsSupportedSchema = "Exchange2010_SP1" }.CopyObject().EwsExchangeVersionType);
+        }
     }
 }
