@@ -113,6 +113,26 @@ namespace exchangeNorneniaOwaNetMvc.Tests
             }
         }
 
+        /// <summary>
+        /// The preview of a task without a due date, and of a plain-text body, whose text shows as written.
+        /// </summary>
+        [Fact]
+        public void PreviewShowsATaskWithoutADueDateAndAPlainTextBodyAsText()
+        {
+            string docId = _host.AddArchived("Inbox", "task.xml", "Task theta");
+            using (MsgKit.Task task = new MsgKit.Task(new MsgKit.Sender("bob@contoso.test", "Bob Baker"), "Task theta", false))
+            {
+                task.BodyText = "Use <b> for bold";
+                task.Save(Path.Combine(_host.Archive, docId + ".msg"));
+            }
+            string document = Path.Combine(_host.Archive, docId + ".xml");
+            File.WriteAllText(document, File.ReadAllText(document).Replace("MSGCLASS='IPM.Note'", "MSGCLASS='IPM.Task'"));
+
+            string preview = _host.Get("/Search/GetPreview?u=" + RowId(Search("theta"), "Task theta") + "&" + Ea + "&l=en");
+            Assert.True(preview.Contains("<h3>Task theta</h3>"), preview);
+            Assert.True(preview.Contains("<pre>Use &lt;b&gt; for bold"), preview);
+        }
+
         [Fact]
         public void ExportZipHoldsTheSelectedItemsAndTheirExcelIndex()
         {
