@@ -76,10 +76,13 @@ namespace exchangeNorneniaOwaNetMvc.Tests
         {
             string docId = _host.AddArchived("Inbox", "restore.xml", "Old invoice");
             string query = OwaMvcHost.Query("Inbox", "restore.xml");
-            Assert.Contains("/Restore/Restore?", _host.Get("/Restore?" + query));
+            Assert.Contains("open(\"POST\", \"/exchangeNorneniaOwaNetMvc/Restore/Restore?\"", _host.Get("/Restore?" + query));
             Assert.Contains("\"Subject\":\"Old invoice\"", _host.Get("/Restore/LoadBasicMsgInfo?" + query));
 
-            Assert.Equal(OWAResource.messageRestored, Json(_host.Get("/Restore/Restore?" + query)));
+            // the page posts; a plain link (GET) restores nothing
+            _host.Get("/Restore/Restore?" + query);
+            Assert.True(File.Exists(Path.Combine(_host.Archive, docId + ".msg")));
+            Assert.Equal(OWAResource.messageRestored, Json(_host.Post("/Restore/Restore?" + query, new Dictionary<string, string>())));
             XElement item = Item("Inbox", "restore.xml");
             Assert.Equal("IPM.Note", (string)item.Attribute("Class"));
             Assert.Equal("report.txt", (string)item.Element("Attachment").Attribute("Name"));
