@@ -136,6 +136,26 @@ namespace exchangeNorneniaOwaNetMvc.Tests
         }
 
         /// <summary>
+        /// The original's header that the preview of each quotes above its body shows the sender's subject as written.
+        /// </summary>
+        [Theory]
+        [InlineData("Reply")]
+        [InlineData("ReplyAll")]
+        [InlineData("Forward")]
+        public void PreviewQuotesTheOriginalSubjectAsText(string controller)
+        {
+            File.WriteAllText(_host.MailboxPath("Inbox", controller + "-tag.xml"), "<Item Class='IPM.Note'><Subject>Use &lt;b&gt; for bold</Subject>" +
+                "<From Name='Bob Baker' Address='bob@contoso.test'/><To Name='Alice' Address='" + OwaMvcHost.Mailbox + "'/>" +
+                "<Sent>2024-03-04T10:00:00Z</Sent><Body Type='Text'>Noted</Body></Item>");
+            string query = OwaMvcHost.Query("Inbox", controller + "-tag.xml");
+            _host.Get("/Archive/LoadBasicMsgInfo?a=1&" + query);
+            Assert.Equal(OWAResource.messageArchived, Json(_host.Get("/Archive/Archive?" + query + "&Retentions=1")));
+
+            string body = (string)JsonObject(_host.Post("/" + controller + "/Preview?" + query, new Dictionary<string, string>()))["Body"];
+            Assert.Contains(OWAResource.lblSubject + ": Use &lt;b&gt; for bold<br />", body);
+        }
+
+        /// <summary>
         /// The compose page of each: upload two files, remove one, preview, send without and with a recipient; the sent
         /// message, with the file kept, lands in alice's Sent Items; the cache is cleared.
         /// </summary>
