@@ -85,7 +85,7 @@ namespace exchangeNorneniaOwaNet {
 
         private string createuri(string action) {
             HttpRequest request = HttpContext.Current.Request;
-            return (request.Url.AbsolutePath + "?a=" + action + "&id=" + HttpUtility.UrlEncode(request["id"]) + "&t=" + request["t"] + "&ea="
+            return (request.Url.AbsolutePath + "?a=" + action + "&id=" + HttpUtility.UrlEncode(request["id"]) + "&t=" + HttpUtility.UrlEncode(request["t"]) + "&ea="
                 + HttpUtility.UrlEncode(request["ea"]));
         }
 
@@ -1642,7 +1642,7 @@ namespace exchangeNorneniaOwaNet {
                 if(string.IsNullOrEmpty(rtb.Text)){
                     return rtftext;
                 }
-                return string.Concat("<pre>" , rtb.Text , "</pre>");
+                return string.Concat("<pre>" , HttpUtility.HtmlEncode(rtb.Text) , "</pre>");
             } catch (Exception ex) {
                 TraceWriter.Info(this, "ConvertRtfToPlainText", "Error: Failed to convert rtf body to text." + ex.Message);
                 return rtftext; 
