@@ -267,6 +267,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             return new JsonResult { Data = new { } };
         }
 
+        [HttpPost]
         public JsonResult Restore()
         {
             int processed;
@@ -277,6 +278,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             return new JsonResult { Data = new { Processed = processed, Failed = failed } };
         }
 
+        [HttpPost]
         public JsonResult RestoreTo()
         {
             object q = Request["eid"];
