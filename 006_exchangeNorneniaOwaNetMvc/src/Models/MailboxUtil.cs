@@ -102,6 +102,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
             get
             {
                 string name = Thread.CurrentPrincipal.Identity.Name;
+                if (name.IndexOf("\\") == -1)
+                    return string.Empty;
                 return name.Substring(0, name.Length - (name.Length - name.IndexOf("\\"))); ;
             }
         }
