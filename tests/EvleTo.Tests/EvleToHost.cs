@@ -79,7 +79,10 @@ namespace EvleTo.Tests
         public bool Stop()
         {
             Process.StandardInput.WriteLine();
-            return Process.WaitForExit(20000);
+            if (!Process.WaitForExit(20000)) return false;
+            // Only the wait without a timeout also waits for the last lines of the read output.
+            Process.WaitForExit();
+            return true;
         }
 
         public void Dispose()
