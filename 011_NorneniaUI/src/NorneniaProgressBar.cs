@@ -603,9 +603,9 @@ namespace Nornenia.UI
                 {
                     // Scaling is relative to the size currently applied. Example: width 16 changed
                     // to 32 scales by 2.
-                    float num = (float)this._gradientWidth / (float)this._currentGradientSize;
+                    float scale = (float)this._gradientWidth / (float)this._currentGradientSize;
                     this._currentGradientSize = this._gradientWidth;
-                    this._barBrush.ScaleTransform(num, num);
+                    this._barBrush.ScaleTransform(scale, scale);
                 }
                 if (updateAngle)
                 {
@@ -626,24 +626,24 @@ namespace Nornenia.UI
             }
             Rectangle clientRectangle = ClientRectangle;
             // The arc boxes are twice the corner radius across.
-            int num = this._cornerRadius * 2;
-            int num2 = this._maximum - this._minimum;
+            int diameter = this._cornerRadius * 2;
+            int range = this._maximum - this._minimum;
             // The bar width is proportional to (Value - Minimum) / (Maximum - Minimum). Example:
             // width 200, range 0..100, value 25 gives 50 px; an empty range fills the whole width.
-            int num3 = (num2 == 0) ? clientRectangle.Width : (clientRectangle.Width * (this._value - this._minimum) / num2);
-            this._bar.AddArc(clientRectangle.X, clientRectangle.Y, num, num, 180f, 90f);
+            int barWidth = (range == 0) ? clientRectangle.Width : (clientRectangle.Width * (this._value - this._minimum) / range);
+            this._bar.AddArc(clientRectangle.X, clientRectangle.Y, diameter, diameter, 180f, 90f);
             // Only a full bar gets rounded right corners; otherwise the right edge is a straight
             // vertical line.
             if (this._value == this._maximum)
             {
-                this._bar.AddArc(num3 - num - 1, clientRectangle.Y, num, num, -90f, 90f);
-                this._bar.AddArc(num3 - num - 1, clientRectangle.Bottom - num - 1, num, num, 0f, 90f);
+                this._bar.AddArc(barWidth - diameter - 1, clientRectangle.Y, diameter, diameter, -90f, 90f);
+                this._bar.AddArc(barWidth - diameter - 1, clientRectangle.Bottom - diameter - 1, diameter, diameter, 0f, 90f);
             }
             else
             {
-                this._bar.AddLine(num3, (float)clientRectangle.Y, num3, (float)(clientRectangle.Bottom - 1));
+                this._bar.AddLine(barWidth, (float)clientRectangle.Y, barWidth, (float)(clientRectangle.Bottom - 1));
             }
-            this._bar.AddArc(clientRectangle.X, clientRectangle.Bottom - num - 1, num, num, 90f, 90f);
+            this._bar.AddArc(clientRectangle.X, clientRectangle.Bottom - diameter - 1, diameter, diameter, 90f, 90f);
             this._bar.CloseFigure();
             if (forceRedraw)
             {
@@ -661,20 +661,20 @@ namespace Nornenia.UI
                 this._outline.Reset();
             }
             Rectangle clientRectangle = ClientRectangle;
-            int num = this._cornerRadius * 2;
-            this._outline.AddArc(clientRectangle.X, clientRectangle.Y, num, num, 180f, 90f);
+            int diameter = this._cornerRadius * 2;
+            this._outline.AddArc(clientRectangle.X, clientRectangle.Y, diameter, diameter, 180f, 90f);
             // The -1 keeps the right and bottom arcs inside the client area so the outline pen is
             // not clipped.
-            this._outline.AddArc(clientRectangle.Right - num - 1, clientRectangle.Y, num, num, -90f, 90f);
-            this._outline.AddArc(clientRectangle.Right - num - 1, clientRectangle.Bottom - num - 1, num, num, 0f, 90f);
-            this._outline.AddArc(clientRectangle.X, clientRectangle.Bottom - num - 1, num, num, 90f, 90f);
+            this._outline.AddArc(clientRectangle.Right - diameter - 1, clientRectangle.Y, diameter, diameter, -90f, 90f);
+            this._outline.AddArc(clientRectangle.Right - diameter - 1, clientRectangle.Bottom - diameter - 1, diameter, diameter, 0f, 90f);
+            this._outline.AddArc(clientRectangle.X, clientRectangle.Bottom - diameter - 1, diameter, diameter, 90f, 90f);
             this._outline.CloseFigure();
         }
         private void UpdateBackBrush(bool updateSize, bool updateColors)
         {
             // Colours are computed only when the brush is new or when a colour change is
             // requested; otherwise the array stays null and is never used.
-            Color[] array = (this._backBrush == null || updateColors) ? new Color[]
+            Color[] colors = (this._backBrush == null || updateColors) ? new Color[]
             {
         Utils.AdjustColor(this._bgColor, -40),
         Utils.AdjustColor(this._bgColor, -10),
@@ -697,24 +697,24 @@ namespace Nornenia.UI
             0.9f,
             1f
                 };
-                colorBlend.Colors = array;
+                colorBlend.Colors = colors;
                 this._backBrush.InterpolationColors = colorBlend;
                 return;
             }
             if (updateColors)
             {
-                ColorBlend colorBlend2 = this._backBrush.InterpolationColors;
-                colorBlend2.Colors = array;
-                this._backBrush.InterpolationColors = colorBlend2;
+                ColorBlend colorBlend = this._backBrush.InterpolationColors;
+                colorBlend.Colors = colors;
+                this._backBrush.InterpolationColors = colorBlend;
             }
             if (updateSize)
             {
-                int num = Math.Max(1, base.ClientSize.Height - 1);
+                int height = Math.Max(1, base.ClientSize.Height - 1);
                 // The scale is relative to the previous height. Example: height from 21 to 41
                 // scales by 40/20 = 2.
-                float num2 = (float)num / (float)this._currentBackBrushHeight;
-                this._currentBackBrushHeight = num;
-                this._backBrush.ScaleTransform(num2, num2);
+                float scale = (float)height / (float)this._currentBackBrushHeight;
+                this._currentBackBrushHeight = height;
+                this._backBrush.ScaleTransform(scale, scale);
             }
         }
         private void UpdateOutlinePen()
