@@ -603,13 +603,13 @@ namespace Nornenia.UI
                 {
                     // Scaling is relative to the size currently applied. Example: width 16 changed
                     // to 32 scales by 2.
-                    float scale = (float)this._gradientWidth / (float)this._currentGradientSize;
+                    float scale = (float)this._gradientWidth / this._currentGradientSize;
                     this._currentGradientSize = this._gradientWidth;
                     this._barBrush.ScaleTransform(scale, scale);
                 }
                 if (updateAngle)
                 {
-                    this._barBrush.RotateTransform((float)this._gradientAngle - (float)this._currentGradientAngle);
+                    this._barBrush.RotateTransform((float)this._gradientAngle - this._currentGradientAngle);
                     this._currentGradientAngle = this._gradientAngle;
                 }
             }
@@ -712,7 +712,7 @@ namespace Nornenia.UI
                 int height = Math.Max(1, base.ClientSize.Height - 1);
                 // The scale is relative to the previous height. Example: height from 21 to 41
                 // scales by 40/20 = 2.
-                float scale = (float)height / (float)this._currentBackBrushHeight;
+                float scale = (float)height / this._currentBackBrushHeight;
                 this._currentBackBrushHeight = height;
                 this._backBrush.ScaleTransform(scale, scale);
             }
