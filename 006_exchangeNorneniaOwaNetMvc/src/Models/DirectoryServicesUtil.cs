@@ -130,7 +130,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
         {
             // Starts at 100, so a domain with 100 or more labels would never be chosen and an
             // empty string comes back.
-            int num = 100;
+            int minLabelCount = 100;
             int index = 0;
             if (domains == null || domains.Count == 0)
             {
@@ -140,14 +140,14 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 // Counts labels, so "corp.example.com" (3) wins over "eu.corp.example.com" (4); on
                 // a tie the first domain in the list is kept.
-                string[] array = domains[i].Split(new char[]{'.'});
-                if (array.Length < num)
+                string[] labels = domains[i].Split(new char[]{'.'});
+                if (labels.Length < minLabelCount)
                 {
-                    num = array.Length;
+                    minLabelCount = labels.Length;
                     index = i;
                 }
             }
-            if (num != 100)
+            if (minLabelCount != 100)
             {
                 return domains[index];
             }
@@ -161,14 +161,14 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 return str;
             }
-            string[] array = domain.Split(new char[]{'.'});
-            for (int i = 0; i < array.Length; i++)
+            string[] labels = domain.Split(new char[]{'.'});
+            for (int i = 0; i < labels.Length; i++)
             {
                 if (i != 0)
                 {
                     str += ", ";
                 }
-                str += string.Format("dc={0}", array[i]);
+                str += string.Format("dc={0}", labels[i]);
             }
             if (!string.IsNullOrEmpty(str))
             {
