@@ -18,10 +18,10 @@ namespace Nornenia.UI
 		private MenuStripItemCollection _items;
 		private LinearGradientBrush _normalBrush;
 		private LinearGradientBrush _highlightBrush;
-		private Color _nc1 = Color.FromArgb(232, 228, 220);
-		private Color _nc2 = Color.FromArgb(212, 208, 200);
-		private Color _hc1 = Color.FromArgb(138, 159, 188);
-		private Color _hc2 = Color.FromArgb(108, 129, 158);
+		private Color _normalColor1 = Color.FromArgb(232, 228, 220);
+		private Color _normalColor2 = Color.FromArgb(212, 208, 200);
+		private Color _highlightColor1 = Color.FromArgb(138, 159, 188);
+		private Color _highlightColor2 = Color.FromArgb(108, 129, 158);
 		private int _highlightedIndex = -1;
 		private StringFormat _stringFormat;
 		private bool _menuActive;
@@ -86,17 +86,17 @@ namespace Nornenia.UI
 		[DefaultValue(typeof(Color), "232, 228, 220")]
 		public Color NormalColor1
 		{
-			get { return _nc1; }
+			get { return _normalColor1; }
 			set 
 			{ 
-				if(_nc1 != value)
+				if(_normalColor1 != value)
 				{
-					_nc1 = value;
+					_normalColor1 = value;
 					// Brushes exist only after the first paint; before that a new colour is just
 					// stored and picked up when the brushes are built.
 					if(_normalBrush != null)
 					{
-						_normalBrush.LinearColors = new Color[2] { _nc1, _nc2 };
+						_normalBrush.LinearColors = new Color[2] { _normalColor1, _normalColor2 };
 						Invalidate();
 					}
 				}
@@ -106,15 +106,15 @@ namespace Nornenia.UI
 		[DefaultValue(typeof(Color), "212, 208, 200")]
 		public Color NormalColor2
 		{
-			get { return _nc2; }
+			get { return _normalColor2; }
 			set 
 			{ 
-				if(_nc2 != value)
+				if(_normalColor2 != value)
 				{
-					_nc2 = value;
+					_normalColor2 = value;
 					if(_normalBrush != null)
 					{
-						_normalBrush.LinearColors = new Color[2] { _nc1, _nc2 };
+						_normalBrush.LinearColors = new Color[2] { _normalColor1, _normalColor2 };
 						Invalidate();
 					}
 				}
@@ -124,15 +124,15 @@ namespace Nornenia.UI
 		[DefaultValue(typeof(Color), "138, 159, 188")]
 		public Color HighlightColor1
 		{
-			get { return _hc1; }
+			get { return _highlightColor1; }
 			set 
 			{ 
-				if(_hc1 != value)
+				if(_highlightColor1 != value)
 				{
-					_hc1 = value;
+					_highlightColor1 = value;
 					if(_highlightBrush != null)
 					{
-						_highlightBrush.LinearColors = new Color[2] { _hc1, _hc2 };
+						_highlightBrush.LinearColors = new Color[2] { _highlightColor1, _highlightColor2 };
 						Invalidate();
 					}
 				}
@@ -142,15 +142,15 @@ namespace Nornenia.UI
 		[DefaultValue(typeof(Color), "108, 129, 158")]
 		public Color HighlightColor2
 		{
-			get { return _hc2; }
+			get { return _highlightColor2; }
 			set 
 			{ 
-				if(_hc2 != value)
+				if(_highlightColor2 != value)
 				{
-					_hc2 = value;
+					_highlightColor2 = value;
 					if(_highlightBrush != null)
 					{
-						_highlightBrush.LinearColors = new Color[2] { _hc1, _hc2 };
+						_highlightBrush.LinearColors = new Color[2] { _highlightColor1, _highlightColor2 };
 						Invalidate();
 					}
 				}
@@ -174,9 +174,9 @@ namespace Nornenia.UI
 				// Colour 1 at the edges, colour 2 across the middle 30%-70% band, and halfway
 				// between them at the bottom.
 				blend.Factors = new float[] { 0, 1, 1, 0.5f };
-				_normalBrush = new LinearGradientBrush(rc, _nc1, _nc2, LinearGradientMode.Vertical);
+				_normalBrush = new LinearGradientBrush(rc, _normalColor1, _normalColor2, LinearGradientMode.Vertical);
 				_normalBrush.Blend = blend;
-				_highlightBrush = new LinearGradientBrush(rc, _hc1, _hc2, LinearGradientMode.Vertical);
+				_highlightBrush = new LinearGradientBrush(rc, _highlightColor1, _highlightColor2, LinearGradientMode.Vertical);
 				_highlightBrush.Blend = blend;
 			}
 
