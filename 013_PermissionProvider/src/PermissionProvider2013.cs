@@ -2072,10 +2072,10 @@ namespace PermissionProvider
                                 foreach (PSObject result2 in resultsGetUser)
                                 {
                                     string temp = string.Empty;
-                                    PSPropertyInfo info5 = result2.Properties["DistinguishedName"];
-                                    if (info5 != null)
+                                    PSPropertyInfo dnInfo = result2.Properties["DistinguishedName"];
+                                    if (dnInfo != null)
                                     {
-                                        temp = info5.Value.ToString();
+                                        temp = dnInfo.Value.ToString();
                                     }
                                     dn = temp;
                                     // dn is first set to the directory DN, and GetUserInfo then
@@ -2280,10 +2280,10 @@ namespace PermissionProvider
                                     foreach (PSObject result2 in resultsGetUser)
                                     {
                                         string temp = string.Empty;
-                                        PSPropertyInfo info5 = result2.Properties["DistinguishedName"];
-                                        if (info5 != null)
+                                        PSPropertyInfo dnInfo = result2.Properties["DistinguishedName"];
+                                        if (dnInfo != null)
                                         {
-                                            temp = info5.Value.ToString();
+                                            temp = dnInfo.Value.ToString();
                                         }
                                         dn = temp;
                                         sid = GetUserInfo(temp, ref dn);
