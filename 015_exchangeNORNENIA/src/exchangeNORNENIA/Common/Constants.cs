@@ -172,19 +172,19 @@ namespace exchangeNORNENIA.Common
                 int flag = 0;
                 if (this._attachmentLink)
                 {
-                    flag |= (int)0x0004;
+                    flag |= (int)ShortcutCreationFlags.CreateLinksForAttachments;
                 }
                 if (this._keepRTF)
                 {
-                    flag |= (int)0x0020;
+                    flag |= (int)ShortcutCreationFlags.LeaveRTFBody;
                 }
                 if (this._keepHTML)
                 {
-                    flag |= (int)0x0010;
+                    flag |= (int)ShortcutCreationFlags.LeaveHTMLBody;
                 }
                 if (this._overwriteAlways)
                 {
-                    flag |= (int)0x0200;
+                    flag |= (int)ShortcutCreationFlags.OverwriteAlways;
                 }
                 return flag;
             }
