@@ -60,12 +60,10 @@ namespace Nornenia.UI
         {
             switch (m.Msg)
             {
-                // 0x85 is WM_NCPAINT and 0x83 is WM_NCCALCSIZE; all other messages go to the
-                // default handling.
-                case 0x85:
+                case User32.WM_NCPAINT:
                     OnNcPaint(ref m);
                     break;
-                case 0x83:
+                case User32.WM_NCCALCSIZE:
                     OnNcCalcSize(ref m);
                     break;
                 default:
