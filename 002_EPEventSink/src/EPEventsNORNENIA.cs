@@ -628,8 +628,7 @@ namespace EPEventSink
                 {
                     // A missing key or value makes this throw, and the method returns null
                     // instead.
-                    string value = key.GetValue(valueName).ToString();
-                    return value;
+                    return key.GetValue(valueName).ToString();
                 }
             }
             catch (Exception err)

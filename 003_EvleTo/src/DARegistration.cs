@@ -34,8 +34,7 @@ namespace EvleTo
 			try {
 				_lastError = "";
 				Trace.WriteLine("DARegistration::RegisterDirectArchiveForFolder >> Registering folder: " + folderURL);
-				bool ret = CreateRegistrationItem(server, alias, email, mbxid, folderURL);
-				return ret;
+				return CreateRegistrationItem(server, alias, email, mbxid, folderURL);
 			} catch (Exception ex) {
 				_lastError = ex.Message;
 				Trace.WriteLine("DARegistration::RegisterDirectArchiveForFolder >> Exception >> " + ex.ToString());
@@ -198,8 +197,7 @@ namespace EvleTo
 			try {
 				_lastError = "";
 				Trace.WriteLine("DARegistration::FindInboxFolder >> Looking for inbox in: " + baseURL);
-				string inbox = FindInboxFolderInternal(baseURL);
-				return inbox;
+				return FindInboxFolderInternal(baseURL);
 			} catch (Exception ex) {
 				_lastError = ex.Message;
 				Trace.WriteLine("DARegistration::FindInboxFolder >> Exception >> " + ex.ToString());
@@ -228,8 +226,7 @@ namespace EvleTo
 				// Open a record level oConn to the mailbox root and get the important paths
 				oRecord = new ADODB.Record();
 				oRecord.Open(folderRoot, oConn, ADODB.ConnectModeEnum.adModeRead, ADODB.RecordCreateOptionsEnum.adFailIfNotExists, ADODB.RecordOpenOptionsEnum.adOpenSource, null, null);
-				string inbox = oRecord.Fields["urn:schemas:httpmail:inbox"].Value.ToString();
-				return inbox;
+				return oRecord.Fields["urn:schemas:httpmail:inbox"].Value.ToString();
 			} finally {
 				try {
 					if (oRecord != null) {

@@ -93,8 +93,7 @@ namespace EvleTo
                 DirectoryEntry rootDse = new DirectoryEntry("LDAP://RootDSE");
                 // Reading RootDSE needs a reachable domain controller; any failure is traced and
                 // null is returned.
-                string context = rootDse.Invoke("GET", new object[]{"defaultNamingContext"}).ToString();
-                return context;
+                return rootDse.Invoke("GET", new object[]{"defaultNamingContext"}).ToString();
             }
             catch (Exception e)
             {
@@ -109,8 +108,7 @@ namespace EvleTo
             {
                 DirectoryEntry rootDse = new DirectoryEntry("LDAP://RootDSE");
                 // Returns the DNS host name of the domain controller that answered.
-                string context = rootDse.Invoke("GET", new object[] { "dnsHostName" }).ToString();
-                return context;
+                return rootDse.Invoke("GET", new object[] { "dnsHostName" }).ToString();
             }
             catch (Exception e)
             {
@@ -125,8 +123,7 @@ namespace EvleTo
             try
             {
                 DirectoryEntry rootDse = new DirectoryEntry("LDAP://RootDSE");
-                string context = rootDse.Invoke("GET", new object[] { "configurationNamingContext" }).ToString();
-                return context;
+                return rootDse.Invoke("GET", new object[] { "configurationNamingContext" }).ToString();
             }
             catch (Exception e)
             {

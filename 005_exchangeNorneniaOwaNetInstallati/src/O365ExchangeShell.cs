@@ -129,8 +129,7 @@ namespace exchangeNorneniaOwaNetInstallation
 
             connectionInfo.AuthenticationMechanism = AuthenticationMechanism.Basic;
 
-            Runspace runspace = RunspaceFactory.CreateRunspace(connectionInfo);
-            return runspace;
+            return RunspaceFactory.CreateRunspace(connectionInfo);
         }
     }
 }

@@ -62,8 +62,7 @@ namespace exchangeNorneniaOwaNetInstallation
 
         private Uri GetLiveConnnectionUri(string serverName)
         {
-            Uri connectionUri = new Uri(string.Format("http://{0}/powershell?serializationLevel=Full", serverName));
-            return connectionUri;
+            return new Uri(string.Format("http://{0}/powershell?serializationLevel=Full", serverName));
         }
 
         private SecureString GetSecurePassword(string password)
