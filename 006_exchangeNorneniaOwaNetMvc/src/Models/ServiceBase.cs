@@ -950,14 +950,14 @@ namespace exchangeNorneniaOwaNetMvc.Models
                     {
                         PathToExtendedFieldType extPropDocid = new PathToExtendedFieldType();
                         PathToExtendedFieldType EXTPROPMessageType = new PathToExtendedFieldType();
-                        PathToUnindexedFieldType hocusTo1 = new PathToUnindexedFieldType();
-                        PathToUnindexedFieldType hocusFrom = new PathToUnindexedFieldType();
-                        PathToUnindexedFieldType hocusSubject = new PathToUnindexedFieldType();
-                        PathToUnindexedFieldType hocusParentFolderId = new PathToUnindexedFieldType();
-                        PathToUnindexedFieldType hocusDateTimeSent = new PathToUnindexedFieldType();
-                        PathToUnindexedFieldType hocusItemClass = new PathToUnindexedFieldType();
-                        PathToUnindexedFieldType hocusCategories = new PathToUnindexedFieldType();
-                        PathToUnindexedFieldType hocusBody = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType messageSender = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType messageFrom = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType subject = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType parentFolderID = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType dateSent = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType itemClass = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType categories = new PathToUnindexedFieldType();
+                        PathToUnindexedFieldType body = new PathToUnindexedFieldType();
 
                         extPropDocid.DistinguishedPropertySetIdSpecified = true;
                         extPropDocid.DistinguishedPropertySetId = DistinguishedPropertySetType.PublicStrings;
@@ -969,21 +969,21 @@ namespace exchangeNorneniaOwaNetMvc.Models
                         EXTPROPMessageType.PropertyType = MapiPropertyTypeType.Integer;
                         EXTPROPMessageType.PropertyName = "NorneniaSaveType";
 
-                        hocusFrom.FieldURI = UnindexedFieldURIType.messageFrom;
-                        hocusTo1.FieldURI = UnindexedFieldURIType.messageSender;
-                        hocusSubject.FieldURI = UnindexedFieldURIType.itemSubject;
-                        hocusParentFolderId.FieldURI = UnindexedFieldURIType.itemParentFolderId;
-                        hocusDateTimeSent.FieldURI = UnindexedFieldURIType.itemDateTimeSent;
-                        hocusItemClass.FieldURI = UnindexedFieldURIType.itemItemClass;
-                        hocusCategories.FieldURI = UnindexedFieldURIType.itemCategories;
-                        hocusBody.FieldURI = UnindexedFieldURIType.itemBody;
+                        messageFrom.FieldURI = UnindexedFieldURIType.messageFrom;
+                        messageSender.FieldURI = UnindexedFieldURIType.messageSender;
+                        subject.FieldURI = UnindexedFieldURIType.itemSubject;
+                        parentFolderID.FieldURI = UnindexedFieldURIType.itemParentFolderId;
+                        dateSent.FieldURI = UnindexedFieldURIType.itemDateTimeSent;
+                        itemClass.FieldURI = UnindexedFieldURIType.itemItemClass;
+                        categories.FieldURI = UnindexedFieldURIType.itemCategories;
+                        body.FieldURI = UnindexedFieldURIType.itemBody;
 
                         // The DOCID property must stay first and NorneniaSaveType second. Callers index
                         // ExtendedProperty[0] and [1] positionally, and EWS returns only the
                         // properties the item actually has, so a shortcut lacking DOCID shifts or
                         // empties the array.
                         irst.AdditionalProperties = new BasePathToElementType[] { extPropDocid, EXTPROPMessageType,
-                            hocusFrom, hocusTo1, hocusSubject, hocusParentFolderId, hocusDateTimeSent, hocusItemClass, hocusCategories, hocusBody };
+                            messageFrom, messageSender, subject, parentFolderID, dateSent, itemClass, categories, body };
                     }
                     request.ItemShape = irst;
 
@@ -1888,30 +1888,30 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
             request.Traversal = FolderQueryTraversalType.Deep;
 
-            FolderResponseShapeType frstApple = new FolderResponseShapeType();
-            frstApple.BaseShape = DefaultShapeNamesType.Default;
-            request.FolderShape = frstApple;
+            FolderResponseShapeType folderShape = new FolderResponseShapeType();
+            folderShape.BaseShape = DefaultShapeNamesType.Default;
+            request.FolderShape = folderShape;
 
-            DistinguishedFolderIdType[] folderIdArrayApple = new DistinguishedFolderIdType[1];
-            folderIdArrayApple[0] = new DistinguishedFolderIdType();
-            folderIdArrayApple[0].Id = fiFolderID.Id;
+            DistinguishedFolderIdType[] folderIDArray = new DistinguishedFolderIdType[1];
+            folderIDArray[0] = new DistinguishedFolderIdType();
+            folderIDArray[0].Id = fiFolderID.Id;
 
-            RestrictionType rtCherry = new RestrictionType();
+            RestrictionType restriction = new RestrictionType();
             IsEqualToType iet = new IsEqualToType();
-            PathToUnindexedFieldType hoicia = new PathToUnindexedFieldType();
-            hoicia.FieldURI = UnindexedFieldURIType.folderDisplayName;
-            FieldURIOrConstantType cherry = new FieldURIOrConstantType();
+            PathToUnindexedFieldType fieldURI = new PathToUnindexedFieldType();
+            fieldURI.FieldURI = UnindexedFieldURIType.folderDisplayName;
+            FieldURIOrConstantType constant = new FieldURIOrConstantType();
             ConstantValueType cvt = new ConstantValueType();
             cvt.Value = fnFldName;
-            cherry.Item = cvt;
+            constant.Item = cvt;
 
-            iet.Item = hoicia;
-            iet.FieldURIOrConstant = cherry;
+            iet.Item = fieldURI;
+            iet.FieldURIOrConstant = constant;
 
-            rtCherry.Item = iet;
-            request.Restriction = rtCherry;
+            restriction.Item = iet;
+            request.Restriction = restriction;
 
-            request.ParentFolderIds = folderIdArrayApple;
+            request.ParentFolderIds = folderIDArray;
 
             try
             {
