@@ -17,7 +17,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
         /// <summary>
         /// Processes the messages
         /// </summary>
-        public Models.IRenderer X { get; set; }
+        public Models.IRenderer Renderer { get; set; }
         #endregion
 
         #region Action Methods and Public Methods
@@ -47,11 +47,11 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             string success = Request.QueryString["a"] == "1" ? "1" : "0";
             string message = success == "1" ? string.Empty : Resources.OWAResource.messageError;
 
-            X = RenderFactory.Instance;
+            Renderer = RenderFactory.Instance;
             // The action is set before the service call so the shared renderer context knows this
             // is an open request.
-            X.RendererContext.Action = "Open";
-            basicMailProps = ServiceFactory.Instance.FillBasicMailProps(X.RendererContext.Mailbox, X.RendererContext.Id, X.RendererContext.IsPost, X.RendererContext.TargetProtocol, X.RendererContext.TargetServer, false);
+            Renderer.RendererContext.Action = "Open";
+            basicMailProps = ServiceFactory.Instance.FillBasicMailProps(Renderer.RendererContext.Mailbox, Renderer.RendererContext.Id, Renderer.RendererContext.IsPost, Renderer.RendererContext.TargetProtocol, Renderer.RendererContext.TargetServer, false);
 
             // Archive later reads the message back through GetEmailToArchive, so this page must be
             // loaded first in the same context.
@@ -74,19 +74,19 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
 
             try
             {
-                X = RenderFactory.Instance;
-                X.RendererContext.Action = "Archive";
+                Renderer = RenderFactory.Instance;
+                Renderer.RendererContext.Action = "Archive";
 
                 //lets check if this user has permission for selecting retention category. In case if user does not have permission then we set default retention.
-                if (!s.HasSelectRetentionPermission(X.RendererContext.Mailbox))
+                if (!s.HasSelectRetentionPermission(Renderer.RendererContext.Mailbox))
                 {
-                    retId = s.GetDefaultRetentionEx(false, X.RendererContext.Mailbox);
+                    retId = s.GetDefaultRetentionEx(false, Renderer.RendererContext.Mailbox);
 
                     // The false lookup is tried first; the true lookup (mailbox plus public
                     // retention) is used only when no id of 1 or more is found.
                     if (retId < 1)
                     {
-                        retId = s.GetDefaultRetentionEx(true, X.RendererContext.Mailbox);
+                        retId = s.GetDefaultRetentionEx(true, Renderer.RendererContext.Mailbox);
                     }
 
                     if (retId < 1)
@@ -111,12 +111,12 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 }
 
                 TraceWriter.Info(null, "Archive", string.Format("Archiving with Retention category Id: {0}", retId));
-                X.RendererContext.RetentionCategoryId = retId;
+                Renderer.RendererContext.RetentionCategoryId = retId;
                 // Uses the message stored by LoadBasicMsgInfo rather than loading it again by id.
-                X.RendererContext.Mail = (MailProps)MailboxUtil.GetEmailToArchive();
-                X.RenderMessage();
+                Renderer.RendererContext.Mail = (MailProps)MailboxUtil.GetEmailToArchive();
+                Renderer.RenderMessage();
                 // If the renderer leaves no info message, the generic error text is returned.
-                return Json(string.IsNullOrEmpty(X.RendererContext.InfoMessage) ? OWAResource.messageError : X.RendererContext.InfoMessage, JsonRequestBehavior.AllowGet);
+                return Json(string.IsNullOrEmpty(Renderer.RendererContext.InfoMessage) ? OWAResource.messageError : Renderer.RendererContext.InfoMessage, JsonRequestBehavior.AllowGet);
             }
             catch (Exception ex)
             {
@@ -137,18 +137,18 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             IService s = ServiceFactory.Instance;
             List<SelectListItem> items = new List<SelectListItem>();
 
-            X = RenderFactory.Instance;
+            Renderer = RenderFactory.Instance;
 
             //-- Mailbox retention & Public retention together 
-            bool canSelectRentention = s.HasSelectRetentionPermission(X.RendererContext.Mailbox);
+            bool canSelectRentention = s.HasSelectRetentionPermission(Renderer.RendererContext.Mailbox);
             string defaultRetainText = string.Empty;
             string showRetentions = "1";
             SelectListItem item;
-            int id = s.GetDefaultRetentionEx(false, X.RendererContext.Mailbox);
+            int id = s.GetDefaultRetentionEx(false, Renderer.RendererContext.Mailbox);
 
             if (id < 1)
             {
-                id = s.GetDefaultRetentionEx(true, X.RendererContext.Mailbox);
+                id = s.GetDefaultRetentionEx(true, Renderer.RendererContext.Mailbox);
             }
 
             if (id < 1)
@@ -188,7 +188,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             }
             else
             {
-                TraceWriter.Error(string.Format("Unable to get default retention for '{0}'", X.RendererContext.Mailbox), new Exception() { Source = "ArchiveController.populateRetentions() >> GetDefaultRetentionEx" });
+                TraceWriter.Error(string.Format("Unable to get default retention for '{0}'", Renderer.RendererContext.Mailbox), new Exception() { Source = "ArchiveController.populateRetentions() >> GetDefaultRetentionEx" });
                 // When there are no categories, the view is told to hide the archive option.
                 // ShowRetentions still reflects the permission.
                 showRetentions = "0";

@@ -16,7 +16,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
         /// <summary>
         /// Mail renderer.
         /// </summary>
-        public IRenderer X { get; set; }
+        public IRenderer Renderer { get; set; }
 
         /// <summary>
         /// Renders main page.
@@ -61,23 +61,23 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 {
                     string fileName = Path.GetFileName(file.FileName);
 
-                    X = RenderFactory.Instance;
-                    X.RendererContext.Action = "SaveAttach";
-                    X.RendererContext.Id = Request["id0"];
-                    X.RendererContext.Mailbox = Request["ea"];
-                    X.RendererContext.UploadFileName = fileName;
-                    X.RenderMessage();
+                    Renderer = RenderFactory.Instance;
+                    Renderer.RendererContext.Action = "SaveAttach";
+                    Renderer.RendererContext.Id = Request["id0"];
+                    Renderer.RendererContext.Mailbox = Request["ea"];
+                    Renderer.RendererContext.UploadFileName = fileName;
+                    Renderer.RenderMessage();
 
                     // save the file
-                    file.SaveAs(X.RendererContext.SaveAttachmentFullPath);
+                    file.SaveAs(Renderer.RendererContext.SaveAttachmentFullPath);
 
                     // prepare a return list
-                    X.RenderRemovableAttachmentListArray();
+                    Renderer.RenderRemovableAttachmentListArray();
 
-                    mr.ea = X.RendererContext.Mailbox;
+                    mr.ea = Renderer.RendererContext.Mailbox;
                     mr.Body = Request["Body"];
                     mr.CC = Request["CC"];
-                    mr.id0 = X.RendererContext.Id;
+                    mr.id0 = Renderer.RendererContext.Id;
                     mr.l = Request["l"];
                     mr.Subject = Request["Subject"];
                     mr.To = Request["To"];
@@ -131,14 +131,14 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             {
                 try
                 {
-                    X = RenderFactory.Instance;
-                    X.RendererContext.Action = "DeleteAttach";
-                    X.RendererContext.Id = Request["id0"];
-                    X.RendererContext.Mailbox = Request["ea"];
-                    X.RendererContext.SaveAttachmentFullPath = path;
-                    X.RenderMessage();
+                    Renderer = RenderFactory.Instance;
+                    Renderer.RendererContext.Action = "DeleteAttach";
+                    Renderer.RendererContext.Id = Request["id0"];
+                    Renderer.RendererContext.Mailbox = Request["ea"];
+                    Renderer.RendererContext.SaveAttachmentFullPath = path;
+                    Renderer.RenderMessage();
                     
-                    ret = X.RenderRemovableAttachmentList();
+                    ret = Renderer.RenderRemovableAttachmentList();
                 }
                 catch (Exception ex)
                 {
@@ -158,10 +158,10 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             string ret = string.Empty;
             try
             {
-                X = RenderFactory.Instance;
-                X.RendererContext.Action = "Forward";
-                X.RendererContext.Id = Request["id0"];
-                X.RendererContext.Mailbox = Request["ea"];
+                Renderer = RenderFactory.Instance;
+                Renderer.RendererContext.Action = "Forward";
+                Renderer.RendererContext.Id = Request["id0"];
+                Renderer.RendererContext.Mailbox = Request["ea"];
 
 
                 string Body = Request["Body"];
@@ -169,22 +169,22 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 string CC = Request["CC"];
                 string Subject = Request["Subject"];
 
-                X.RendererContext.Mail = new MailProps();
+                Renderer.RendererContext.Mail = new MailProps();
 
                 if (!string.IsNullOrEmpty(To))
                 {                    
 
-                    X.RendererContext.Mail.ToAddress = new List<string>(To.Split(';'));
+                    Renderer.RendererContext.Mail.ToAddress = new List<string>(To.Split(';'));
 
                     if (!string.IsNullOrEmpty(CC))
                     {                        
-                        X.RendererContext.Mail.CcAddress = new List<string>(CC.Split(';'));
+                        Renderer.RendererContext.Mail.CcAddress = new List<string>(CC.Split(';'));
                     }
 
-                    X.RendererContext.Mail.Subject = Subject;
-                    X.RendererContext.Mail.HTMLBody = Body;
+                    Renderer.RendererContext.Mail.Subject = Subject;
+                    Renderer.RendererContext.Mail.HTMLBody = Body;
 
-                    X.RenderMessage();
+                    Renderer.RenderMessage();
                     
                     SessionHelper.ClearPreviousCache();
                     ret = OWAResource.messageSent;
@@ -238,13 +238,13 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             {
                 MailProps m = new MailProps();
 
-                X= RenderFactory.Instance;
-                X.RendererContext.Action = "Open";
-                X.RendererContext.Id = Request["id0"];
-                X.RendererContext.Mailbox = Request["ea"];
+                Renderer= RenderFactory.Instance;
+                Renderer.RendererContext.Action = "Open";
+                Renderer.RendererContext.Id = Request["id0"];
+                Renderer.RendererContext.Mailbox = Request["ea"];
 
-                X.RenderMessage();
-                m=X.RendererContext.Mail;
+                Renderer.RenderMessage();
+                m=Renderer.RendererContext.Mail;
                 string comeBody = string.IsNullOrEmpty(Request["Body"]) ? string.Empty : Request["Body"];
                 string comeTo = string.IsNullOrEmpty(Request["To"]) ? string.Empty : Request["To"];
                 string comeCC = string.IsNullOrEmpty(Request["CC"]) ? string.Empty : Request["CC"];
@@ -261,7 +261,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 }
                 else
                 {
-                    m.ErrorMessage = string.IsNullOrEmpty(X.RendererContext.InfoMessage) ? OWAResource.messageError : X.RendererContext.InfoMessage;
+                    m.ErrorMessage = string.IsNullOrEmpty(Renderer.RendererContext.InfoMessage) ? OWAResource.messageError : Renderer.RendererContext.InfoMessage;
 
                     System.Text.StringBuilder sb = new System.Text.StringBuilder();
 
@@ -300,8 +300,8 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
 
                 m.Subject = m.Subject.Replace("RE:", "FW:");
 
-                X.RendererContext.AttachmentTempPath = X.CopyMailboxAttachments();
-                string attachs =X.RenderRemovableAttachmentList();
+                Renderer.RendererContext.AttachmentTempPath = Renderer.CopyMailboxAttachments();
+                string attachs =Renderer.RenderRemovableAttachmentList();
 
                 return
                         new JsonResult

@@ -16,7 +16,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
         /// <summary>
         /// Mail renderer.
         /// </summary>
-        public IRenderer X { get; set; }
+        public IRenderer Renderer { get; set; }
         
         /// <summary>
         /// Renders main page.
@@ -41,15 +41,15 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             {
                 MailProps m = new MailProps();
                 
-                X= RenderFactory.Instance;
-                X.RendererContext.Action = "Open";
-                X.RenderMessage();
-                m=X.RendererContext.Mail;
+                Renderer= RenderFactory.Instance;
+                Renderer.RendererContext.Action = "Open";
+                Renderer.RenderMessage();
+                m=Renderer.RendererContext.Mail;
 
-                X.DeleteUploadedAttachments(X.RendererContext.Mailbox, X.RendererContext.Mail.DOCGUID);
+                Renderer.DeleteUploadedAttachments(Renderer.RendererContext.Mailbox, Renderer.RendererContext.Mail.DOCGUID);
 
-                m.ErrorMessage = string.IsNullOrEmpty(X.RendererContext.InfoMessage)? Resources.OWAResource.messageError : X.RendererContext.InfoMessage;
-                string attachs = X.RenderAttachmentList();
+                m.ErrorMessage = string.IsNullOrEmpty(Renderer.RendererContext.InfoMessage)? Resources.OWAResource.messageError : Renderer.RendererContext.InfoMessage;
+                string attachs = Renderer.RenderAttachmentList();
 
                 return
                         new JsonResult
@@ -121,17 +121,17 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             {
                 MailProps m = new MailProps();
                
-                X = RenderFactory.Instance;
-                X.RendererContext.Action = "Open";
-                X.RenderMessage();
-                m = X.RendererContext.Mail;
+                Renderer = RenderFactory.Instance;
+                Renderer.RendererContext.Action = "Open";
+                Renderer.RenderMessage();
+                m = Renderer.RendererContext.Mail;
 
-                m.ErrorMessage = string.IsNullOrEmpty(X.RendererContext.InfoMessage) ? Resources.OWAResource.messageError : X.RendererContext.InfoMessage;
+                m.ErrorMessage = string.IsNullOrEmpty(Renderer.RendererContext.InfoMessage) ? Resources.OWAResource.messageError : Renderer.RendererContext.InfoMessage;
 
                 m.HTMLBody = m.HTMLBody;
-                string attachs = X.RenderAttachmentList();
+                string attachs = Renderer.RenderAttachmentList();
 
-                return View(X.RendererContext.Mail);
+                return View(Renderer.RendererContext.Mail);
             }
             catch (Exception ex)
             {

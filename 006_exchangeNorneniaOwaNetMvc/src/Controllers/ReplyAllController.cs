@@ -12,7 +12,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
 
     public class ReplyAllController : Controller
     {
-        public IRenderer X
+        public IRenderer Renderer
         {
             get;
             set;
@@ -49,21 +49,21 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 if ((file != null) && (file.ContentLength > 0))
                 {
                     string fileName = Path.GetFileName(file.FileName);
-                    X = RenderFactory.Instance;
-                    X.RendererContext.Action = "SaveAttach";
-                    X.RendererContext.Id = Request["id0"];
-                    X.RendererContext.Mailbox = Request["ea"];
-                    X.RendererContext.UploadFileName = fileName;
-                    X.RenderMessage();
+                    Renderer = RenderFactory.Instance;
+                    Renderer.RendererContext.Action = "SaveAttach";
+                    Renderer.RendererContext.Id = Request["id0"];
+                    Renderer.RendererContext.Mailbox = Request["ea"];
+                    Renderer.RendererContext.UploadFileName = fileName;
+                    Renderer.RenderMessage();
 
-                    file.SaveAs(X.RendererContext.SaveAttachmentFullPath);
+                    file.SaveAs(Renderer.RendererContext.SaveAttachmentFullPath);
 
-                    X.RenderRemovableAttachmentListArray();
+                    Renderer.RenderRemovableAttachmentListArray();
 
-                    mailRender.ea = X.RendererContext.Mailbox;
+                    mailRender.ea = Renderer.RendererContext.Mailbox;
                     mailRender.Body = Request["Body"];
                     mailRender.CC = Request["CC"];
-                    mailRender.id0 = X.RendererContext.Id;
+                    mailRender.id0 = Renderer.RendererContext.Id;
                     mailRender.l = Request["l"];
                     mailRender.Subject = Request["Subject"];
                     mailRender.To = Request["To"];
@@ -107,15 +107,15 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             {
                 try
                 {
-                    X = RenderFactory.Instance;
-                    X.RendererContext.Action = "DeleteAttach";
-                    X.RendererContext.Id = Request["id0"];
-                    X.RendererContext.Mailbox = Request["ea"];
-                    X.RendererContext.SaveAttachmentFullPath = fullPath;
+                    Renderer = RenderFactory.Instance;
+                    Renderer.RendererContext.Action = "DeleteAttach";
+                    Renderer.RendererContext.Id = Request["id0"];
+                    Renderer.RendererContext.Mailbox = Request["ea"];
+                    Renderer.RendererContext.SaveAttachmentFullPath = fullPath;
 
-                    X.RenderMessage();
+                    Renderer.RenderMessage();
 
-                    removableAttach = X.RenderRemovableAttachmentList();
+                    removableAttach = Renderer.RenderRemovableAttachmentList();
                 }
                 catch (Exception exp)
                 {
@@ -133,30 +133,30 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
 
             try
             {
-                X = RenderFactory.Instance;
-                X.RendererContext.Action = "ReplyAll";
-                X.RendererContext.Id = Request["id0"];
-                X.RendererContext.Mailbox = Request["ea"];
+                Renderer = RenderFactory.Instance;
+                Renderer.RendererContext.Action = "ReplyAll";
+                Renderer.RendererContext.Id = Request["id0"];
+                Renderer.RendererContext.Mailbox = Request["ea"];
 
                 string _body = Request["Body"];
                 string _to = Request["To"];
                 string _cc = Request["CC"];
                 string _subject = Request["Subject"];
 
-                X.RendererContext.Mail = new MailProps();
+                Renderer.RendererContext.Mail = new MailProps();
 
                 if (!string.IsNullOrEmpty(_to))
                 {
-                    X.RendererContext.Mail.ToAddress = new List<string>(_to.Split(';'));
+                    Renderer.RendererContext.Mail.ToAddress = new List<string>(_to.Split(';'));
 
                     if (!string.IsNullOrEmpty(_cc))
                     {
-                        X.RendererContext.Mail.CcAddress = new List<string>(_cc.Split(';'));
+                        Renderer.RendererContext.Mail.CcAddress = new List<string>(_cc.Split(';'));
                     }
-                    X.RendererContext.Mail.Subject = _subject;
-                    X.RendererContext.Mail.HTMLBody = _body;
+                    Renderer.RendererContext.Mail.Subject = _subject;
+                    Renderer.RendererContext.Mail.HTMLBody = _body;
 
-                    X.RenderMessage();
+                    Renderer.RenderMessage();
 
                     SessionHelper.ClearPreviousCache();
 
@@ -210,12 +210,12 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             {
                 MailProps mail = new MailProps();
 
-                X = RenderFactory.Instance;
-                X.RendererContext.Action = "Open";
-                X.RendererContext.Id = Request["id0"];
-                X.RendererContext.Mailbox = Request["ea"];
-                X.RenderMessage();
-                mail = X.RendererContext.Mail;
+                Renderer = RenderFactory.Instance;
+                Renderer.RendererContext.Action = "Open";
+                Renderer.RendererContext.Id = Request["id0"];
+                Renderer.RendererContext.Mailbox = Request["ea"];
+                Renderer.RenderMessage();
+                mail = Renderer.RendererContext.Mail;
 
                 string body = string.IsNullOrEmpty(Request["Body"]) ? string.Empty : Request["Body"];
                 string to = string.IsNullOrEmpty(Request["To"]) ? string.Empty : Request["To"];
@@ -233,7 +233,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 }
                 else
                 {
-                    mail.ErrorMessage = string.IsNullOrEmpty(X.RendererContext.InfoMessage) ? OWAResource.messageError : X.RendererContext.InfoMessage;
+                    mail.ErrorMessage = string.IsNullOrEmpty(Renderer.RendererContext.InfoMessage) ? OWAResource.messageError : Renderer.RendererContext.InfoMessage;
                     StringBuilder sb = new StringBuilder();
                     sb.AppendLine(string.Format("<br/><br/>-----{0}-----<br />", OWAResource.message_OriginalMsg));
                     sb.AppendFormat("{0}: {3} [mailto:{4}]<br />{1}: {5}<br />{2}: {6}", OWAResource.lblSent, OWAResource.lblSentDate, OWAResource.lblTo, HttpUtility.HtmlEncode(mail.Sender.Name), HttpUtility.HtmlEncode(mail.Sender.Address), mail.SentDate, HttpUtility.HtmlEncode(mail.DisplayTo));
@@ -256,20 +256,20 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                             toAddress.Add(_toAdd);
                         }
                     }
-                    if (toAddress.Contains(X.RendererContext.Mailbox))
+                    if (toAddress.Contains(Renderer.RendererContext.Mailbox))
                     {
-                        toAddress.Remove(X.RendererContext.Mailbox);
+                        toAddress.Remove(Renderer.RendererContext.Mailbox);
                     }
                     to = string.Join(";", toAddress.ToArray());
 
-                    if (mail.CcAddress.Contains(X.RendererContext.Mailbox))
+                    if (mail.CcAddress.Contains(Renderer.RendererContext.Mailbox))
                     {
-                        mail.CcAddress.Remove(X.RendererContext.Mailbox);
+                        mail.CcAddress.Remove(Renderer.RendererContext.Mailbox);
                     }
                     cc = string.Join(";", mail.CcAddress.ToArray());
                 }
 
-                string attachmentList = X.RenderRemovableAttachmentList();
+                string attachmentList = Renderer.RenderRemovableAttachmentList();
 
                 return new JsonResult
                 {

@@ -11,7 +11,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
 
     public class ReplyController : Controller
     {
-        public IRenderer X { get; set; }
+        public IRenderer Renderer { get; set; }
 
         //
         // GET: /Reply/
@@ -51,20 +51,20 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 {
                     string uploadFileName = System.IO.Path.GetFileName(file.FileName);
 
-                    this.X = RenderFactory.Instance;
-                    this.X.RendererContext.Action = "SaveAttach";
-                    this.X.RendererContext.Id = Request["id0"];
-                    this.X.RendererContext.Mailbox = Request["ea"];
-                    this.X.RendererContext.UploadFileName = uploadFileName;
-                    this.X.RenderMessage();
+                    this.Renderer = RenderFactory.Instance;
+                    this.Renderer.RendererContext.Action = "SaveAttach";
+                    this.Renderer.RendererContext.Id = Request["id0"];
+                    this.Renderer.RendererContext.Mailbox = Request["ea"];
+                    this.Renderer.RendererContext.UploadFileName = uploadFileName;
+                    this.Renderer.RenderMessage();
 
-                    file.SaveAs(this.X.RendererContext.SaveAttachmentFullPath);
+                    file.SaveAs(this.Renderer.RendererContext.SaveAttachmentFullPath);
 
-                    removableAttachmentList = this.X.RenderRemovableAttachmentListArray();
-                    model.ea = this.X.RendererContext.Mailbox;
+                    removableAttachmentList = this.Renderer.RenderRemovableAttachmentListArray();
+                    model.ea = this.Renderer.RendererContext.Mailbox;
                     model.Body = this.Request["Body"];
                     model.CC = this.Request["CC"];
-                    model.id0 = this.X.RendererContext.Id;
+                    model.id0 = this.Renderer.RendererContext.Id;
                     model.l = this.Request["l"];
                     model.Subject = this.Request["Subject"];
                     model.To = this.Request["To"];
@@ -114,13 +114,13 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             {
                 try
                 {
-                    this.X = RenderFactory.Instance;
-                    this.X.RendererContext.Action = "DeleteAttach";
-                    this.X.RendererContext.Id = Request["id0"];
-                    this.X.RendererContext.Mailbox = Request["ea"];
-                    this.X.RendererContext.SaveAttachmentFullPath = file;
-                    this.X.RenderMessage();
-                    result = this.X.RenderRemovableAttachmentList();
+                    this.Renderer = RenderFactory.Instance;
+                    this.Renderer.RendererContext.Action = "DeleteAttach";
+                    this.Renderer.RendererContext.Id = Request["id0"];
+                    this.Renderer.RendererContext.Mailbox = Request["ea"];
+                    this.Renderer.RendererContext.SaveAttachmentFullPath = file;
+                    this.Renderer.RenderMessage();
+                    result = this.Renderer.RenderRemovableAttachmentList();
                 }
                 catch (Exception ex)
                 {
@@ -137,28 +137,28 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             string result = string.Empty;
             try
             {
-                this.X = RenderFactory.Instance;
-                this.X.RendererContext.Action = "Reply";
-                this.X.RendererContext.Id = Request["id0"];
-                this.X.RendererContext.Mailbox = Request["ea"];
+                this.Renderer = RenderFactory.Instance;
+                this.Renderer.RendererContext.Action = "Reply";
+                this.Renderer.RendererContext.Id = Request["id0"];
+                this.Renderer.RendererContext.Mailbox = Request["ea"];
                 string body = Request["Body"];
                 string to = Request["To"];
                 string cc = Request["CC"];
                 string subject = Request["Subject"];
 
-                this.X.RendererContext.Mail = new MailProps();                               
+                this.Renderer.RendererContext.Mail = new MailProps();                               
                 
                 if (!String.IsNullOrEmpty(to))
                 {
-                    this.X.RendererContext.Mail.ToAddress = new List<string>(to.Split(';'));
+                    this.Renderer.RendererContext.Mail.ToAddress = new List<string>(to.Split(';'));
                     if (!String.IsNullOrEmpty(cc))
                     {
-                        this.X.RendererContext.Mail.CcAddress = new List<string>(cc.Split(';'));
+                        this.Renderer.RendererContext.Mail.CcAddress = new List<string>(cc.Split(';'));
                     }
                     
-                    this.X.RendererContext.Mail.Subject = subject;
-                    this.X.RendererContext.Mail.HTMLBody = body;
-                    this.X.RenderMessage();
+                    this.Renderer.RendererContext.Mail.Subject = subject;
+                    this.Renderer.RendererContext.Mail.HTMLBody = body;
+                    this.Renderer.RenderMessage();
 
                     SessionHelper.ClearPreviousCache();
                     result = OWAResource.messageSent;
@@ -201,12 +201,12 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
             try
             {
                 MailProps mail = new MailProps();
-                this.X = RenderFactory.Instance;
-                this.X.RendererContext.Action = "Open";               
-                this.X.RendererContext.Id = Request["id0"];
-                this.X.RendererContext.Mailbox = Request["ea"];
-                this.X.RenderMessage();
-                mail = this.X.RendererContext.Mail;                
+                this.Renderer = RenderFactory.Instance;
+                this.Renderer.RendererContext.Action = "Open";               
+                this.Renderer.RendererContext.Id = Request["id0"];
+                this.Renderer.RendererContext.Mailbox = Request["ea"];
+                this.Renderer.RenderMessage();
+                mail = this.Renderer.RendererContext.Mail;                
 
                 string body = String.IsNullOrEmpty(Request["Body"]) ? String.Empty : Request["Body"];
                 string to = String.IsNullOrEmpty(Request["To"]) ? String.Empty : Request["To"];
@@ -224,9 +224,9 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                 }
                 else
                 {
-                    mail.ErrorMessage = String.IsNullOrEmpty(this.X.RendererContext.InfoMessage)
+                    mail.ErrorMessage = String.IsNullOrEmpty(this.Renderer.RendererContext.InfoMessage)
                                             ? OWAResource.messageError
-                                            : this.X.RendererContext.InfoMessage;
+                                            : this.Renderer.RendererContext.InfoMessage;
                     System.Text.StringBuilder sb = new System.Text.StringBuilder();
                     sb.AppendLine(String.Format("<br/><br/>-----{0}-----<br />",
                                                 OWAResource.message_OriginalMsg));
@@ -250,7 +250,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
                     mail.HTMLBody = sb.ToString();
                 }
 
-                string removableAttachmentList = this.X.RenderRemovableAttachmentList();                
+                string removableAttachmentList = this.Renderer.RenderRemovableAttachmentList();                
 
                 return new JsonResult()
                 {

@@ -7,7 +7,7 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
 
     public class RestoreController : Controller
     {
-        public IRenderer X { get; set; }
+        public IRenderer Renderer { get; set; }
 
         public ActionResult Index()
         {
@@ -21,14 +21,14 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
         {
             MailProps mail = new MailProps();
 
-            this.X = RenderFactory.Instance;
-            this.X.RendererContext.Action = "Open";
+            this.Renderer = RenderFactory.Instance;
+            this.Renderer.RendererContext.Action = "Open";
             mail = ServiceFactory.Instance.FillBasicMailProps(
-                         this.X.RendererContext.Mailbox,
-                         this.X.RendererContext.Id,
-                         this.X.RendererContext.IsPost,
-                         this.X.RendererContext.TargetProtocol,
-                         this.X.RendererContext.TargetServer,
+                         this.Renderer.RendererContext.Mailbox,
+                         this.Renderer.RendererContext.Id,
+                         this.Renderer.RendererContext.IsPost,
+                         this.Renderer.RendererContext.TargetProtocol,
+                         this.Renderer.RendererContext.TargetServer,
                          false);
             MailboxUtil.SetEmailToArchive(mail);
 
@@ -44,11 +44,11 @@ namespace exchangeNorneniaOwaNetMvc.Controllers
         {
             try
             {
-                this.X = RenderFactory.Instance;
-                this.X.RendererContext.Action = "Restore";
-                this.X.RendererContext.DeleteFromArchive = true;
-                this.X.RenderMessage();
-                return this.Json(String.IsNullOrEmpty(this.X.RendererContext.InfoMessage) ? OWAResource.messageError : this.X.RendererContext.InfoMessage, JsonRequestBehavior.AllowGet);
+                this.Renderer = RenderFactory.Instance;
+                this.Renderer.RendererContext.Action = "Restore";
+                this.Renderer.RendererContext.DeleteFromArchive = true;
+                this.Renderer.RenderMessage();
+                return this.Json(String.IsNullOrEmpty(this.Renderer.RendererContext.InfoMessage) ? OWAResource.messageError : this.Renderer.RendererContext.InfoMessage, JsonRequestBehavior.AllowGet);
             }
             catch (Exception ex)
             {
