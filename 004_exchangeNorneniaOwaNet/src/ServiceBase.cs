@@ -1133,7 +1133,7 @@ namespace exchangeNorneniaOwaNet
         }
         public MailProps FillMailProps(string mailbox, string id, bool isPost, string targetProtocol, string targetServer, bool getBasicInfo, string smime)
         {
-            OWARenderer M = null;
+            OWARenderer renderer = null;
             MailProps mp = new MailProps();
             try
             {
@@ -1177,18 +1177,18 @@ namespace exchangeNorneniaOwaNet
                 {
                     TraceWriter.Info(this, "FillMailProps", "Document downloaded: " + localPath);
 
-                    M = new OWARendererClass();
+                    renderer = new OWARendererClass();
 
                     int recurseMode = 1;
                     string extraRendering = "0070001E";
 
                     if (isPost)
                     {
-                        M.AddExtraProperty(extraRendering);
+                        renderer.AddExtraProperty(extraRendering);
                     }
 
-                    int analyzeResult = M.AnalyseMSG(localPath, tempDir, recurseMode);
-                    if(M.MessageClass.StartsWith("ipm.note.smime", true, System.Globalization.CultureInfo.InvariantCulture))
+                    int analyzeResult = renderer.AnalyseMSG(localPath, tempDir, recurseMode);
+                    if(renderer.MessageClass.StartsWith("ipm.note.smime", true, System.Globalization.CultureInfo.InvariantCulture))
                     {
                         TraceWriter.Info(this, "FillMailProps", "Message class is SMIME. Copy message to the draft is starting. " );
                         CopyMessage(mailbox, id, "Open", smime);
@@ -1198,40 +1198,40 @@ namespace exchangeNorneniaOwaNet
                     TraceWriter.Info(this, "FillMailProps", "analyze result = . " + analyzeResult);
                     if (analyzeResult == 1)
                     {
-                        mp.Sender.AddressType = M.SenderAddressType;
-                        mp.Sender.Address = M.SenderAddress;
-                        mp.Sender.Name = M.SenderName;
+                        mp.Sender.AddressType = renderer.SenderAddressType;
+                        mp.Sender.Address = renderer.SenderAddress;
+                        mp.Sender.Name = renderer.SenderName;
 
-                        mp.DisplayTo = M.To;
-                        mp.DisplayCc = M.Cc;
+                        mp.DisplayTo = renderer.To;
+                        mp.DisplayCc = renderer.Cc;
 
-                        if (!string.IsNullOrEmpty(M.To))
+                        if (!string.IsNullOrEmpty(renderer.To))
                         {
-                            mp.ToAddress.AddRange(M.To.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
+                            mp.ToAddress.AddRange(renderer.To.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
                         }
 
-                        if (!string.IsNullOrEmpty(M.Cc))
+                        if (!string.IsNullOrEmpty(renderer.Cc))
                         {
-                            mp.CcAddress.AddRange(M.Cc.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
+                            mp.CcAddress.AddRange(renderer.Cc.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
                         }
 
-                        mp.Importance = M.Importance;
-                        mp.Security = M.Security;
-                        mp.Sensitivity = M.Sensitivity;
+                        mp.Importance = renderer.Importance;
+                        mp.Security = renderer.Security;
+                        mp.Sensitivity = renderer.Sensitivity;
 
-                        mp.FlagStatus = M.FlagStatus;
-                        mp.FlagText = M.FlagText;
-                        mp.FlagComplete = M.FlagComplete.GetDateTimeFromVariant();
-                        mp.FlagDueBy = M.FlagDueBy.GetDateTimeFromVariant();
-                        mp.FlagDueByNext = M.FlagDueByNext.GetDateTimeFromVariant();
+                        mp.FlagStatus = renderer.FlagStatus;
+                        mp.FlagText = renderer.FlagText;
+                        mp.FlagComplete = renderer.FlagComplete.GetDateTimeFromVariant();
+                        mp.FlagDueBy = renderer.FlagDueBy.GetDateTimeFromVariant();
+                        mp.FlagDueByNext = renderer.FlagDueByNext.GetDateTimeFromVariant();
 
-                        mp.MessageAction = M.Action;
-                        mp.MessageActionFlag = M.ActionFlag;
-                        mp.MessageActionDate = M.ActionDate.GetDateTimeFromVariant();
+                        mp.MessageAction = renderer.Action;
+                        mp.MessageActionFlag = renderer.ActionFlag;
+                        mp.MessageActionDate = renderer.ActionDate.GetDateTimeFromVariant();
 
-                        mp.MessageClass = M.MessageClass;
+                        mp.MessageClass = renderer.MessageClass;
 
-                        string sTextBody = M.TextBody;
+                        string sTextBody = renderer.TextBody;
                         if (string.IsNullOrEmpty(sTextBody))
                         {
                             sTextBody = string.Empty;
@@ -1241,22 +1241,22 @@ namespace exchangeNorneniaOwaNet
                         switch (Config.GetInstance.PreferredBody)
                         {
                             case BodyType.HTML:
-                                mp.HTMLBody = M.HTMLBody;
+                                mp.HTMLBody = renderer.HTMLBody;
                                 break;
                             case BodyType.RTF:
-                                mp.HTMLBody = M.RTFBody;
+                                mp.HTMLBody = renderer.RTFBody;
                                 break;
                             case BodyType.Text:
                                 mp.HTMLBody = sTextBody.Replace(Environment.NewLine, "<br/>");
                                 break;
                             default:
-                                mp.HTMLBody = M.HTMLBody;
+                                mp.HTMLBody = renderer.HTMLBody;
                                 break;
                         }
 
                         if(string.IsNullOrEmpty(mp.HTMLBody))
                         {
-                            mp.HTMLBody = M.RTFBody;
+                            mp.HTMLBody = renderer.RTFBody;
                         }
                         if(string.IsNullOrEmpty(mp.HTMLBody))
                         {
@@ -1268,7 +1268,7 @@ namespace exchangeNorneniaOwaNet
                         }
                         if (isPost)
                         {
-                            object o = M.GetExtraProperty(extraRendering);
+                            object o = renderer.GetExtraProperty(extraRendering);
                             if (o != null)
                             {
                                 mp.ConversationTopic = o.ToString();
@@ -1277,28 +1277,28 @@ namespace exchangeNorneniaOwaNet
                             mp.ParentFolder = GetParentFolderName(mailbox, item.ParentFolderId);
                         }
 
-                        int attCount = M.AttachmentCount;
+                        int attCount = renderer.AttachmentCount;
 
                         if (attCount > 0)
                         {
                             for (int i = 0; i < attCount; i++)
                             {
-                                if (M.get_AttachmentPosition(i) != -1 || M.get_AttachmentMethod(i) != -2)
+                                if (renderer.get_AttachmentPosition(i) != -1 || renderer.get_AttachmentMethod(i) != -2)
                                 {
                                     ExpAttachmentInfo ai = new ExpAttachmentInfo();
-                                    ai.FileName = M.get_AttachmentFileName(i);
-                                    ai.LongFileName = M.get_AttachmentLongFileName(i);
-                                    ai.SavedPath = M.get_AttachmentSavedPath(i);
-                                    ai.Extension = M.get_AttachmentExtension(i);
-                                    ai.CID = M.get_AttachmentContentID(i);
-                                    ai.ContentLocation = M.get_AttachmentContentLocation(i);
-                                    ai.Rendering = M.get_AttachmentRendering(i);
-                                    ai.Number = M.get_AttachmentNumber(i);
-                                    ai.Method = M.get_AttachmentMethod(i);
-                                    ai.Position = M.get_AttachmentPosition(i);
-                                    ai.Size = M.get_AttachmentSize(i);
-                                    ai.LinkPath = M.get_AttachmentPathName(i);
-                                    ai.LinkPathLong = M.get_AttachmentLongPathName(i);
+                                    ai.FileName = renderer.get_AttachmentFileName(i);
+                                    ai.LongFileName = renderer.get_AttachmentLongFileName(i);
+                                    ai.SavedPath = renderer.get_AttachmentSavedPath(i);
+                                    ai.Extension = renderer.get_AttachmentExtension(i);
+                                    ai.CID = renderer.get_AttachmentContentID(i);
+                                    ai.ContentLocation = renderer.get_AttachmentContentLocation(i);
+                                    ai.Rendering = renderer.get_AttachmentRendering(i);
+                                    ai.Number = renderer.get_AttachmentNumber(i);
+                                    ai.Method = renderer.get_AttachmentMethod(i);
+                                    ai.Position = renderer.get_AttachmentPosition(i);
+                                    ai.Size = renderer.get_AttachmentSize(i);
+                                    ai.LinkPath = renderer.get_AttachmentPathName(i);
+                                    ai.LinkPathLong = renderer.get_AttachmentLongPathName(i);
                                     mp.Attachments.Add(ai);
                                 }
                             }
@@ -1386,8 +1386,8 @@ namespace exchangeNorneniaOwaNet
                                     TraceWriter.Info(this, "FillMailProps", "File was not saved? Error? " + at_method);
                                 }
 
-                                // M.AttachmentMethod  0 is ATTACH_BY_VALUE and all attachments which are extracted from MSG 
-                                // M.AttachmentMethod  5 is ATTACH_EMBEDDED_MSG  and for embedded Word/XLS documents embedded into HTML.
+                                // renderer.AttachmentMethod  0 is ATTACH_BY_VALUE and all attachments which are extracted from MSG 
+                                // renderer.AttachmentMethod  5 is ATTACH_EMBEDDED_MSG  and for embedded Word/XLS documents embedded into HTML.
                                 if (!string.IsNullOrEmpty(mp.HTMLBody))
                                 {
                                     string targetUrl = GenerateExtraLinkToFile(url, at.SavedPath, at.DisplayName, id, mailbox, targetProtocol, targetServer);
@@ -1474,10 +1474,10 @@ namespace exchangeNorneniaOwaNet
             }
             finally
             {
-                if (M != null)
+                if (renderer != null)
                 {
-                    Marshal.ReleaseComObject(M);
-                    M = null;
+                    Marshal.ReleaseComObject(renderer);
+                    renderer = null;
                 }
             }
 
