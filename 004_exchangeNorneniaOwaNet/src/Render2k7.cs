@@ -906,12 +906,12 @@ namespace exchangeNorneniaOwaNet {
         }
         private List<ItemIdType> CopyItemEx(ExchangeServiceBinding binding, BaseFolderIdType destinationFolderId, List<BaseItemIdType> itemsToCopy) {
             GetItemType gi = new GetItemType();
-            PathToExtendedFieldType megpef = new PathToExtendedFieldType();
-            megpef.PropertyTag = "0x300B";
-            megpef.PropertyType = MapiPropertyTypeType.Binary;
+            PathToExtendedFieldType searchKeyPath = new PathToExtendedFieldType();
+            searchKeyPath.PropertyTag = "0x300B";
+            searchKeyPath.PropertyType = MapiPropertyTypeType.Binary;
             ItemResponseShapeType irst = new ItemResponseShapeType();
             irst.BaseShape = DefaultShapeNamesType.IdOnly;
-            irst.AdditionalProperties = new BasePathToElementType[] { megpef };
+            irst.AdditionalProperties = new BasePathToElementType[] { searchKeyPath };
             gi.ItemShape = irst;
             gi.ItemIds = itemsToCopy.ToArray();
             GetItemResponseType response = binding.GetItem(gi);
@@ -935,13 +935,13 @@ namespace exchangeNorneniaOwaNet {
                 OrType ort = new OrType();
                 List<IsEqualToType> ltt = new List<IsEqualToType>();
                 foreach (string key in keys) {
-                    IsEqualToType itt = CreateIsEqualToSearchKey(megpef, key);
+                    IsEqualToType itt = CreateIsEqualToSearchKey(searchKeyPath, key);
                     ltt.Add(itt);
                 }
                 ort.Items = ltt.ToArray();
                 fit.Restriction.Item = ort;
             } else {
-                IsEqualToType itt = CreateIsEqualToSearchKey(megpef, keys[0]);
+                IsEqualToType itt = CreateIsEqualToSearchKey(searchKeyPath, keys[0]);
                 fit.Restriction.Item = itt;
             }
             FindItemResponseType fir = binding.FindItem(fit);
