@@ -142,10 +142,10 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 }
                 switch (this.RendererContext.Mail.Importance)
                 {
-                    case 0:
+                    case (int)ImportanceFlag.Low:
                         strInfoBarContent.AppendFormat("<div id=\"divInfobarMessage\" iType=\"1\" class=\"infobarMessageItem\" isVisible=\"1\">{0}</div>", ExchPropertyFactory.Instance.GetResourceString("MessageSentWithLowImportance"));
                         break;
-                    case 2:
+                    case (int)ImportanceFlag.High:
                         strInfoBarContent.AppendFormat("<div id=\"divInfobarMessage\" iType=\"1\" class=\"infobarMessageItem\" isVisible=\"1\">{0}</div>", ExchPropertyFactory.Instance.GetResourceString("MessageSentWithHighImportance"));
                         break;
                     default:
@@ -213,11 +213,11 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                 switch (this.RendererContext.Mail.MessageAction)
                 {
-                    case 261:
+                    case (int)MAPIACTION.REPLIED:
                         strInfoBarContent.AppendFormat("<div id=\"divInfobarMessage\" iType=\"1\" class=\"infobarMessageItem\" isVisible=\"1\">{0}</div>", String.Format(ExchPropertyFactory.Instance.GetResourceString("MessageReplyStatus"),
                             this.RendererContext.Mail.MessageActionDate.ToShortDateString(), this.RendererContext.Mail.MessageActionDate.ToShortTimeString()));
                         break;
-                    case 262:
+                    case (int)MAPIACTION.FORWARDED:
                         strInfoBarContent.AppendFormat("<div id=\"divInfobarMessage\" iType=\"1\" class=\"infobarMessageItem\" isVisible=\"1\">{0}</div>", String.Format(ExchPropertyFactory.Instance.GetResourceString("MessageForwardStatus"),
                             this.RendererContext.Mail.MessageActionDate.ToShortDateString(), this.RendererContext.Mail.MessageActionDate.ToShortTimeString()));
                         break;
@@ -227,13 +227,13 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                 switch (this.RendererContext.Mail.Sensitivity)
                 {
-                    case 1:
+                    case (int)SensitivityFlag.Personal:
                         strInfoBarContent.AppendFormat("<div id=\"divInfobarMessage\" iType=\"1\" class=\"infobarMessageItem\" isVisible=\"1\">{0}</div>", ExchPropertyFactory.Instance.GetResourceString("MessageIsPersonal"));
                         break;
-                    case 2:
+                    case (int)SensitivityFlag.Private:
                         strInfoBarContent.AppendFormat("<div id=\"divInfobarMessage\" iType=\"1\" class=\"infobarMessageItem\" isVisible=\"1\">{0}</div>", ExchPropertyFactory.Instance.GetResourceString("MessageIsPrivate"));
                         break;
-                    case 3:
+                    case (int)SensitivityFlag.Confidential:
                         strInfoBarContent.AppendFormat("<div id=\"divInfobarMessage\" iType=\"1\" class=\"infobarMessageItem\" isVisible=\"1\">{0}</div>", ExchPropertyFactory.Instance.GetResourceString("MessageIsConfidential"));
                         break;
                     default:
