@@ -1436,7 +1436,7 @@ namespace exchangeNorneniaOwaNet
 
                                     if (!found)
                                     {
-                                        // Outlook83 Fix - Embedded Excel document has replaced by Active-X icon and the link has been lost.
+                                        // Embedded Excel document has replaced by Active-X icon and the link has been lost.
                                         string cstr = "<IMG SRC=\"" + at.OleObjectName + "\" alt=\"" + at.DisplayName + "\">";
                                         int p = mp.HTMLBody.IndexOf(cstr);
                                         if (p != -1)
