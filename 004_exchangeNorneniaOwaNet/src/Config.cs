@@ -769,8 +769,7 @@ namespace exchangeNorneniaOwaNet
             {
                 // Returns null for an unknown extension; "text/plain" is only returned when ext is
                 // null and ToUpper throws.
-                string retval = (string)_hshConType[ext.ToUpper()];
-                return retval;
+                return (string)_hshConType[ext.ToUpper()];
             }
             catch (Exception)
             {

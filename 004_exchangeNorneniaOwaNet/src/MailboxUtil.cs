@@ -77,8 +77,7 @@ namespace exchangeNorneniaOwaNet
         {
             get
             {
-                string mailbox = HttpContext.Current.Request.QueryString.Get("ea");
-                return mailbox;
+                return HttpContext.Current.Request.QueryString.Get("ea");
             }
         }
 

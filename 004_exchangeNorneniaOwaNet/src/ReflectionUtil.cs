@@ -26,8 +26,7 @@ namespace exchangeNorneniaOwaNet
 
                 // An instance of null only works for static methods; instance methods need the
                 // object the method belongs to.
-                object retval = info.Invoke( objectInstance, methodParameters );                
-                return retval;
+                return info.Invoke( objectInstance, methodParameters );
             }
             catch( TargetInvocationException tiex )
             {

@@ -56,8 +56,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 {
                     return DateTime.MinValue;
                 }
-                DateTime retDt = Convert.ToDateTime(comDate);
-                return retDt;
+                return Convert.ToDateTime(comDate);
             }
             catch (Exception ex)
             {

@@ -2824,8 +2824,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
         public int GetDefaultRetentionEx(bool isGroup, string email)
         {
-            int retCategory = exchangePAMWS.GetDefaultRetentionEx(isGroup, email);
-            return retCategory;
+            return exchangePAMWS.GetDefaultRetentionEx(isGroup, email);
         }
 
         public int GetDefaultRetentionIdFromRegistry()
@@ -2835,8 +2834,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
         public string GetAllLocationServers()
         {
-            string locs = exchangePAMWS.GetAllLocationServers();
-            return locs;
+            return exchangePAMWS.GetAllLocationServers();
         }
 
         public List<LocationServer> GetLocationServersFromWS(string serverName)
