@@ -1054,10 +1054,10 @@ namespace exchangeNorneniaOwaNet {
                     sb.Append("<span id='spnAtmt' tabindex='-1'>");
                     StringBuilder sba = new StringBuilder();
                     sba.Append("<a id='lnkAtmt' ");
-                    sba.AppendFormat("href='{0}' target='_blank' ", HtmlAttr(link));
-                    sba.AppendFormat("title='{0}'>", HtmlAttr(ai.BestFileName));
+                    sba.AppendFormat("href='{0}' target='_blank' ", HttpUtility.HtmlEncode(link));
+                    sba.AppendFormat("title='{0}'>", HttpUtility.HtmlEncode(ai.BestFileName));
                     sba.AppendFormat("<img class='sI' src='{0}{1}'/>", owaPathTheme, icon);
-                    sba.AppendFormat("{0} ({1})</a>", HtmlAttr(ai.DisplayName), FormatSize(ai.Size));
+                    sba.AppendFormat("{0} ({1})</a>", HttpUtility.HtmlEncode(ai.DisplayName), FormatSize(ai.Size));
                     sb.Append(sba);
                     sb.AppendLine("</span>");
                     writer.Write(sb.ToString());
@@ -1128,7 +1128,7 @@ namespace exchangeNorneniaOwaNet {
                         sb.Append(". ");
 
                         if (!string.IsNullOrEmpty(_mail.FlagText)) {
-                            sb.Append(HtmlAttr(_mail.FlagText));
+                            sb.Append(HttpUtility.HtmlEncode(_mail.FlagText));
                             sb.Append(". ");
                         }
 
@@ -1152,7 +1152,7 @@ namespace exchangeNorneniaOwaNet {
                         sb.Append(". ");
 
                         if (!string.IsNullOrEmpty(_mail.FlagText)) {
-                            sb.Append(HtmlAttr(_mail.FlagText));
+                            sb.Append(HttpUtility.HtmlEncode(_mail.FlagText));
                             sb.Append(". ");
                         }
 
@@ -1219,13 +1219,13 @@ namespace exchangeNorneniaOwaNet {
                 StringBuilder sb = new StringBuilder(200);
                 sb.Append("<div id='divIB'>");
                 sb.Append("<span id='spnFrom' class='rwRRO'");
-                sb.AppendFormat("_dn='{0}'", HtmlAttr(_mail.Sender.Name));
-                sb.AppendFormat("_rt='{0}' ", HtmlAttr(Convert.ToString(_mail.Sender.AddressType)));
-                sb.AppendFormat("_em='{0}' ", HtmlAttr(_mail.Sender.Address));
+                sb.AppendFormat("_dn='{0}'", HttpUtility.HtmlEncode(_mail.Sender.Name));
+                sb.AppendFormat("_rt='{0}' ", HttpUtility.HtmlEncode(Convert.ToString(_mail.Sender.AddressType)));
+                sb.AppendFormat("_em='{0}' ", HttpUtility.HtmlEncode(_mail.Sender.Address));
                 sb.AppendFormat("_ao='{0}' ", "2");
                 sb.AppendFormat("_id='{0}' ", "73QsvcsOvUyxyWK67fGTuw==");
-                sb.AppendFormat("title='{0}'>", HtmlAttr(_mail.Sender.Name));
-                sb.Append(HtmlAttr(_mail.Sender.Name));
+                sb.AppendFormat("title='{0}'>", HttpUtility.HtmlEncode(_mail.Sender.Name));
+                sb.Append(HttpUtility.HtmlEncode(_mail.Sender.Name));
                 sb.Append("</span>");
                 writer.Write(sb.ToString());
             } catch (Exception ex) {
@@ -1250,7 +1250,7 @@ namespace exchangeNorneniaOwaNet {
                 }
 
                 foreach (string s in list) {
-                    string line = string.Format("<span id='spnR' class='rwRRO' title='{0}'>{0}</span>", HtmlAttr(s));
+                    string line = string.Format("<span id='spnR' class='rwRRO' title='{0}'>{0}</span>", HttpUtility.HtmlEncode(s));
                     writer.Write(line);
                 }
                 writer.Write("</div>");
@@ -1266,7 +1266,7 @@ namespace exchangeNorneniaOwaNet {
                 sb.Append("<span id='spnCat'>");
 
                 foreach (string s in _mail.Categories) {
-                    sb.AppendFormat("<SPAN><SPAN class='cat noClr'></SPAN>{0}</SPAN>;", HtmlAttr(s));
+                    sb.AppendFormat("<SPAN><SPAN class='cat noClr'></SPAN>{0}</SPAN>;", HttpUtility.HtmlEncode(s));
                 }
 
                 sb.Append("</span>");
@@ -1520,11 +1520,6 @@ namespace exchangeNorneniaOwaNet {
                 TraceWriter.Error(this, "GenerateExtraLinkToFile", ex);
                 return string.Empty;
             }
-        }
-
-        private static string HtmlAttr(string value) {
-            if (string.IsNullOrEmpty(value)) return value;
-            return HttpUtility.HtmlEncode(value).Replace("'", "&#39;");
         }
 
         private static bool IsWithinFolder(string path, string baseFolder) {
