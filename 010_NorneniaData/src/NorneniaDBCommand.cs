@@ -508,6 +508,14 @@ namespace Nornenia.Data
 
 		// TAP103 - BEGIN private methods to handle reconnect
 
+		// An invalid operation on an open connection (a pending transaction, an open reader) is not
+		// a lost connection: reconnecting would roll the transaction back or kill the reader and run
+		// the command outside it, so the error goes to the caller.
+		private static bool IsOpen(IDbConnection connection)
+		{
+			return connection != null && connection.State == ConnectionState.Open;
+		}
+
 		private void ReconnectMSSQL()
 		{
 			// Failures are swallowed so the caller's retry runs and reports the real error; Close
@@ -571,7 +579,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
-				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_sqlcommand.Connection))
 					throw;
 
 				if (_debug)
@@ -622,7 +630,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
-				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_sqlcommand.Connection))
 					throw;
 
 				if (_debug)
@@ -673,7 +681,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
-				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_sqlcommand.Connection))
 					throw;
 
 				if (_debug)
@@ -724,7 +732,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException ex)
 			{
-				if (_sqlcommand.Connection != null && _sqlcommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_sqlcommand.Connection))
 					throw;
 
 				if (_debug)
@@ -770,7 +778,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
-				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_oraclecommand.Connection))
 					throw;
 
 				if (_debug)
@@ -805,7 +813,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
-				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_oraclecommand.Connection))
 					throw;
 
 				if (_debug)
@@ -843,7 +851,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
-				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_oraclecommand.Connection))
 					throw;
 
 				if (_debug)
@@ -875,7 +883,7 @@ namespace Nornenia.Data
 			}
 			catch(InvalidOperationException iex)
 			{
-				if (_oraclecommand.Connection != null && _oraclecommand.Connection.State == ConnectionState.Open)
+				if (IsOpen(_oraclecommand.Connection))
 					throw;
 
 				if (_debug)
