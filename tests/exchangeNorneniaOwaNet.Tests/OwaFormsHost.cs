@@ -45,7 +45,7 @@ namespace exchangeNorneniaOwaNet.Tests
             Archive(archive, NoteDocId, "IPM.Note", "Quarterly report");
             Archive(archive, PostDocId, "IPM.Post", "Team news");
             Archive(archive, SmimeDocId, "IPM.Note.SMIME", "Sealed");
-            Archive(archive, TextDocId, "IPM.Note", "Tags", "Bob <b>Baker", "Alice <b>Adams", "Q1 <b>report.txt");
+            Archive(archive, TextDocId, "IPM.Note", "Tags", "Bob <b>Baker", "Alice <b>Adams", "Q1 <b>report.txt", "From Bob <b>Baker to Alice <b>Adams");
 
             Dictionary<string, string> environment = new Dictionary<string, string> { { "EWS_MAILBOXES", mailboxes }, { "ARCHIVE_STORE", archive } };
             XspHost ews = Start("/:" + XspHost.RepositoryPath("stubs/ExchangeServer"), "/EWS/Exchange.asmx", environment);
@@ -91,18 +91,18 @@ namespace exchangeNorneniaOwaNet.Tests
         }
 
         /// <summary>The archived message: from Bob to Alice, Cc Carol, high importance, an HTML body and report.txt (an
-        /// S/MIME one: an enveloped smime.p7m instead); given other names, a text body that names them instead.</summary>
+        /// S/MIME one: an enveloped smime.p7m instead); given a text body, that instead of the HTML one.</summary>
         private static void Archive(string archive, string docId, string messageClass, string subject,
-            string sender = "Bob Baker", string to = "Alice Adams", string attachment = "report.txt")
+            string sender = "Bob Baker", string to = "Alice Adams", string attachment = "report.txt", string textBody = null)
         {
             using (Email e = new Email(new Sender("bob@contoso.test", sender), subject, false, false, false))
             {
                 e.Recipients.AddTo(Mailbox, to, AddressType.Smtp, MapiObjectType.MAPI_MAILUSER, RecipientRowDisplayType.MessagingUser);
                 e.Recipients.AddCc("carol@contoso.test", "Carol Clark", AddressType.Smtp, MapiObjectType.MAPI_MAILUSER, RecipientRowDisplayType.MessagingUser);
-                if (sender == "Bob Baker")
+                if (textBody == null)
                     e.BodyHtml = "<html><body><p>Figures for the first quarter</p></body></html>";
                 else
-                    e.BodyText = "From " + sender + " to " + to;
+                    e.BodyText = textBody;
                 e.SentOn = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
                 e.Importance = MessageImportance.IMPORTANCE_HIGH;
                 if (messageClass == "IPM.Note.SMIME")
