@@ -131,6 +131,26 @@ namespace exchangeNorneniaOwaNetMvc.Tests
         }
 
         [Fact]
+        public void OpeningASearchHitFindsTheArchiveServerThroughTheAlternativeServiceWhenThePrimaryFails()
+        {
+            // Nothing listens on port 1 of this machine.
+            InConfiguredDomain("FailoverJob", "<add key='exchangeNorneniaOwaNet.exchangePAMWS.exchangeNORNENIAService' value='http://127.0.0.1:1/exchangePAMWS/exchangePAMWS.asmx' />" +
+                "<add key='ALTERNATIVEWEBSERVICE' value='" + _host.Url + "' />");
+        }
+
+        private static void FailoverJob(string mailboxes)
+        {
+            string store = Path.Combine(Path.GetDirectoryName(mailboxes), "store"), doc = Guid.NewGuid().ToString().ToUpper();
+            string drafts = Directory.CreateDirectory(Path.Combine(mailboxes, "bob@contoso.test", "Drafts")).FullName;
+            File.WriteAllText(Path.Combine(store, doc + ".xml"), "<Document DOCSEQID='200' DOCVERSION='1' MBXID='2' MSGCLASS='IPM.Note' DOCGUID='" + doc + "' SUBJECT='Memo' />");
+            using (MsgKit.Email memo = new MsgKit.Email(new MsgKit.Sender("carol@contoso.test", "Carol"), "Memo"))
+                memo.Save(Path.Combine(store, doc + ".msg"));
+
+            ServiceFactory.Instance.GetOwaId("bob@contoso.test", doc);
+            Assert.Equal("Memo", XElement.Load(Directory.GetFiles(drafts).Single()).Element("Subject").Value);
+        }
+
+        [Fact]
         public void SettingsLocationsAndSearchPageLookupsAndRestoreToFolder()
         {
             InConfiguredDomain("LookupsJob");

@@ -56,8 +56,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                     List<LocationServerInfo> list = LoadLocationsFromServer(config.PrimaryWebService);
 
-                    // The alternative service is tried only when the first call returns null; an
-                    // exception from the first call skips it and propagates.
+                    // A primary service that fails or is unreachable gives null, so the alternative
+                    // service is tried next.
                     if (list == null)
                     {
                         list = LoadLocationsFromServer(config.AlternativeWebService);
@@ -143,11 +143,11 @@ namespace exchangeNorneniaOwaNetMvc.Models
             {
                 Trace.WriteLine("LoadLocationsFromServer >> " + webEx.ToString());
 
-                // Clearing the local before rethrowing has no effect on the caller, which receives
-                // the exception.
+                // A failure gives null, never a partial list, so LoadLocations tries the
+                // alternative service.
                 list = null;
 
-                throw;
+                return list;
             }
             catch (Exception ex)
             {
@@ -155,7 +155,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                 list = null;
 
-                throw;
+                return list;
             }
         }
     }
