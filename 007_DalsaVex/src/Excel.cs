@@ -265,13 +265,13 @@ namespace DalsaVex
         }
 
         /// <summary>
-        /// A DataTable can belong to only one DataSet, so ADO.NET throws here if the table already
-        /// sits in another set.
+        /// A DataTable can belong to only one DataSet, so a table that already sits in a set is
+        /// written from a copy and stays in the caller's set.
         /// </summary>
         public void AppendData(DataTable dataToAppend)
         {
             DataSet newSet = new DataSet();
-            newSet.Tables.Add(dataToAppend);
+            newSet.Tables.Add(dataToAppend.DataSet == null ? dataToAppend : dataToAppend.Copy());
             AppendData(newSet);
         }
 
@@ -390,8 +390,8 @@ namespace DalsaVex
                     Type curType = value.GetType();
 
                     // DBNull leaves the cell empty, unstyled and out of the width calculation.
-                    // Types other than DateTime, string, int, long and decimal get a styled cell
-                    // with no value.
+                    // Types other than DateTime, string, int, long, short, decimal, double, float
+                    // and bool get a styled cell with no value.
                     if (curType != typeof(DBNull))
                     {
                         if (curType == typeof(System.DateTime))
@@ -430,9 +430,13 @@ namespace DalsaVex
                         {
                             curCell.SetCellValue((double)System.Convert.ToInt64(value));
                         }
-                        if (curType == typeof(decimal))
+                        if (curType == typeof(decimal) || curType == typeof(double) || curType == typeof(float) || curType == typeof(short))
                         {
                             curCell.SetCellValue(System.Convert.ToDouble(value));
+                        }
+                        if (curType == typeof(bool))
+                        {
+                            curCell.SetCellValue((bool)value);
                         }
 
                         if (hyperlink)

@@ -96,14 +96,20 @@ namespace DalsaVex.Tests
             links.Columns.Add("File", typeof(string)).Caption = "Attachment";
             links.Columns.Add("Note", typeof(string));
             links.Columns.Add("Web", typeof(string));
-            links.Rows.Add("C:/out/a.pdf", DBNull.Value, "http://127.0.0.1/a");
-            links.ExtendedProperties[Excel.PropertyTypes.ExportFields] = new List<string> { "File", "Note", "Web" };
+            links.Columns.Add("Rate", typeof(double));
+            links.Columns.Add("Read", typeof(bool));
+            links.Rows.Add("C:/out/a.pdf", DBNull.Value, "http://127.0.0.1/a", 0.25, true);
+            links.ExtendedProperties[Excel.PropertyTypes.ExportFields] = new List<string> { "File", "Note", "Web", "Rate", "Read" };
             links.ExtendedProperties[Excel.PropertyTypes.Hyperlinks] = new Dictionary<string, Excel.HyperlinkStyle> {
                 { "File", new Excel.HyperlinkStyle("File", Excel.HyperlinkFormat.RelativePath) },
                 { "Web", new Excel.HyperlinkStyle("Web", Excel.HyperlinkFormat.URL) } };
 
+            // A table that a data adapter filled belongs to the adapter's DataSet, and stays there.
+            var filled = new DataSet();
+            filled.Tables.Add(links);
             var excel = new Excel(path, "Sheet") { CreateTableHeader = true };
             excel.AppendData(links);
+            Assert.Same(filled, links.DataSet);
             var more = new DataTable("More");
             more.Columns.Add("X", typeof(string));
             more.Rows.Add("y");
@@ -116,6 +122,8 @@ namespace DalsaVex.Tests
             Assert.Equal("C:/out/a.pdf", sheet.GetRow(1).GetCell(0).StringCellValue);
             Assert.Equal(CellType.Blank, sheet.GetRow(1).GetCell(1).CellType);
             Assert.Equal("http://127.0.0.1/a", sheet.GetRow(1).GetCell(2).Hyperlink.Address);
+            Assert.Equal(0.25, sheet.GetRow(1).GetCell(3).NumericCellValue);
+            Assert.True(sheet.GetRow(1).GetCell(4).BooleanCellValue);
             // The second table continues on the same sheet below the first.
             Assert.Equal("X", sheet.GetRow(2).GetCell(0).StringCellValue);
             Assert.Equal("y", sheet.GetRow(3).GetCell(0).StringCellValue);
