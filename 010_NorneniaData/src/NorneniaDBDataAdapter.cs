@@ -26,9 +26,10 @@ namespace Nornenia.Data
         private System.Data.OracleClient.OracleDataAdapter _oracleda;
         private System.Data.SqlClient.SqlDataAdapter _sqlda;
         /// <summary>
-        /// The three command wrappers are kept so their getters return what was set; the provider
+        /// The command wrappers are kept so their getters return what was set; the provider
         /// adapter holds only the inner provider command.
         /// </summary>
+        private NorneniaDBCommand _selectCommand;
         private NorneniaDBCommand _insertCommand;
         private NorneniaDBCommand _updateCommand;
         private NorneniaDBCommand _deleteCommand;
@@ -96,8 +97,8 @@ namespace Nornenia.Data
             switch (this._dbtype)
             {
                 case DatabaseType.MSSQL:
-                    // SelectCommand exists only when the adapter was built from a connection or
-                    // wrapped with one already set; after the type-only constructor it is null.
+                    // SelectCommand exists once the adapter was built from a connection, wrapped
+                    // with one already set, or given one through SelectCommand.
                     this._sqlda.SelectCommand.CommandText = this._queryString;
                     returnVal = this._sqlda.Fill(this._DS, this.tableName);
                     break;
@@ -145,8 +146,8 @@ namespace Nornenia.Data
 
         #region Constructors etc
         /// <summary>
-        /// Builds an adapter without connection or select command, so a select command has to be
-        /// set up on the provider adapter before Fill can work.
+        /// Builds an adapter without connection or select command, so SelectCommand has to be set
+        /// before Fill can work.
         /// </summary>
         public NorneniaDBDataAdapter(DatabaseType dbType)
         {
@@ -251,6 +252,36 @@ namespace Nornenia.Data
 
         #region Properties
         #region Db Commands
+        /// <summary>
+        /// Like the (commandText, connection) constructor, keeps the command's text as QueryString,
+        /// which Fill copies into the command.
+        /// </summary>
+        public NorneniaDBCommand SelectCommand
+        {
+            get
+            {
+                return this._selectCommand;
+            }
+            set
+            {
+                switch (this._dbtype)
+                {
+                    case DatabaseType.MSSQL:
+                        this._selectCommand = value;
+                        this._sqlda.SelectCommand = value.MSSqlCommand;
+                        break;
+                    case DatabaseType.ORACLE:
+                        this._selectCommand = value;
+                        this._oracleda.SelectCommand = value.OracleCommand;
+                        break;
+                    case DatabaseType.OLEDB:
+                        break;
+                    default:
+                        throw new Exception("Unknown database type.");
+                }
+                this._queryString = value.CommandText;
+            }
+        }
         /// <summary>
         /// Only MSSQL and Oracle pass the inner command to the provider adapter; under OLE DB the
         /// setter ignores the value and the getter keeps returning the old one.

@@ -81,6 +81,9 @@ namespace Nornenia.Data.Tests
             var adapter = new NorneniaDBDataAdapter("SELECT * FROM DOCS", conn) { TypedDataSet = new DataSet(), TableName = "DOCS" };
             Assert.Throws<SqlException>(() => adapter.Fill());
             Assert.Empty(adapter.TypedDataSet.Tables);
+            // Built from the type alone, the adapter fills once it has a select command.
+            var typed = new NorneniaDBDataAdapter(DatabaseType.MSSQL) { SelectCommand = new NorneniaDBCommand("SELECT * FROM DOCS", conn) };
+            Assert.Throws<SqlException>(() => typed.Fill(new DataSet()));
 
             Assert.Throws<Exception>(() => new NorneniaDBDataAdapter("SELECT 1", null));
             Assert.Throws<Exception>(() => new NorneniaDBConnection().ConnectionString);
