@@ -1215,8 +1215,6 @@ namespace Nornenia.Data
 					return _oraclecommand.Parameters[paramname].Value.ToString();
 
 				case DatabaseType.OLEDB:
-					// OLE DB names all become "?", so a lookup by name finds the first parameter
-					// called "?", not the one named by the caller.
 					paramname = ConvertToOLEDBParamName(name);
 					return _oledbcommand.Parameters[paramname].Value.ToString();
 
@@ -1307,8 +1305,8 @@ namespace Nornenia.Data
 				case DatabaseType.OLEDB:
 					paramname = ConvertToOLEDBParamName(name);
 					OleDbType oleparamtype = GetOLEDBType(paramtype);
-					// Each OLE DB parameter is added under the name "?", so only the order of
-					// calls binds values to placeholders.
+					// Each OLE DB parameter is added under the caller's name, but only the order
+					// of calls binds values to placeholders.
 					OleDbParameter oleparam = _oledbcommand.Parameters.Add(paramname, oleparamtype, size, srcColumn);
 					oleparam.IsNullable = true;
 					break;
@@ -1480,9 +1478,10 @@ namespace Nornenia.Data
 
 		internal static string ConvertToOLEDBParamName(string pname)
 		{
-			// NOTE: OLE DB uses positional parameters.
+			// NOTE: OLE DB uses positional parameters: the "?" placeholders bind in the order the
+			// parameters were added, and the name only finds the parameter for the caller.
 			
-			return "?";		// YES, that is an actual question mark.
+			return pname;
 		}
 
 		#endregion // Parameter Name Conversion
