@@ -86,12 +86,11 @@ namespace PermissionProvider
 
             Trace.WriteLine("InitializeRunspace >> info == null: " + (info == null).ToString());
 
-            // With a snap-in warning the runspace stays null, so the next invoke tries to
-            // initialise again.
+            // The snap-in is loaded even when it reports a warning, so the runspace is opened
+            // after the warning is traced.
             if (snapinException != null)
             {
                 Trace.WriteLine("InitializeRunspace >> Warning: " + snapinException.Message);   
-                return;
             }
 
             _runspace = RunspaceFactory.CreateRunspace(_runspaceConfig);
@@ -101,8 +100,7 @@ namespace PermissionProvider
         }
 
         /// <summary>
-        /// If initialisation returned early, _runspace is still null here and RunspaceInvoke wraps
-        /// a null runspace.
+        /// If initialisation threw, the exception reaches the caller and nothing is wrapped.
         /// </summary>
         private void InitializeRunspaceInvoke()
         {
