@@ -41,6 +41,8 @@ namespace PermissionProvider
 
         private static WSManConnectionInfo _connectionInfo;
         private static Runspace _runspace;
+        // The pipelines whose error readers were handed out; Dispose releases them.
+        private readonly List<Pipeline> _pipelines = new List<Pipeline>();
 
         public bool IsOpen
         {
@@ -130,6 +132,11 @@ namespace PermissionProvider
 
         public void Dispose()
         {
+            foreach (Pipeline pipeline in _pipelines)
+            {
+                pipeline.Dispose();
+            }
+            _pipelines.Clear();
             _runspace.Dispose();
         }
 
@@ -144,17 +151,15 @@ namespace PermissionProvider
 
                 result = pipeline.Invoke();
                 errors = pipeline.Error;
+                _pipelines.Add(pipeline);
             }
             catch (Exception ex)
             {
+                // Only a failed pipeline is disposed here: the error reader handed out through
+                // errors belongs to the pipeline, which the caller reads before Dispose.
+                pipeline.Dispose();
                 // Rethrowing this way resets the stack trace to this method.
                 throw ex;
-            }
-            finally
-            {
-                // The error reader handed out through errors comes from this pipeline, so read it
-                // before relying on it after disposal.
-                pipeline.Dispose();
             }
 
             return result;
@@ -178,14 +183,12 @@ namespace PermissionProvider
 
                 result = pipeline.Invoke();
                 errors = pipeline.Error;
+                _pipelines.Add(pipeline);
             }
             catch (Exception ex)
             {
-                throw ex;
-            }
-            finally
-            {
                 pipeline.Dispose();
+                throw ex;
             }
 
             return result;
