@@ -543,6 +543,12 @@ namespace exchangeNorneniaOwaNet
                                                                                 messageFrom, messageSender, subject, parentFolderID,
                                                                                 dateSent, itemClass, categories, body };
                 }
+                else
+                {
+                    // Basic info: the item's own properties (subject, folder, body, ...), without the
+                    // archive's extended properties.
+                    irShape.BaseShape = DefaultShapeNamesType.AllProperties;
+                }
                 getItemType.ItemShape = irShape;
 
                 try

@@ -163,6 +163,9 @@ namespace exchangeNorneniaOwaNetMvc.Tests
             Assert.Equal(new[] { true, false }, new[] { service.HasSelectRetentionPermission(1), service.HasSelectRetentionPermission(2) });
             Assert.Equal(new[] { true, false }, new[] { service.HasFulltextSearchPermission(ArchiveServerHost.Alice), service.HasRestorePermission("bob@contoso.test") });
             Assert.Equal(2, service.GetDefaultRetentionEx(false, ArchiveServerHost.Alice));
+            // The basic fill reads the item's own properties, without the archive's.
+            MailProps basic = service.FillBasicMailProps(ArchiveServerHost.Alice, EwsId(ArchiveServerHost.Alice + "/Inbox/report.xml"), false, "http", "localhost", true);
+            Assert.Equal(new[] { "Quarterly report", "Bob" }, new[] { basic.Subject, basic.Sender.Name });
             Assert.Equal(1, service.GetDefaultRetentionIdFromRegistry());
             XmlDocument locations = new XmlDocument();
             locations.LoadXml(service.GetAllLocationServers());

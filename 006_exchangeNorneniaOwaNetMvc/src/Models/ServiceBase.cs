@@ -943,8 +943,8 @@ namespace exchangeNorneniaOwaNetMvc.Models
 
                     ItemResponseShapeType irst = new ItemResponseShapeType();
                     // IdOnly plus the listed fields keeps the response small. With getBasicInfo
-                    // true, neither extended properties nor body are fetched, so callers must not
-                    // read them.
+                    // true, the item's own properties are fetched without the extended properties,
+                    // so callers must not read those.
                     irst.BaseShape = DefaultShapeNamesType.IdOnly;
                     if (!getBasicInfo)
                     {
@@ -984,6 +984,10 @@ namespace exchangeNorneniaOwaNetMvc.Models
                         // empties the array.
                         irst.AdditionalProperties = new BasePathToElementType[] { extPropDocid, EXTPROPMessageType,
                             messageFrom, messageSender, subject, parentFolderID, dateSent, itemClass, categories, body };
+                    }
+                    else
+                    {
+                        irst.BaseShape = DefaultShapeNamesType.AllProperties;
                     }
                     request.ItemShape = irst;
 
@@ -2030,8 +2034,7 @@ namespace exchangeNorneniaOwaNetMvc.Models
                 mail.Subject = it.Subject;
                 mail.ID = id;
                 mail.FolderID = it.ParentFolderId.Id;
-                // Body is read without a null check. With getBasicInfo true it is not requested,
-                // so this throws and only the fields set so far are returned.
+                // Body is read without a null check; both shapes of OpenMessage request it.
                 mail.HTMLBody = it.Body.Value;
                 mail.DateTimeSent = it.DateTimeSent;
                 mail.DisplayTo = it.DisplayTo;
