@@ -69,8 +69,9 @@ namespace exchangeNorneniaOwaNetInstallation
                 // the folder will receive the File
                 Directory.CreateDirectory(DestiniyPath);
 
-            // Drops the first three characters, which is a drive root such as "C:\". The path must
-            // be absolute, so the rest of the source path is rebuilt under Web\ApplicationName.
+            // Drops the first three characters, the "src" folder the installer copies from, so the
+            // rest of the source path, which starts with a separator, is rebuilt under
+            // Web\ApplicationName.
             String DestiniyFullPathWithFile = DestiniyPath + path.Remove(0, 3);
 
 
